@@ -1,0 +1,20 @@
+/*
+ * Produces a fixed 30-byte acknowledgement with the identifier (6 by default) in the first byte
+ * and zeros after it.
+ */
+using System.Linq;
+
+namespace DradaTec.Ecr
+{
+    public class EcrMessageSendACK
+    {
+        public int identifier { get; set; } = 6;
+
+        public byte[] GetBytes()
+        {
+            byte[] ret = Enumerable.Repeat((byte)0, 30).ToArray();
+            ret[0] = (byte)identifier;
+            return ret;
+        }
+    }
+}
