@@ -32,7 +32,7 @@ namespace CamtSplit
             List<DateTime> dates = new List<DateTime>();
             foreach (XmlNode node in list)
             {
-                DateTime date = DateTime.Parse(node["CreDtTm"].InnerText);
+                DateTime date = DateTime.Parse(node["CreDtTm"].InnerText).Date;
                 if (dates.Contains(date)) continue;
                 dates.Add(date);
             }
@@ -54,7 +54,7 @@ namespace CamtSplit
            
             foreach (XmlNode node in list)
             {
-                DateTime d = DateTime.Parse(node["CreDtTm"].InnerText);
+                DateTime d = DateTime.Parse(node["CreDtTm"].InnerText).Date;
                 if (d == date) continue;
 
                 toBeDeleted.Add(node);
