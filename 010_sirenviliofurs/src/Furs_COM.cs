@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Security.Cryptography.X509Certificates;
-using MessagingToolkit.QRCode.Codec;
-using MessagingToolkit.QRCode.Codec.Data;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
 

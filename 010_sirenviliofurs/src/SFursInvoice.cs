@@ -7,14 +7,6 @@ using System.Numerics;
 namespace si.renvilio.furs
 {
 	/// <summary>
-	/// Empty abstract base used only as the parent of the COM-visible class, so the class exposes
-	/// no automatic class interface.
-	/// </summary>
-	public abstract class _SFurs_Invoice
-	{
-	}
-
-	/// <summary>
 	/// Invoice data for one registration request; ToXml writes children in a fixed order, and
 	/// optional elements are left out rather than written empty.
 	/// </summary>

@@ -4,10 +4,6 @@ using System.Xml;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_InvoiceIdentifier
-	{
-	}
-
 	[Guid("260E19E7-F311-41FF-8D84-BF27429B3E49")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComVisible(true)]

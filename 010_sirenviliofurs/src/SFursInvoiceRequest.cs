@@ -8,10 +8,6 @@ using System.Xml.Schema;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_InvoiceRequest
-	{
-	}
-
 	/// <summary>
 	/// Request wrapper holding a header and exactly one of invoice or sales_book_invoice, chosen by
 	/// choice.

@@ -8,10 +8,6 @@ using System.Xml.Schema;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_InvoiceResponse
-	{
-	}
-
 	/// <summary>
 	/// Response from the tax office; FromXml fills in whatever optional parts are present.
 	/// </summary>

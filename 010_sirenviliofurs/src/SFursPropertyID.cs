@@ -4,10 +4,6 @@ using System.Xml;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_PropertyID
-	{
-	}
-
 	/// <summary>
 	/// Property identifier made of three integers, each written in decimal form.
 	/// </summary>

@@ -2,15 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using System.Numerics;
 using System.Text;
-using MessagingToolkit.QRCode.Codec;
-using MessagingToolkit.QRCode.Codec.Data;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_QRCode
-	{
-	}
-
 	[Guid("6A43CAF4-3C82-4C32-A610-14E3E10B53EF")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComVisible(true)]

@@ -4,10 +4,6 @@ using System.Xml;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_RealEstateBP
-	{
-	}
-
 	[Guid("D72CC67E-1DBB-4F65-83AC-FED395A42969")]
 	[ClassInterface(ClassInterfaceType.None)]
 	[ComVisible(true)]

@@ -4,10 +4,6 @@ using System.Xml;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_ReferenceInvoice
-	{
-	}
-
 	/// <summary>
 	/// Points to an earlier invoice by its identifier and issue time.
 	/// </summary>

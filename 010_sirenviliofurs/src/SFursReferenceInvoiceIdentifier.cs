@@ -4,10 +4,6 @@ using System.Xml;
 
 namespace si.renvilio.furs
 {
-	public abstract class _SFurs_ReferenceInvoiceIdentifier
-	{
-	}
-
 	/// <summary>
 	/// Same fields and output order as SFurs_InvoiceIdentifier, but the default root element is
 	/// ReferenceInvoiceIdentifier.
