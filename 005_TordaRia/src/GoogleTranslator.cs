@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -63,7 +64,8 @@ namespace TordaRia
         private string composeUrl(string text, int origin, int target)
         {
             string apikey = "YOUR_API_KEY";
-            string url = "https://translation.googleapis.com/language/translate/v2?"
+            // appSettings key GoogleTranslateUrl points the call at another address.
+            string url = (ConfigurationManager.AppSettings["GoogleTranslateUrl"] ?? "https://translation.googleapis.com/language/translate/v2") + "?"
                     + "target=" + getLanguage(target) + "&"
                     + "source=" + getLanguage(origin) + "&"
                     + "q=" + Uri.EscapeDataString(text ?? "") + "&"
