@@ -1,7 +1,5 @@
-using PdfiumViewer;
 using si.renvilio.net.utils.http;
 using si.renvilio.net.utils.json;
-using si.renvilio.net.utils.XmlHelper;
 using System;
 using System.Linq;
 using System.Net.Http;

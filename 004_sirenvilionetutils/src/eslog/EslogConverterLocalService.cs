@@ -1,13 +1,9 @@
 using System;
 using System.Xml;
 using System.Runtime.InteropServices;
-using si.renvilio.next.common.comInterop;
 using System.IO;
-using si.renvilio.net.document.templater;
 using System.Collections.Generic;
-using si.renvilio.net.common;
 using System.Web.Script.Serialization;
-using si.renvilio.next.common.plugins;
 using QRCoder;
 using System.Windows;
 

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using si.renvilio.net.utils.general;
-using si.renvilio.net.utils.ws.client;
 using System;
 using System.IO;
 using System.Net.Http;

@@ -1,0 +1,76 @@
+// Stand-in for the PdfiumViewer library (not served by NuGet): the native pdfium calls it needs,
+// over libpdfium.so from the served package bblanchon.PDFium.Linux.
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace PdfiumViewer
+{
+    internal static class NativeMethods
+    {
+        private const string Lib = "pdfium";
+        private static readonly object initLock = new object();
+        private static bool initialized;
+
+        [DllImport("libdl.so.2")]
+        private static extern IntPtr dlopen(string fileName, int flags);
+
+        /// <summary>
+        /// Loads the package's libpdfium.so for this process's architecture from the folder
+        /// (x64, x86, arm, arm64) the package copies beside this assembly, else the pdfium.dll
+        /// that si.renvilio.net.utils writes there from its resources; the [DllImport]s below then
+        /// find it by its soname. Else pdfium is looked up as usual.
+        /// </summary>
+        public static void EnsureInitialized()
+        {
+            lock (initLock)
+            {
+                if (initialized)
+                    return;
+                string arch = RuntimeInformation.ProcessArchitecture.ToString().ToLowerInvariant();
+                string location = typeof(NativeMethods).Assembly.Location;
+                string dir = string.IsNullOrEmpty(location) ? AppDomain.CurrentDomain.BaseDirectory : Path.GetDirectoryName(location);
+                foreach (string path in new[] { Path.Combine(dir, arch, "libpdfium.so"), Path.Combine(dir, "pdfium.dll") })
+                {
+                    if (!File.Exists(path))
+                        continue;
+                    if (dlopen(path, 0x102) == IntPtr.Zero) // RTLD_NOW | RTLD_GLOBAL
+                        throw new DllNotFoundException(path);
+                    break;
+                }
+                FPDF_InitLibrary();
+                initialized = true;
+            }
+        }
+
+        [DllImport(Lib)] public static extern void FPDF_InitLibrary();
+        [DllImport(Lib)] public static extern uint FPDF_GetLastError();
+        [DllImport(Lib)] public static extern IntPtr FPDF_LoadDocument([MarshalAs(UnmanagedType.LPStr)] string path, [MarshalAs(UnmanagedType.LPStr)] string password);
+        [DllImport(Lib)] public static extern void FPDF_CloseDocument(IntPtr document);
+        [DllImport(Lib)] public static extern int FPDF_GetPageCount(IntPtr document);
+        [DllImport(Lib)] public static extern uint FPDF_GetMetaText(IntPtr document, [MarshalAs(UnmanagedType.LPStr)] string tag, byte[] buffer, uint length);
+        [DllImport(Lib)] public static extern int FPDF_SaveAsCopy(IntPtr document, ref FileWrite fileWrite, uint flags);
+        [DllImport(Lib)] public static extern IntPtr FPDF_LoadPage(IntPtr document, int index);
+        [DllImport(Lib)] public static extern void FPDF_ClosePage(IntPtr page);
+        [DllImport(Lib)] public static extern double FPDF_GetPageWidth(IntPtr page);
+        [DllImport(Lib)] public static extern double FPDF_GetPageHeight(IntPtr page);
+        [DllImport(Lib)] public static extern void FPDF_RenderPageBitmap(IntPtr bitmap, IntPtr page, int startX, int startY, int sizeX, int sizeY, int rotate, int flags);
+        [DllImport(Lib)] public static extern IntPtr FPDFBitmap_Create(int width, int height, int alpha);
+        [DllImport(Lib)] public static extern int FPDFBitmap_FillRect(IntPtr bitmap, int left, int top, int width, int height, uint color);
+        [DllImport(Lib)] public static extern IntPtr FPDFBitmap_GetBuffer(IntPtr bitmap);
+        [DllImport(Lib)] public static extern int FPDFBitmap_GetStride(IntPtr bitmap);
+        [DllImport(Lib)] public static extern void FPDFBitmap_Destroy(IntPtr bitmap);
+
+        /// <summary>pdfium's FPDF_FILEWRITE: a version and a block-writing callback.</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct FileWrite
+        {
+            public int version;
+            public IntPtr writeBlock;
+        }
+
+        /// <summary>Size is a C unsigned long: pointer-sized on Linux.</summary>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate int WriteBlock(IntPtr self, IntPtr data, UIntPtr size);
+    }
+}
