@@ -11,6 +11,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Drawing;
 using System.Text;
+using System.Configuration;
 using brivatia.online.sync.common;
 using brivatia.online.sync.common.logs;
 using brivatia.online.sync.common.enums;
@@ -177,12 +178,12 @@ namespace brivatia.online.sync.client.panel
 
         public Int32 GetParentCheckInterval()
         {
-            throw new NotSupportedException();
+            return intParentProcessCheckInterval;
         }
 
         public void SetParentCheckInterval(Int32 checkInterval)
         {
-            throw new NotSupportedException();
+            intParentProcessCheckInterval = checkInterval;
         }
         
         public String GetDavcnaStevilka()
@@ -207,7 +208,6 @@ namespace brivatia.online.sync.client.panel
 
         public void Settings()
         {
-            throw new NotSupportedException();
         }
 
         public Boolean ClientStart()
@@ -321,7 +321,7 @@ namespace brivatia.online.sync.client.panel
             String versionMax = "0";
             try
             {
-                String topServerUri = "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
+                String topServerUri = ConfigurationManager.AppSettings["brivatiaOnlineServerInfo"] ?? "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
 
                 // TCP over IP v4 without security
                 NetTcpBinding netTcpBinding = new NetTcpBinding(SecurityMode.None);
@@ -357,7 +357,7 @@ namespace brivatia.online.sync.client.panel
             String primaryYearCode;
             try
             {
-                String topServerUri = "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
+                String topServerUri = ConfigurationManager.AppSettings["brivatiaOnlineServerInfo"] ?? "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
 
                 // TCP over IP v4 without security
                 NetTcpBinding netTcpBinding = new NetTcpBinding(SecurityMode.None);
@@ -1278,12 +1278,10 @@ namespace brivatia.online.sync.client.panel
 
         public void UpdateSystemLog(SEventLogEntry data)
         {
-            throw new NotSupportedException();
         }
 
         public void UpdateYearLog(SEventLogEntry data)
         {
-            throw new NotSupportedException();
         }
 
         #endregion

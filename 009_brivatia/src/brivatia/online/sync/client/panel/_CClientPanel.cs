@@ -14,8 +14,6 @@ using Timer = System.Timers.Timer;
 
 using si.renvilio.azure.v2;
 
-using brivatia.online.sync.tools.logger;
-using brivatia.online.sync.common.exception;
 using brivatia.online.sync.common.enums;
 using brivatia.online.sync.client;
 using System.Windows.Forms;
