@@ -566,7 +566,6 @@ namespace brivatia.online.sync.client.panel
         public Boolean bazureIsStatusReady()
         {
             Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
-            MessageBox.Show(state.ToString());
             return (state == 10);
         }
 
@@ -624,6 +623,7 @@ namespace brivatia.online.sync.client.panel
             }
 
             mNotifyStart();
+            mParentProcessCheckStart();
             mClientProxyPingerStart();
             Thread.Sleep(1000);
             return true;
@@ -632,6 +632,7 @@ namespace brivatia.online.sync.client.panel
         private Boolean defaultClientStop()
         {
             mNotifyStop();
+            mParentProcessCheckStop();
             mClientProxyPingerStop();
             defaultClientProxyStop();
             defaultClientFactoryStop();
@@ -793,7 +794,8 @@ namespace brivatia.online.sync.client.panel
                     objClientProxy.Unregister(gidTicket);
                 }
 
-                ((ICommunicationObject)objClientProxy).Close();
+                // Mono waits the whole close timeout on a duplex channel
+                ((ICommunicationObject)objClientProxy).Close(TimeSpan.FromSeconds(2));
                 objClientProxy = null;
             }
             catch(Exception ex)
@@ -1146,7 +1148,7 @@ namespace brivatia.online.sync.client.panel
         {
             blnParentProcessCheckRunning = false;
 
-            if (thrParentProcessCheck != null)
+            if (thrParentProcessCheck != null && thrParentProcessCheck != Thread.CurrentThread)
             {
                 try
                 {
@@ -1336,6 +1338,18 @@ namespace brivatia.online.sync.client.panel
             set
             {
                 blnConnectorEnabled = value;
+            }
+        }
+
+        public String YearCode
+        {
+            get
+            {
+                return companyYearCode;
+            }
+            set
+            {
+                companyYearCode = value;
             }
         }
 
