@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 
 namespace brivatia.online.sync.common.dataaccess
@@ -15,10 +14,6 @@ namespace brivatia.online.sync.common.dataaccess
         public bool Nullable { get; set; } = true;
         public string Default { get; set; } = "";
 
-        public SSqlColumn()
-        {
-        }
-
         public SSqlColumn(DataRow row)
         {
             Name = CSUtils.DbToStr(row["ColumnName"]);
@@ -32,24 +27,20 @@ namespace brivatia.online.sync.common.dataaccess
 
     public class SSqlDatabase
     {
-        public int Id { get; set; }
         public string Name { get; set; } = "";
 
         public SSqlDatabase(DataRow row)
         {
-            Id = CSUtils.DbToInt(row["DatabaseId"]);
             Name = CSUtils.DbToStr(row["DatabaseName"]);
         }
     }
 
     public class SSqlTable
     {
-        public int Id { get; set; }
         public string Name { get; set; } = "";
 
         public SSqlTable(DataRow row)
         {
-            Id = CSUtils.DbToInt(row["TableId"]);
             Name = CSUtils.DbToStr(row["TableName"]);
         }
     }
