@@ -53,9 +53,9 @@ namespace MelnonoMoneta.logging {
             builder.Append(".");
             builder.Append(msg);
 
-            // The listener's Write adds its own timestamp line, so each file entry carries two
-            // timestamps.
-            Trace.Write(builder.ToString());
+            // The listener's WriteLine adds its own timestamp line and ends the entry with a line
+            // break, so each file entry carries two timestamps.
+            Trace.WriteLine(builder.ToString());
         }
     }
 
