@@ -33,7 +33,7 @@ namespace MelnonoMoneta
                 con.Open();
                 var check = new SqlCommand("SELECT COUNT(*) FROM sys.databases WHERE name = @name", con);
                 check.Parameters.AddWithValue("@name", dbName);
-                if ((int)check.ExecuteScalar() == 0) {
+                if (Convert.ToInt32(check.ExecuteScalar()) == 0) {
                     new SqlCommand("CREATE DATABASE [" + dbName + "]", con).ExecuteNonQuery();
                     created++;
                 }
@@ -42,7 +42,7 @@ namespace MelnonoMoneta
                 con.Open();
                 var check = new SqlCommand("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @name", con);
                 check.Parameters.AddWithValue("@name", "MonetaTransaction");
-                if ((int)check.ExecuteScalar() == 0) {
+                if (Convert.ToInt32(check.ExecuteScalar()) == 0) {
                     new SqlCommand("CREATE TABLE MonetaTransaction (Id int IDENTITY(1,1) PRIMARY KEY, TransactionId uniqueidentifier NOT NULL, "
                         + "Status int NOT NULL, Token nvarchar(100), TokenId nvarchar(100), Amount nvarchar(20), RefId nvarchar(100), "
                         + "Vcn nvarchar(50), MpCode nvarchar(50), CardType nvarchar(50), SerialNumber int, LastAccess datetime, "
