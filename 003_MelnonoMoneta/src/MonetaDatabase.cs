@@ -40,7 +40,7 @@ namespace MelnonoMoneta
             }
             using (var con = new SqlConnection(connString)) {
                 con.Open();
-                var check = new SqlCommand("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @name", con);
+                var check = new SqlCommand("SELECT COUNT(*) FROM sys.tables WHERE name = @name", con);
                 check.Parameters.AddWithValue("@name", "MonetaTransaction");
                 if (Convert.ToInt32(check.ExecuteScalar()) == 0) {
                     new SqlCommand("CREATE TABLE MonetaTransaction (Id int IDENTITY(1,1) PRIMARY KEY, TransactionId uniqueidentifier NOT NULL, "
