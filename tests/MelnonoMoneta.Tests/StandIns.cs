@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -44,7 +45,7 @@ namespace MelnonoMoneta.Tests
 
     /// <summary>
     /// Starts the SQL Server stand-in (stubs/SqlServer) on a free port of 127.0.0.1, over the PostgreSQL
-    /// that SQLSTUB_PG names; SQLSTUB_USER and SQLSTUB_PASSWORD are the login it hands on.
+    /// that SQLSTUB_PG names; the login it hands on is sa/sa, or SQLSTUB_USER and SQLSTUB_PASSWORD.
     /// </summary>
     [CollectionDefinition("SqlServer")]
     public class SqlServerCollection : ICollectionFixture<SqlServerStandIn> { }
@@ -65,11 +66,16 @@ namespace MelnonoMoneta.Tests
             process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
             if (!process.StandardOutput.ReadLineAsync().Wait(30000)) throw new TimeoutException("SQL Server stand-in did not start");
             ConnectionString = "Server=127.0.0.1," + port + ";User Id=" + (Environment.GetEnvironmentVariable("SQLSTUB_USER") ?? "sa")
-                + ";Password=" + Environment.GetEnvironmentVariable("SQLSTUB_PASSWORD") + ";Connect Timeout=15";
+                + ";Password=" + (Environment.GetEnvironmentVariable("SQLSTUB_PASSWORD") ?? "sa") + ";Connect Timeout=15";
         }
 
         public void Dispose()
         {
+            using (var con = new SqlConnection(ConnectionString))
+            {
+                con.Open();
+                new SqlCommand("DROP DATABASE [" + Database + "]", con).ExecuteNonQuery();
+            }
             process.Kill();
             process.WaitForExit(5000);
         }
