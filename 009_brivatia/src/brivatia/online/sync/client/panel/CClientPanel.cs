@@ -11,6 +11,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Drawing;
 using System.Text;
+using System.Configuration;
 using brivatia.online.sync.common;
 using brivatia.online.sync.common.logs;
 using brivatia.online.sync.common.enums;
@@ -177,12 +178,12 @@ namespace brivatia.online.sync.client.panel
 
         public Int32 GetParentCheckInterval()
         {
-            throw new NotSupportedException();
+            return intParentProcessCheckInterval;
         }
 
         public void SetParentCheckInterval(Int32 checkInterval)
         {
-            throw new NotSupportedException();
+            intParentProcessCheckInterval = checkInterval;
         }
         
         public String GetDavcnaStevilka()
@@ -207,7 +208,6 @@ namespace brivatia.online.sync.client.panel
 
         public void Settings()
         {
-            throw new NotSupportedException();
         }
 
         public Boolean ClientStart()
@@ -321,7 +321,7 @@ namespace brivatia.online.sync.client.panel
             String versionMax = "0";
             try
             {
-                String topServerUri = "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
+                String topServerUri = ConfigurationManager.AppSettings["brivatiaOnlineServerInfo"] ?? "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
 
                 // TCP over IP v4 without security
                 NetTcpBinding netTcpBinding = new NetTcpBinding(SecurityMode.None);
@@ -357,7 +357,7 @@ namespace brivatia.online.sync.client.panel
             String primaryYearCode;
             try
             {
-                String topServerUri = "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
+                String topServerUri = ConfigurationManager.AppSettings["brivatiaOnlineServerInfo"] ?? "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
 
                 // TCP over IP v4 without security
                 NetTcpBinding netTcpBinding = new NetTcpBinding(SecurityMode.None);
@@ -566,7 +566,6 @@ namespace brivatia.online.sync.client.panel
         public Boolean bazureIsStatusReady()
         {
             Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
-            MessageBox.Show(state.ToString());
             return (state == 10);
         }
 
@@ -624,6 +623,7 @@ namespace brivatia.online.sync.client.panel
             }
 
             mNotifyStart();
+            mParentProcessCheckStart();
             mClientProxyPingerStart();
             Thread.Sleep(1000);
             return true;
@@ -632,6 +632,7 @@ namespace brivatia.online.sync.client.panel
         private Boolean defaultClientStop()
         {
             mNotifyStop();
+            mParentProcessCheckStop();
             mClientProxyPingerStop();
             defaultClientProxyStop();
             defaultClientFactoryStop();
@@ -793,7 +794,8 @@ namespace brivatia.online.sync.client.panel
                     objClientProxy.Unregister(gidTicket);
                 }
 
-                ((ICommunicationObject)objClientProxy).Close();
+                // Mono waits the whole close timeout on a duplex channel
+                ((ICommunicationObject)objClientProxy).Close(TimeSpan.FromSeconds(2));
                 objClientProxy = null;
             }
             catch(Exception ex)
@@ -1146,7 +1148,7 @@ namespace brivatia.online.sync.client.panel
         {
             blnParentProcessCheckRunning = false;
 
-            if (thrParentProcessCheck != null)
+            if (thrParentProcessCheck != null && thrParentProcessCheck != Thread.CurrentThread)
             {
                 try
                 {
@@ -1278,12 +1280,10 @@ namespace brivatia.online.sync.client.panel
 
         public void UpdateSystemLog(SEventLogEntry data)
         {
-            throw new NotSupportedException();
         }
 
         public void UpdateYearLog(SEventLogEntry data)
         {
-            throw new NotSupportedException();
         }
 
         #endregion
@@ -1338,6 +1338,18 @@ namespace brivatia.online.sync.client.panel
             set
             {
                 blnConnectorEnabled = value;
+            }
+        }
+
+        public String YearCode
+        {
+            get
+            {
+                return companyYearCode;
+            }
+            set
+            {
+                companyYearCode = value;
             }
         }
 
