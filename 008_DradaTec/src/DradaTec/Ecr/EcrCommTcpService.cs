@@ -49,8 +49,9 @@ namespace DradaTec.Ecr
         {
             try
             {
-                _stream.Close();
-                _client.Close();
+                // The read callback may have stopped the connection already.
+                _stream?.Close();
+                _client?.Close();
             }
             finally
             {

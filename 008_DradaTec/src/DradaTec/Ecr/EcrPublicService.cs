@@ -157,9 +157,10 @@ namespace DradaTec.Ecr
 
         private void _serviceOnHoldMessage(object sender, EcrMessageRecv e)
         {
+            // An extended hold carries its text in holdExtendedData.
             if (useEvents)
-                MessageHold?.Invoke(e.holdData.displayMessage);
-            else _eventQueue.Enqueue(new EcrEventMessage() { eventType = "Hold", data = e.holdData.displayMessage });
+                MessageHold?.Invoke(e.holdData?.displayMessage ?? e.holdExtendedData?.displayMessage);
+            else _eventQueue.Enqueue(new EcrEventMessage() { eventType = "Hold", data = e.holdData?.displayMessage ?? e.holdExtendedData?.displayMessage });
         }
 
         private void _serviceOnErrorMessage(object sender, EcrMessageRecv e)
@@ -167,8 +168,8 @@ namespace DradaTec.Ecr
             // sender is the internal service, so the reported source is its type name; the text is
             // errorData.displayMessage, or errorExtendedData.displayMessage when that is null.
             if (useEvents)
-                MessageError?.Invoke(sender.GetType().Name, e.errorData.displayMessage ?? e.errorExtendedData.displayMessage);
-            else _eventQueue.Enqueue(new EcrEventMessage() { eventType = "Error", data = (e.errorData.displayMessage ?? e.errorExtendedData.displayMessage) });
+                MessageError?.Invoke(sender.GetType().Name, e.errorData?.displayMessage ?? e.errorExtendedData?.displayMessage);
+            else _eventQueue.Enqueue(new EcrEventMessage() { eventType = "Error", data = (e.errorData?.displayMessage ?? e.errorExtendedData?.displayMessage) });
         }
 
         private void _serviceOnAckMessage(object sender, EcrMessageRecv e)

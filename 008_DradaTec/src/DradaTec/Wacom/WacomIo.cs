@@ -64,18 +64,19 @@ namespace DradaTec.Wacom
         {
             // A new COM device collection is built on each call, so the count reflects the tablets
             // attached at that moment.
-            var usbDevices = (wgssSTU.UsbDevices)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("2000D7A5-64F7-4826-B56E-85ACC618E4D6")));
+            var usbDevices = new wgssSTU.UsbDevices();
             return usbDevices.Count;
         }
 
         public bool StartDevice(int id)
         {
-            var usbDevices = (wgssSTU.UsbDevices)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("2000D7A5-64F7-4826-B56E-85ACC618E4D6")));
+            var usbDevices = new wgssSTU.UsbDevices();
             if (id - 1 > usbDevices.Count) return false;
 
             device = usbDevices[id];
-            tablet = (wgssSTU.Tablet)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("20002178-1165-4D38-A7F5-B169DE2045C1")));
-            protocolHelper = (wgssSTU.ProtocolHelper)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("2000CF89-E182-40AD-A8C2-5694987EA5DF")));
+            tablet = new wgssSTU.Tablet();
+            protocolHelper = new wgssSTU.ProtocolHelper();
+            tablet.onPenData += tablet_onPenData;
             // A non-zero error value aborts start-up with the SDK's own message, before the
             // capability is read.
             errorCode = tablet.usbConnect(device, true);

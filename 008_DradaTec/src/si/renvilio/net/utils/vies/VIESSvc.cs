@@ -5,6 +5,7 @@
  * set rather than as an exception. CheckVAT retries once on such a result.
  */
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Security;
@@ -39,7 +40,7 @@ namespace si.renvilio.net.utils.vies
 
     private VIESResponse checkVAT( VIESRequest request )
     {
-      HttpWebRequest webReq = (HttpWebRequest)(WebRequest.Create( "https://ec.europa.eu/taxation_customs/vies/rest-api//check-vat-number" ));
+      HttpWebRequest webReq = (HttpWebRequest)(WebRequest.Create( ConfigurationManager.AppSettings["VIESCheckVatUrl"] ?? "https://ec.europa.eu/taxation_customs/vies/rest-api//check-vat-number" ));
       webReq.ContentType = "application/json;charset=\"utf-8\"";
       webReq.Accept = "application/json";
       webReq.Method = "POST";
