@@ -344,9 +344,10 @@ namespace SqlServerStandIn
                     continue;
                 }
                 if (k.S == "(") calls.Push(prev);
-                if (k.S == ")" && calls.Count > 0) calls.Pop();
                 prev = "";
                 sb.Append(k.S).Append(' ');
+                // count() is an int in SQL Server, a bigint in PostgreSQL.
+                if (k.S == ")" && calls.Count > 0 && calls.Pop() == "count") sb.Append("::int ");
             }
             return sb.ToString().Trim();
         }
@@ -699,7 +700,7 @@ namespace SqlServerStandIn
                 throw new SqlError(2714, "There is already an object named '" + name + "' in the database.");
             string fn = Q(Database) + "." + Q(name);
             string refs = ev == "insert" ? "new table as inserted" : ev == "delete" ? "old table as deleted" : "old table as deleted new table as inserted";
-            Query("create function " + fn + "() returns trigger language plpgsql as $tsql$ begin " + Block(body) + " return null; end $tsql$", res, null);
+            Query("create or replace function " + fn + "() returns trigger language plpgsql as $tsql$ begin " + Block(body) + " return null; end $tsql$", res, null);
             Query("create trigger " + Q(name) + " " + when + ev + " on " + table + " referencing " + refs + " for each statement execute function " + fn + "()", res, null);
         }
 

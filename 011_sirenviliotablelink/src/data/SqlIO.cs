@@ -27,6 +27,8 @@ namespace si.renvilio.tablelink.data
     {
       this.connectionString = connectionString;
       this.autoOpenClose = true;
+      if (connectionString != null)
+        this.commandTimeout = connectionString.commandTimeout;
     }
 
     public SqlConnectionString connectionString { get; set; }
@@ -53,8 +55,8 @@ namespace si.renvilio.tablelink.data
     }
     public SqlConnection connection { get; set; }
     /// <summary>
-    /// Seconds, applied to every command. Neither constructor sets it, so it stays 0, which
-    /// SqlClient treats as no limit.
+    /// Seconds, applied to every command. The constructor takes it from the connection string's
+    /// commandTimeout; 0 means no limit to SqlClient.
     /// </summary>
     public int commandTimeout { get; set; }
     public bool autoOpenClose { get; set; }

@@ -1,0 +1,56 @@
+using Xunit;
+
+namespace si.renvilio.tablelink.Tests
+{
+    public class TableLinkTests : IClassFixture<StandIn>
+    {
+        readonly StandIn db;
+        public TableLinkTests(StandIn db) { this.db = db; }
+
+        [Fact]
+        public void LinkMirrorsRowsBetweenYears()
+        {
+            db.Years("AppKraji");
+            db.Sql("create table [BIROBP1G3].[dbo].[AppKraji] ([recno] int identity(1,1) not null, [naziv] nvarchar(50) not null, [posta] nvarchar(10) null, " +
+                "[znesek] decimal(18,2) default ((0)) not null, constraint [PK_AppKraji] primary key clustered ([recno] asc))");
+            db.Sql("insert into [BIROBP1G3].[dbo].[AppKraji] ([naziv], [posta]) values ('Ljubljana', '1000'), ('Maribor', '2000')");
+            using (var s = new Session())
+            {
+                Assert.StartsWith("command:sqlconnection|success:True|result:True|code:2", s.Connect(db.Port));
+                Assert.Equal("code:300", s.Code("validate", "AppKraji"));
+                Assert.Equal("code:2", s.Code("link", "AppKraji"));
+                Assert.Equal("code:2", s.Code("validate", "AppKraji"));
+            }
+            Assert.Equal(2, db.Scalar("select count(*) from [BIROBP2G3].[dbo].[AppKraji]"));
+            db.Sql("insert into [BIROBP1G3].[dbo].[AppKraji] ([naziv], [posta]) values ('Koper', '6000')");
+            db.Sql("update [BIROBP2G3].[dbo].[AppKraji] set [posta] = '6001' where [naziv] = 'Koper'");
+            db.Sql("delete from [BIROBP1G3].[dbo].[AppKraji] where [naziv] = 'Maribor'");
+            Assert.Equal("6001", db.Scalar("select [posta] from [BIROBP1G3].[dbo].[AppKraji] where [naziv] = 'Koper'"));
+            Assert.Equal(2, db.Scalar("select count(*) from [BIROBP2G3].[dbo].[AppKraji]"));
+            Assert.Equal(0, db.Scalar("select count(*) from [BIROBP2G3].[dbo].[AppKraji] where [naziv] = 'Maribor'"));
+        }
+
+        [Fact]
+        public void ValidateAnswersTheFirstFailure()
+        {
+            db.Years("AppPoste");
+            db.Sql("if (object_id('BIROBP1G3.dbo.Mis') is not null) drop table [BIROBP1G3].[dbo].[Mis]");
+            db.Sql("if (object_id('BIROBP2G3.dbo.Mis') is not null) drop table [BIROBP2G3].[dbo].[Mis]");
+            db.Sql("create table [BIROBP1G3].[dbo].[Mis] ([a] int null)");
+            db.Sql("create table [BIROBP2G3].[dbo].[Mis] ([a] nvarchar(5) null)");
+            db.Sql("create table [BIROBP1G3].[dbo].[AppPoste] ([posta] nvarchar(10) not null)");
+            using (var s = new Session())
+            {
+                Assert.Equal("code:3", s.Code("validate", "AppPoste"));
+                s.Connect(db.Port);
+                Assert.Equal("code:10", s.Code("validate", "AppPoste", "BIROBP1G3", "BIROBP1G3"));
+                Assert.Equal("code:25", s.Code("validate", "AppPoste", "BIROBP1G3", "BIROBP9G3"));
+                Assert.Equal("code:100", s.Code("validate", "Nope"));
+                Assert.Equal("code:110", s.Code("validate", "Mis"));
+                Assert.Equal("code:2", s.Code("link", "AppPoste"));
+                db.Sql("use [BIROBP1G3]; drop trigger [dbo].[tablelink_AppPoste_update]");
+                Assert.Equal("code:502", s.Code("validate", "AppPoste"));
+            }
+        }
+    }
+}
