@@ -46,9 +46,11 @@ namespace si.renvilio.tablelink.Tests
                 catch (SocketException) when (watch.Elapsed.TotalSeconds < 20) { }
         }
 
+        public string ConnectionString => "Data Source=127.0.0.1," + Port + ";User Id=sa;Password=sa;";
+
         public void Sql(string sql)
         {
-            using (var c = new SqlConnection("Data Source=127.0.0.1," + Port + ";User Id=sa;Password=sa;"))
+            using (var c = new SqlConnection(ConnectionString))
             {
                 c.Open();
                 new SqlCommand(sql, c).ExecuteNonQuery();
@@ -57,7 +59,7 @@ namespace si.renvilio.tablelink.Tests
 
         public object Scalar(string sql)
         {
-            using (var c = new SqlConnection("Data Source=127.0.0.1," + Port + ";User Id=sa;Password=sa;"))
+            using (var c = new SqlConnection(ConnectionString))
             {
                 c.Open();
                 return new SqlCommand(sql, c).ExecuteScalar();

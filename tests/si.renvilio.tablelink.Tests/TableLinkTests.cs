@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using Xunit;
 
 namespace si.renvilio.tablelink.Tests
@@ -28,6 +29,24 @@ namespace si.renvilio.tablelink.Tests
             Assert.Equal("6001", db.Scalar("select [posta] from [BIROBP1G3].[dbo].[AppKraji] where [naziv] = 'Koper'"));
             Assert.Equal(2, db.Scalar("select count(*) from [BIROBP2G3].[dbo].[AppKraji]"));
             Assert.Equal(0, db.Scalar("select count(*) from [BIROBP2G3].[dbo].[AppKraji] where [naziv] = 'Maribor'"));
+        }
+
+        [Fact]
+        public void CommandTimeoutEndsAValidateThatWaits()
+        {
+            db.Years("AppKraji");
+            using (var c = new SqlConnection(db.ConnectionString))
+            {
+                c.Open();
+                SqlTransaction lockYears = c.BeginTransaction();
+                new SqlCommand("alter table [Renvilio].[dbo].[PoslovnaLeta] add [x] int null", c, lockYears).ExecuteNonQuery();
+                using (var s = new Session())
+                {
+                    s.Connect(db.Port, 1);
+                    Assert.Equal("code:1", s.Code("validate", "AppKraji"));
+                }
+                lockYears.Rollback();
+            }
         }
 
         [Fact]
