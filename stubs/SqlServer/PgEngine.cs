@@ -100,6 +100,11 @@ namespace SqlServerStandIn
 
         public void Dispose() => conn.Dispose();
 
+        /// <summary>The client's attention: stops the statement that is running, if any.</summary>
+        public void Cancel() => current?.Cancel();
+
+        volatile NpgsqlCommand current;
+
         public void Reset()
         {
             if (tx != null) Rollback();
@@ -810,7 +815,7 @@ namespace SqlServerStandIn
             if (trace) Console.WriteLine("PG: " + sql);
             try
             {
-                using (var cmd = new NpgsqlCommand(sql, conn, tx))
+                using (var cmd = current = new NpgsqlCommand(sql, conn, tx))
                 {
                     if (ps != null) foreach (var p in ps) cmd.Parameters.Add(p.Clone());
                     using (var r = cmd.ExecuteReader())
@@ -834,9 +839,11 @@ namespace SqlServerStandIn
                         } while (r.NextResult());
                     }
                 }
+                current = null;
             }
             catch (PostgresException e)
             {
+                current = null;
                 if (trace) Console.WriteLine("PG error: " + e.SqlState + " " + e.MessageText);
                 throw new SqlError(Number(e.SqlState), e.MessageText);
             }
@@ -856,6 +863,7 @@ namespace SqlServerStandIn
                 case "42601": return 102;
                 case "42883": return 195;
                 case "22001": return 8152;
+                case "57014": return 3617;
                 default: return 50000;
             }
         }

@@ -2,12 +2,14 @@
 // does it (pre-login without encryption, SQL login, SQL batches, sp_executesql RPCs, transaction
 // manager requests, attention and bulk load). The statements themselves run in PgEngine.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
+using System.Threading;
 
 namespace SqlServerStandIn
 {
@@ -57,14 +59,27 @@ namespace SqlServerStandIn
 
         public void Run()
         {
+            // Messages are read on their own thread, so that an attention (cancel) can stop a
+            // statement that is still running.
+            var queue = new BlockingCollection<Tuple<byte, byte, byte[]>>();
+            new Thread(() =>
+            {
+                try
+                {
+                    for (byte[] m; (m = ReadMessage(out byte t, out byte st)) != null; queue.Add(Tuple.Create(t, st, m)))
+                        if (t == 0x06) engine?.Cancel();
+                }
+                catch (Exception) { }
+                queue.Add(null);
+            }) { IsBackground = true }.Start();
             try
             {
                 while (true)
                 {
-                    byte status;
-                    byte type;
-                    byte[] msg = ReadMessage(out type, out status);
-                    if (msg == null) break;
+                    var next = queue.Take();
+                    if (next == null) break;
+                    byte type = next.Item1, status = next.Item2;
+                    byte[] msg = next.Item3;
                     if (engine != null && (status & 0x18) != 0) engine.Reset();
                     var w = new TdsWriter();
                     switch (type)
