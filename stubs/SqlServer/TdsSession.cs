@@ -42,8 +42,7 @@ namespace SqlServerStandIn
 
     class TdsSession
     {
-        static readonly byte[] Collation = { 0x24, 0x04, 0xD0, 0x00, 0x00 }; // Slovenian, case-insensitive: code page 1250
-        static readonly Encoding Ansi = Encoding.GetEncoding(1250);
+        public static readonly byte[] Collation = { 0x24, 0x04, 0xD0, 0x00, 0x00 }; // Slovenian, case-insensitive: code page 1250
         readonly TcpClient client;
         readonly NetworkStream stream;
         readonly string pg;
@@ -440,7 +439,6 @@ namespace SqlServerStandIn
     class TdsWriter
     {
         readonly MemoryStream s = new MemoryStream();
-        static readonly byte[] Collation = { 0x24, 0x04, 0xD0, 0x00, 0x00 };
         public byte[] ToArray() => s.ToArray();
         public void Byte(byte b) => s.WriteByte(b);
         public void Bytes(byte[] b) => s.Write(b, 0, b.Length);
@@ -499,7 +497,7 @@ namespace SqlServerStandIn
                     case 0x26: case 0x68: case 0x6D: case 0x24: case 0x6F: Byte((byte)t.Len); break;
                     case 0x6A: Byte(17); Byte(t.Prec); Byte(t.Scale); break;
                     case 0x29: case 0x2A: Byte(t.Scale); break;
-                    case 0xE7: case 0xEF: UShort(t.Len); Bytes(Collation); break;
+                    case 0xE7: case 0xEF: UShort(t.Len); Bytes(TdsSession.Collation); break;
                     case 0xA5: UShort(t.Len); break;
                 }
                 BVarChar(r.Names[i]);
