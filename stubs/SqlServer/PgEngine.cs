@@ -100,6 +100,11 @@ namespace SqlServerStandIn
 
         public void Dispose() => conn.Dispose();
 
+        /// <summary>The client's attention: stops the statement that is running, if any.</summary>
+        public void Cancel() => current?.Cancel();
+
+        volatile NpgsqlCommand current;
+
         public void Reset()
         {
             if (tx != null) Rollback();
@@ -344,9 +349,10 @@ namespace SqlServerStandIn
                     continue;
                 }
                 if (k.S == "(") calls.Push(prev);
-                if (k.S == ")" && calls.Count > 0) calls.Pop();
                 prev = "";
                 sb.Append(k.S).Append(' ');
+                // count() is an int in SQL Server, a bigint in PostgreSQL.
+                if (k.S == ")" && calls.Count > 0 && calls.Pop() == "count") sb.Append("::int ");
             }
             return sb.ToString().Trim();
         }
@@ -699,7 +705,7 @@ namespace SqlServerStandIn
                 throw new SqlError(2714, "There is already an object named '" + name + "' in the database.");
             string fn = Q(Database) + "." + Q(name);
             string refs = ev == "insert" ? "new table as inserted" : ev == "delete" ? "old table as deleted" : "old table as deleted new table as inserted";
-            Query("create function " + fn + "() returns trigger language plpgsql as $tsql$ begin " + Block(body) + " return null; end $tsql$", res, null);
+            Query("create or replace function " + fn + "() returns trigger language plpgsql as $tsql$ begin " + Block(body) + " return null; end $tsql$", res, null);
             Query("create trigger " + Q(name) + " " + when + ev + " on " + table + " referencing " + refs + " for each statement execute function " + fn + "()", res, null);
         }
 
@@ -809,7 +815,7 @@ namespace SqlServerStandIn
             if (trace) Console.WriteLine("PG: " + sql);
             try
             {
-                using (var cmd = new NpgsqlCommand(sql, conn, tx))
+                using (var cmd = current = new NpgsqlCommand(sql, conn, tx))
                 {
                     if (ps != null) foreach (var p in ps) cmd.Parameters.Add(p.Clone());
                     using (var r = cmd.ExecuteReader())
@@ -833,9 +839,11 @@ namespace SqlServerStandIn
                         } while (r.NextResult());
                     }
                 }
+                current = null;
             }
             catch (PostgresException e)
             {
+                current = null;
                 if (trace) Console.WriteLine("PG error: " + e.SqlState + " " + e.MessageText);
                 throw new SqlError(Number(e.SqlState), e.MessageText);
             }
@@ -855,6 +863,7 @@ namespace SqlServerStandIn
                 case "42601": return 102;
                 case "42883": return 195;
                 case "22001": return 8152;
+                case "57014": return 3617;
                 default: return 50000;
             }
         }
