@@ -1,44 +1,25 @@
 // Stand-in for the PdfiumViewer library (not served by NuGet): the native pdfium calls it needs,
 // over libpdfium.so from the served package bblanchon.PDFium.Linux.
 using System;
-using System.IO;
 using System.Runtime.InteropServices;
 
 namespace PdfiumViewer
 {
     internal static class NativeMethods
     {
-        private const string Lib = "pdfium";
+        // Mono maps this name through PdfiumViewer.dll.config to the package's libpdfium.so for the
+        // running CPU; without the map it finds the pdfium.dll that si.renvilio.net.utils writes
+        // beside itself from its resources.
+        private const string Lib = "pdfium.dll";
         private static readonly object initLock = new object();
         private static bool initialized;
 
-        [DllImport("libdl.so.2")]
-        private static extern IntPtr dlopen(string fileName, int flags);
-
-        /// <summary>
-        /// Loads the package's libpdfium.so for this process's architecture from the folder
-        /// (x64, x86, arm, arm64) the package copies beside this assembly, else the pdfium.dll
-        /// that si.renvilio.net.utils writes there from its resources; the [DllImport]s below then
-        /// find it by its soname. Else pdfium is looked up as usual.
-        /// </summary>
         public static void EnsureInitialized()
         {
             lock (initLock)
             {
-                if (initialized)
-                    return;
-                string arch = RuntimeInformation.ProcessArchitecture.ToString().ToLowerInvariant();
-                string location = typeof(NativeMethods).Assembly.Location;
-                string dir = string.IsNullOrEmpty(location) ? AppDomain.CurrentDomain.BaseDirectory : Path.GetDirectoryName(location);
-                foreach (string path in new[] { Path.Combine(dir, arch, "libpdfium.so"), Path.Combine(dir, "pdfium.dll") })
-                {
-                    if (!File.Exists(path))
-                        continue;
-                    if (dlopen(path, 0x102) == IntPtr.Zero) // RTLD_NOW | RTLD_GLOBAL
-                        throw new DllNotFoundException(path);
-                    break;
-                }
-                FPDF_InitLibrary();
+                if (!initialized)
+                    FPDF_InitLibrary();
                 initialized = true;
             }
         }
