@@ -48,7 +48,7 @@ namespace si.renvilio.net.utils.eslog
             XmlElement xDstRoot = xdocDst.CreateElement("IzdaniRacunEnostavni");
             xDstRoot.SetAttribute("xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");
             xDstRoot.SetAttribute("xmlns:xsd", "http://www.w3.org/2001/XMLSchema");
-            xDstRoot.SetAttribute("xsi:noNamespaceSchemaLocation", "http://www.gzs.si/e-poslovanje/sheme/eSLOG_1-6_EnostavniRacun.xsd");
+            xDstRoot.SetAttribute("noNamespaceSchemaLocation", "http://www.w3.org/2001/XMLSchema-instance", "http://www.gzs.si/e-poslovanje/sheme/eSLOG_1-6_EnostavniRacun.xsd");
 
             XmlElement xelDstInvoice = xdocDst.CreateElement("Racun");
             xelDstInvoice.SetAttribute("Id", "data");
@@ -306,10 +306,6 @@ namespace si.renvilio.net.utils.eslog
                 xelDstInvoice.AppendChild(xelDst);
             }
 
-            // This appends xelDst again after the summary loop. Because XmlNode.AppendChild moves
-            // a node that already has a parent, the last block, or PlacilniPogoji when there is no
-            // G_SG50, is moved to the end of Racun rather than copied.
-            xelDstInvoice.AppendChild(xelDst);
             xDstRoot.AppendChild(xelDstInvoice);
             xdocDst.AppendChild(xDstRoot);
 

@@ -16,7 +16,7 @@ namespace si.renvilio.net.utils.eslog
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class EslogConverterService : _EslogConverterService
     {
-        private static readonly string zbsConverterUrl = "https://www.pretvornik-eracun.si/";
+        private static readonly string zbsConverterUrl = System.Configuration.ConfigurationManager.AppSettings["EslogConverterUrl"] ?? "https://www.pretvornik-eracun.si/";
         private static readonly string zbsProductVersion = "1.20.0921.39231";
         private static readonly string zbsAppID = "YOUR_ZBS_APP_ID";
 

@@ -51,7 +51,7 @@ namespace si.renvilio.net.utils.vateu
 
             try
             {
-                string url = $"http://ddveu.example/ZavezanciEU/{countryCode}/{vatNumber}";
+                string url = $"{System.Configuration.ConfigurationManager.AppSettings["VatEUUrl"] ?? "http://ddveu.example"}/ZavezanciEU/{countryCode}/{vatNumber}";
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "GET";
 

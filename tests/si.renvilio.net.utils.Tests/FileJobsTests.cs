@@ -1,0 +1,151 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using si.renvilio.net.utils.compression.zip;
+using si.renvilio.net.utils.disk;
+using si.renvilio.net.utils.eslog;
+using si.renvilio.net.utils.qrcode;
+using si.renvilio.net.utils.vateu;
+using Xunit;
+
+namespace si.renvilio.net.utils.Tests
+{
+    public class FileJobsTests
+    {
+        const string Eslog20 = "<Invoice xmlns=\"{0}\"><M_INVOIC Id=\"data\">" +
+            "<S_BGM><C_C002><D_1001>381</D_1001></C_C002><C_C106><D_1004>2024-17</D_1004></C_C106></S_BGM>" +
+            "<G_SG8><S_PAT><D_4279>1</D_4279></S_PAT></G_SG8>" +
+            "<G_SG26><S_LIN><D_1082>1</D_1082></S_LIN><S_QTY><C_C186><D_6063>47</D_6063><D_6060>2</D_6060></C_C186></S_QTY></G_SG26>" +
+            "</M_INVOIC></Invoice>";
+
+        static string Convert20To16(string ns, string dir)
+        {
+            File.WriteAllText(Path.Combine(dir, "in.xml"), string.Format(Eslog20, ns));
+            return new EslogConverterLocalService().ESlog20ToESlog16File(Path.Combine(dir, "in.xml"), Path.Combine(dir, "out.xml"))
+                ? Path.Combine(dir, "out.xml") : null;
+        }
+
+        [Fact]
+        public void Eslog20To16KeepsBlockOrderAndSchemaLocation()
+        {
+            var doc = new XmlDocument();
+            doc.Load(Convert20To16("urn:eslog:2.00", StandIn.TempDir()));
+            var root = doc.DocumentElement;
+            Assert.Equal("http://www.gzs.si/e-poslovanje/sheme/eSLOG_1-6_EnostavniRacun.xsd",
+                root.GetAttribute("noNamespaceSchemaLocation", "http://www.w3.org/2001/XMLSchema-instance"));
+            Assert.Equal("381", root.SelectSingleNode("Racun/GlavaRacuna/VrstaRacuna").InnerText);
+            Assert.Equal("2024-17", root.SelectSingleNode("Racun/GlavaRacuna/StevilkaRacuna").InnerText);
+            var blocks = root["Racun"].ChildNodes.Cast<XmlNode>().Select(n => n.Name).ToList();
+            Assert.True(blocks.IndexOf("PlacilniPogoji") < blocks.IndexOf("PostavkeRacuna"), string.Join(",", blocks));
+            Assert.Equal("PostavkeRacuna", blocks.Last());
+        }
+
+        [Fact]
+        public void Eslog20InAnotherNamespaceIsRefused()
+        {
+            string dir = StandIn.TempDir();
+            Assert.Null(Convert20To16("urn:eslog:1.60", dir));
+            Assert.False(File.Exists(Path.Combine(dir, "out.xml")));
+        }
+
+        [Fact]
+        public void Eslog16To20GoesThroughTheConverterService()
+        {
+            string dir = StandIn.TempDir(), src = Path.Combine(dir, "r16.xml"), dst = Path.Combine(dir, "r20.xml");
+            using (new StandIn("EslogConverter/server.py", 47121))
+            {
+                File.WriteAllText(src, "<IzdaniRacunEnostavni><Racun><GlavaRacuna><StevilkaRacuna>R-5</StevilkaRacuna></GlavaRacuna></Racun></IzdaniRacunEnostavni>");
+                Assert.True(new EslogConverterService().ConvertESlog16FileTo20File(src, dst));
+                Assert.Contains("<D_1004>R-5</D_1004>", File.ReadAllText(dst));
+
+                File.WriteAllText(src, "not xml");
+                var error = Assert.ThrowsAny<Exception>(() => new EslogConverterService().ConvertESlog16FileTo20File(src, dst));
+                Assert.Contains("syntax error", error.Message);
+            }
+        }
+
+        [Fact]
+        public void ZipWithPasswordRoundTrips()
+        {
+            string dir = StandIn.TempDir();
+            Directory.CreateDirectory(Path.Combine(dir, "src", "docs"));
+            File.WriteAllText(Path.Combine(dir, "src", "a.txt"), "alpha");
+            File.WriteAllText(Path.Combine(dir, "src", "docs", "b.txt"), "beta");
+
+            var zip = new ZipService();
+            Assert.True(zip.OutZipCreateWithPassword(dir, "out.zip", 9, "secret", true));
+            Assert.Equal("a.txt", zip.OutZipAddFile(Path.Combine(dir, "src"), "", "a.txt"));
+            Assert.NotNull(zip.OutZipAddFile(Path.Combine(dir, "src"), "docs", "b.txt"));
+            Assert.True(zip.OutZipSaveToFile());
+
+            Assert.True(zip.InZipOpenFromFileWithPassword(dir, "out.zip", "secret"));
+            Assert.Equal(new[] { "a.txt", "docs/b.txt" }, zip.InZipArrayFiles().OrderBy(f => f));
+            Assert.Empty(zip.InZipArrayDirectories());
+            Assert.Equal(2, zip.InZipArrayExtractAllDisk(Path.Combine(dir, "all")).Length);
+            Assert.Equal("beta", File.ReadAllText(Path.Combine(dir, "all", "docs", "b.txt")));
+            Assert.NotNull(zip.InZipExtractFileToDisk(Path.Combine(dir, "one"), "a.txt"));
+            Assert.Equal("alpha", File.ReadAllText(Path.Combine(dir, "one", "a.txt")));
+            Assert.Null(zip.InZipExtractFileToDisk(Path.Combine(dir, "one"), "missing.txt"));
+            Assert.True(zip.InZipClose());
+
+            Assert.True(zip.InZipOpenFromFileWithPassword(dir, "out.zip", "wrong"));
+            Assert.ThrowsAny<Exception>(() => zip.InZipExtractFileToDisk(Path.Combine(dir, "bad"), "a.txt"));
+            zip.InZipClose();
+        }
+
+        [Fact]
+        public void FileEncodingsConvertBetweenCodePages()
+        {
+            string dir = StandIn.TempDir(), f1250 = Path.Combine(dir, "1250.txt"), f8 = Path.Combine(dir, "utf8.txt");
+            var files = new FileUtils();
+            Assert.True(files.FileSaveWithSrcDstEncoding(f1250, "Čaša žganja", "windows-1250", "windows-1250"));
+            Assert.Equal(new byte[] { 0xC8, 0x61, 0x9A, 0x61 }, File.ReadAllBytes(f1250).Take(4));
+            Assert.True(files.FileSaveAsWithSrcEncoding(f1250, f8, "windows-1250"));
+            Assert.Equal("Čaša žganja", File.ReadAllText(f8, Encoding.UTF8));
+
+            Assert.True(files.FileWriteUtf8Vb6(f8, "Šola"));
+            Assert.Equal(new byte[] { 0xC5, 0xA0, 0x6F, 0x6C, 0x61 }, File.ReadAllBytes(f8));
+            Assert.Equal("Šola", files.FileReadUtf8Vb6(f8));
+            Assert.Null(files.FileReadUtf8Vb6(Path.Combine(dir, "missing.txt")));
+            Assert.False(files.FileSaveWithSrcEncoding(f8, "x", "no-such-code-page"));
+        }
+
+        [Fact]
+        public void QrFilesHaveTheSizeOfTheirVersion()
+        {
+            string dir = StandIn.TempDir();
+            var qr = new QrCodeService();
+            Assert.True(qr.QrFile21x11(Path.Combine(dir, "v1.bmp"), "SI56 0201 0001 2345 678"));
+            Assert.True(qr.QrFileCustom(Path.Combine(dir, "v5.bmp"), 5, "hello"));
+            using (var v1 = new Bitmap(Path.Combine(dir, "v1.bmp")))
+            using (var v5 = new Bitmap(Path.Combine(dir, "v5.bmp")))
+            {
+                Assert.Equal((21 + 8) * 20, v1.Width);
+                Assert.Equal((37 + 8) * 20, v5.Height);
+                Assert.Equal(Color.Black.ToArgb(), v1.GetPixel(4 * 20 + 10, 4 * 20 + 10).ToArgb()); // finder pattern
+                Assert.Equal(Color.White.ToArgb(), v1.GetPixel(5, 5).ToArgb()); // quiet zone
+            }
+        }
+
+        [Fact]
+        public void VatEULooksUpTaxpayers()
+        {
+            var vat = new VatEUService();
+            using (new StandIn("VatEU/server.py", 47122))
+            {
+                var found = vat.VatEUGetByFullVat(" SI12345678 ");
+                Assert.True(found.success && found.valid);
+                Assert.Equal("Primer d.o.o.", found.name);
+                Assert.Equal("SI", found.memberStateCode);
+                var unknown = vat.VatEUGetByCountryAndVat("SI", "99999999");
+                Assert.True(unknown.success);
+                Assert.False(unknown.valid);
+            }
+            Assert.False(vat.VatEUGetByFullVat("SI1").success);
+            Assert.False(vat.VatEUGetByFullVat("SI12345678").success); // no service
+        }
+    }
+}
