@@ -64,7 +64,7 @@ namespace si.renvilio.net.utils.email
             template.Append("<meta name=\"viewport\" content=\"width=device-width\" /> ");
             template.Append("<style> ");
             template.Append(" body { ");
-            template.Append("     background - color: #f0e0e0; ");
+            template.Append("     background-color: #f0e0e0; ");
             template.Append("     color: #202020; ");
             template.Append(" } ");
             template.Append("</style> ");
