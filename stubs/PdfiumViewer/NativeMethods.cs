@@ -2,6 +2,7 @@
 // over libpdfium.so from the served package bblanchon.PDFium.Linux.
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace PdfiumViewer
@@ -30,7 +31,8 @@ namespace PdfiumViewer
                 string arch = RuntimeInformation.ProcessArchitecture.ToString().ToLowerInvariant();
                 string location = typeof(NativeMethods).Assembly.Location;
                 string dir = string.IsNullOrEmpty(location) ? AppDomain.CurrentDomain.BaseDirectory : Path.GetDirectoryName(location);
-                foreach (string path in new[] { Path.Combine(dir, arch, "libpdfium.so"), Path.Combine(dir, "pdfium.dll") })
+                string baseDir = AppDomain.CurrentDomain.BaseDirectory; // where the files stay when assemblies run from a shadow copy
+                foreach (string path in new[] { Path.Combine(dir, arch, "libpdfium.so"), Path.Combine(dir, "pdfium.dll"), Path.Combine(baseDir, arch, "libpdfium.so") })
                 {
                     if (!File.Exists(path))
                         continue;
@@ -38,10 +40,17 @@ namespace PdfiumViewer
                         throw new DllNotFoundException(path);
                     break;
                 }
-                FPDF_InitLibrary();
+                InitLibrary();
                 initialized = true;
             }
         }
+
+        /// <summary>
+        /// Mono binds a [DllImport] when it compiles the method that calls it, so pdfium is called
+        /// only from methods compiled after the dlopen above.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void InitLibrary() => FPDF_InitLibrary();
 
         [DllImport(Lib)] public static extern void FPDF_InitLibrary();
         [DllImport(Lib)] public static extern uint FPDF_GetLastError();

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -32,6 +33,12 @@ namespace PdfiumViewer
             if (!File.Exists(path))
                 throw new FileNotFoundException("PDF file not found", path);
             NativeMethods.EnsureInitialized();
+            return open(path);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)] // see NativeMethods.InitLibrary
+        private static PdfDocument open(string path)
+        {
             IntPtr handle = NativeMethods.FPDF_LoadDocument(path, null);
             if (handle == IntPtr.Zero)
                 throw new IOException("pdfium cannot open " + path + " (error " + NativeMethods.FPDF_GetLastError() + ")");
