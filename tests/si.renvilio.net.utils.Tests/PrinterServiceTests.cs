@@ -15,7 +15,7 @@ namespace si.renvilio.net.utils.Tests
 
     /// <summary>
     /// Prints to the CUPS queue Microsoft_Print_to_PDF that .ci/run adds: a cups-pdf queue that
-    /// writes each job as a PDF into /var/spool/cups-pdf/USER. The default
+    /// writes each job as a PDF into /var/spool/cups-pdf/Microsoft_Print_to_PDF. The default
     /// printer is set per user, so the tests use a HOME of their own; HOME is process-wide, so
     /// they run apart from the other tests.
     /// </summary>
@@ -46,7 +46,7 @@ namespace si.renvilio.net.utils.Tests
 
         static string[] Printed()
         {
-            string output = Path.Combine("/var/spool/cups-pdf", Environment.UserName);
+            const string output = "/var/spool/cups-pdf/" + Queue;
             return Directory.Exists(output) ? Directory.GetFiles(output) : new string[0];
         }
 
