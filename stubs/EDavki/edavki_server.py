@@ -11,7 +11,8 @@ The documents are read from DATA/documents.json, a list of objects:
   {"list": "received" or "deposited", "taxNumber": 12345678, "documentNumber": "...",
    "formType": "...", "formVersion": "...", "status": "...", "depositedTimestamp": "2026-01-31T10:00:00",
    "requestDocumentId": "...", "attachments": [{"id": "...", "type": "...", "fileName": "...", "mimeType": "..."}]}
-and each attachment's content from DATA/<documentNumber>/<fileName>.
+and each attachment's content from DATA/<documentNumber>/<fileName>. The folder data/ beside this
+file holds a small sample (tax number 12345678); the tests write their own.
 
   python3 edavki_server.py --port 0 --cert server.pem --key server.key --ca ca.pem --data DATA
 prints "listening on PORT" once it accepts connections.
