@@ -2,12 +2,14 @@
 // does it (pre-login without encryption, SQL login, SQL batches, sp_executesql RPCs, transaction
 // manager requests, attention and bulk load). The statements themselves run in PgEngine.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
+using System.Threading;
 
 namespace SqlServerStandIn
 {
@@ -40,8 +42,7 @@ namespace SqlServerStandIn
 
     class TdsSession
     {
-        static readonly byte[] Collation = { 0x24, 0x04, 0xD0, 0x00, 0x00 }; // Slovenian, case-insensitive: code page 1250
-        static readonly Encoding Ansi = Encoding.GetEncoding(1250);
+        public static readonly byte[] Collation = { 0x24, 0x04, 0xD0, 0x00, 0x00 }; // Slovenian, case-insensitive: code page 1250
         readonly TcpClient client;
         readonly NetworkStream stream;
         readonly string pg;
@@ -57,14 +58,27 @@ namespace SqlServerStandIn
 
         public void Run()
         {
+            // Messages are read on their own thread, so that an attention (cancel) can stop a
+            // statement that is still running.
+            var queue = new BlockingCollection<Tuple<byte, byte, byte[]>>();
+            new Thread(() =>
+            {
+                try
+                {
+                    for (byte[] m; (m = ReadMessage(out byte t, out byte st)) != null; queue.Add(Tuple.Create(t, st, m)))
+                        if (t == 0x06) engine?.Cancel();
+                }
+                catch (Exception) { }
+                queue.Add(null);
+            }) { IsBackground = true }.Start();
             try
             {
                 while (true)
                 {
-                    byte status;
-                    byte type;
-                    byte[] msg = ReadMessage(out type, out status);
-                    if (msg == null) break;
+                    var next = queue.Take();
+                    if (next == null) break;
+                    byte type = next.Item1, status = next.Item2;
+                    byte[] msg = next.Item3;
                     if (engine != null && (status & 0x18) != 0) engine.Reset();
                     var w = new TdsWriter();
                     switch (type)
@@ -425,7 +439,6 @@ namespace SqlServerStandIn
     class TdsWriter
     {
         readonly MemoryStream s = new MemoryStream();
-        static readonly byte[] Collation = { 0x24, 0x04, 0xD0, 0x00, 0x00 };
         public byte[] ToArray() => s.ToArray();
         public void Byte(byte b) => s.WriteByte(b);
         public void Bytes(byte[] b) => s.Write(b, 0, b.Length);
@@ -484,7 +497,7 @@ namespace SqlServerStandIn
                     case 0x26: case 0x68: case 0x6D: case 0x24: case 0x6F: Byte((byte)t.Len); break;
                     case 0x6A: Byte(17); Byte(t.Prec); Byte(t.Scale); break;
                     case 0x29: case 0x2A: Byte(t.Scale); break;
-                    case 0xE7: case 0xEF: UShort(t.Len); Bytes(Collation); break;
+                    case 0xE7: case 0xEF: UShort(t.Len); Bytes(TdsSession.Collation); break;
                     case 0xA5: UShort(t.Len); break;
                 }
                 BVarChar(r.Names[i]);
