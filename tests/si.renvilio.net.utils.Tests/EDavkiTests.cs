@@ -9,11 +9,11 @@ using Xunit;
 
 namespace si.renvilio.net.utils.Tests
 {
-    // Makes the test certificates in a HOME of its own (stubs/FursServer/make_certs.sh) before any
-    // certificate store is opened, writes the portal's documents and runs stubs/EDavki on a free port.
+    // Uses the test certificates of CertificateHome, writes the portal's documents and runs
+    // stubs/EDavki on a free port.
     public class EDavkiStand : IDisposable
     {
-        public readonly string Home = Path.Combine(Path.GetTempPath(), "edavki-" + Guid.NewGuid().ToString("N"));
+        public readonly string Home = CertificateHome.Dir;
         public readonly string Url, Thumbprint;
         public static readonly byte[] Pdf = { 37, 80, 68, 70, 0, 1, 255, 10 };
         readonly Process server;
@@ -23,10 +23,6 @@ namespace si.renvilio.net.utils.Tests
 
         public EDavkiStand()
         {
-            Environment.SetEnvironmentVariable("HOME", Home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
-            var make = Process.Start(new ProcessStartInfo("sh", $"{Stubs}/FursServer/make_certs.sh {Home}") { UseShellExecute = false });
-            Assert.True(make.WaitForExit(60000) && make.ExitCode == 0, "make_certs.sh");
             Thumbprint = new X509Certificate2(Path.Combine(Home, ".config/.mono/certs/MY/client.cer")).Thumbprint;
             Directory.CreateDirectory(Path.Combine(Home, "data/R1"));
             File.WriteAllBytes(Path.Combine(Home, "data/R1/odlocba.pdf"), Pdf);
@@ -46,7 +42,7 @@ namespace si.renvilio.net.utils.Tests
         public void Dispose()
         {
             server.Kill();
-            Directory.Delete(Home, true);
+            Directory.Delete(Path.Combine(Home, "data"), true);
         }
     }
 
