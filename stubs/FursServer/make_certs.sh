@@ -1,7 +1,7 @@
 #!/bin/sh
-# Test certificates for the FURS and eDavki stand-ins (furs_server.py, stubs/EDavki): a CA, a
-# server certificate for 127.0.0.1 and a client certificate, all made with openssl in DIR. The
-# client certificate and its key go into the Mono CurrentUser store of HOME=DIR
+# Test certificates for the FURS, eDavki and AJPES stand-ins (furs_server.py, stubs/EDavki,
+# stubs/Ajpes): a CA, a server certificate for 127.0.0.1 and a client certificate, all made with
+# openssl in DIR. The client certificate and its key go into the Mono CurrentUser store of HOME=DIR
 # (DIR/.config/.mono/certs/MY and keypairs), the CA into that HOME's trusted roots, so that
 # `HOME=DIR mono ...` signs and connects with them.
 # Usage: make_certs.sh DIR   (never point DIR at a real user's home)
