@@ -20,7 +20,7 @@ namespace si.renvilio.net.utils.bentral
     {
         /// <summary>
         /// Placed first in the result as it stands, so it is sent as a path segment or id rather
-        /// than a key=value pair; an empty id still yields "&amp;fields=..." with nothing in front.
+        /// than a key=value pair; an empty id still yields "?fields=..." with nothing in front.
         /// </summary>
         public string propertyId { get; set; } = "";
         public bool includeId { get; set; } = true;
@@ -66,14 +66,12 @@ namespace si.renvilio.net.utils.bentral
             if (this.includeCheckout) selectedParams.Append("checkout,");
 
 
-            // Unlike the unit requests, this joins the field list with "&" rather than "?", so the
-            // caller must supply the rest of the URL in a form where "&fields=" is valid.
             string queryString = this.propertyId;
             string queryParams = selectedParams.ToString();
             // When every include flag is false, no fields parameter is appended and only the
             // property id is returned.
             if (!string.IsNullOrEmpty(selectedParams.ToString()))
-                queryString += "&fields=" + selectedParams.ToString().Trim(new char[] { ',' });
+                queryString += "?fields=" + selectedParams.ToString().Trim(new char[] { ',' });
             return queryString;
         }
     } // BentralPropertyDetailRequest class ends here.

@@ -98,7 +98,7 @@ namespace si.renvilio.net.utils.bentral
         public _BentralPropertyDetailResponse PropertyDetailGet(_BentralPropertyDetailRequest request)
         {
             // The property id is inserted into the path as-is, without escaping.
-            string url = $"{urlProperties}/{request.propertyId}";
+            string url = $"{urlProperties}/{request.ToQueryString()}";
             HttpIOClientOptions op = new HttpIOClientOptions();
             op.baseUrl = urlBase;
             op.sslProtocols = SslProtocols.Tls11 | SslProtocols.Tls12;

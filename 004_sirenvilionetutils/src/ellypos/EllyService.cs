@@ -653,6 +653,7 @@ namespace si.renvilio.net.utils.ellypos
                 transactionIdentifier = response.transactionId,
 
                 currencyCode = response.currency,
+                amount = response.amount,
 
                 status = response.status,
 

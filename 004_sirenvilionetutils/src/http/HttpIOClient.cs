@@ -226,9 +226,9 @@ namespace si.renvilio.net.utils.http {
 				return;
 			}
 			foreach (var header in request.headers) {
-				// Add appends rather than replaces, so sending the same header name twice without
-				// Reset accumulates values; multiple values are joined with commas into one
-				// header.
+				// The request's value replaces the one left by an earlier request; multiple values
+				// are joined with commas into one header.
+				_client.DefaultRequestHeaders.Remove(header.Key);
 				_client.DefaultRequestHeaders.Add(header.Key, string.Join(",", header.Value));
 			}
 		}

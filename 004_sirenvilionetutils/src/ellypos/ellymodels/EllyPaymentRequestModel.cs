@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 
 namespace si.renvilio.net.utils.ellypos.ellymodels
 {
+    [DataContract]
     internal class EllyPaymentRequestModel
     {
         #region konstruktor

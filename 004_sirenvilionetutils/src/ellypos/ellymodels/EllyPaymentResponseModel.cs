@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 
 namespace si.renvilio.net.utils.ellypos.ellymodels
 {
+    [DataContract]
     internal class EllyPaymentResponseModel
     {
         #region konstruktor
