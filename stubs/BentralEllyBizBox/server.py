@@ -18,6 +18,8 @@ from urllib.parse import parse_qs, urlsplit
 
 BIZBOX = '/eStoritveRest/EStoritveRest'
 FORMATS = ('ESLOG.2_0', 'ESLOG.E', 'UBL.2_1')
+PAYMENT = {'ecrTransactionId', 'referenceNo', 'terminalId', 'currency', 'amount', 'gratuity', 'paymentProvider',
+           'slipFormat', 'mustAcceptBy', 'operator', 'items', 'callback'}
 SLIP = {'en': ('PAYMENT', 'Amount'), 'sl': ('PLACILO', 'Znesek')}
 LOCK = threading.Lock()
 
@@ -218,6 +220,8 @@ class State:
 
     def start(self, body, lang, voids=None):
         body = body or {}
+        if set(body) - PAYMENT or body.get('slipFormat', 'TEXT') not in ('TEXT', 'IMAGE', 'JSON'):
+            return 400, {'message': 'Unrecognized fields or slipFormat: ' + ', '.join(sorted(set(body) - PAYMENT))}
         terminal = next((t for t in self.terminals if t['terminalId'] == body.get('terminalId')), None)
         if not terminal or not re.fullmatch(r'\d+(\.\d{1,2})?', str(body.get('amount'))) \
                 or not re.fullmatch(r'[A-Z]{3}', str(body.get('currency'))) or 'mustAcceptBy' not in body:
