@@ -272,17 +272,20 @@ class Handler(BaseHTTPRequestHandler):
         raw = self.rfile.read(int(self.headers.get('Content-Length') or 0)).decode('utf-8')
         st = self.server.state
         with LOCK:
-            if url.path.startswith(BIZBOX + '/'):
-                code, out = st.bizbox(url.path[len(BIZBOX):], q, raw)
-            elif url.path.startswith('/payment-gateway/'):
-                code, out = st.elly(self.command, url.path, self.headers, json.loads(raw) if raw else None)
-            elif url.path.startswith('/v1/') and url.path != '/v1/':
-                if self.headers.get('X-API-KEY') != st.api_key:
-                    code, out = 401, {'message': 'Invalid API key'}
+            try:
+                if url.path.startswith(BIZBOX + '/'):
+                    code, out = st.bizbox(url.path[len(BIZBOX):], q, raw)
+                elif url.path.startswith('/payment-gateway/'):
+                    code, out = st.elly(self.command, url.path, self.headers, json.loads(raw) if raw else None)
+                elif url.path.startswith('/v1/') and url.path != '/v1/':
+                    if self.headers.get('X-API-KEY') != st.api_key:
+                        code, out = 401, {'message': 'Invalid API key'}
+                    else:
+                        code, out = st.bentral(self.command, url.path[4:].strip('/'), q, json.loads(raw) if raw else {})
                 else:
-                    code, out = st.bentral(self.command, url.path[4:].strip('/'), q, json.loads(raw) if raw else {})
-            else:
-                code, out = 404, {'message': 'Not found'}
+                    code, out = 404, {'message': 'Not found'}
+            except (ValueError, KeyError, TypeError, AttributeError) as error:
+                code, out = 400, {'message': 'Malformed request: %s' % error}
         data = (out if isinstance(out, str) else json.dumps(out)).encode('utf-8')
         self.send_response(code)
         self.send_header('Content-Type', 'text/plain; charset=utf-8' if isinstance(out, str) else 'application/json')
