@@ -40,11 +40,11 @@ namespace si.renvilio.net.utils.zavezanci
             this.sqlUser = sqlUser;
             this.sqlPass = sqlPass;
 
-            odbcConnectionString = "Driver={Microsoft Access Driver (*.mdb)};Dbq=" + this.fileName + ";Uid=Admin;Pwd=;";
+            odbcConnectionString = "Driver={Microsoft Access Driver (*.mdb)};DBQ=" + this.fileName + ";Uid=Admin;Pwd=;";
             if (sqlIntegrated)
-                sqlConnectionString = "Data Source=" + this.sqlName + ";Initial Catalog=Renvilio;Integrated Security=true;Persist Security Info=True;";
+                sqlConnectionString = "Data Source=" + this.sqlName + ";Initial Catalog=" + sqlDatabase + ";Integrated Security=true;Persist Security Info=True;";
             else
-                sqlConnectionString = "Data Source=" + this.sqlName + ";Initial Catalog=Renvilio;Integrated Security=false;User Id=" + this.sqlUser + ";Password=" + this.sqlPass + ";Persist Security Info=True;";
+                sqlConnectionString = "Data Source=" + this.sqlName + ";Initial Catalog=" + sqlDatabase + ";Integrated Security=false;User Id=" + this.sqlUser + ";Password=" + this.sqlPass + ";Persist Security Info=True;";
         }
 
         public void Run()
