@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Microsoft.VisualBasic;
 using si.renvilio.net.utils.zavezanci;
 using Xunit;
 
@@ -31,7 +32,7 @@ namespace si.renvilio.net.utils.Tests
                 {
                     con.Open();
                     new SqlCommand("create database [" + db + "]", con).ExecuteNonQuery();
-                    _ZavezanciImport import = new ZavezanciImport();
+                    var import = (_ZavezanciImport)Interaction.CreateObject("si.renvilio.net.utils.zavezanci.ZavezanciImport");
                     import.Setup(Path.Combine(Dir, "../../../zall.mdb"), server, db, false, "sa", "sa");
                     import.Run();
                     new SqlCommand("insert into [" + db + "].dbo.tempZavezanci (Davcna) values ('99999999')", con).ExecuteNonQuery();

@@ -49,7 +49,7 @@ def data_page(tdef, rows):
 
 
 def tdef_page(cols, nrows, usage, free, system=False):
-    """cols: (name, type, size); LONG columns are fixed, TEXT ones variable."""
+    """cols: (name, type, size); LONG columns are fixed, the others variable."""
     head = bytearray(63)
     head[0:2] = b'\x02\x01'
     nvar = sum(1 for c in cols if c[1] != LONG)
