@@ -11,8 +11,10 @@ answers <response><status> (packetId, packetDate, successCount, failedCount, sou
   python3 ajpes_server.py --port 47130 --cert server.pem --key server.key --ca ca.pem --username u --password p
 prints "listening on PORT" once it accepts connections.
 """
-import argparse, calendar, datetime, http.server, ssl, uuid
+import calendar, datetime, http.server, os, sys, uuid
 import xml.etree.ElementTree as ET
+sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "FursServer"))
+import tls_server  # the client-certificate HTTPS server shared with the FURS stand-in
 
 SIFRANTI = {
     "sifrantDrzav": ("code code3 name", [("SI", "SVN", "Slovenija"), ("AT", "AUT", "Avstrija"), ("HR", "HRV", "Hrvaška"),
@@ -111,38 +113,13 @@ class Handler(http.server.BaseHTTPRequestHandler):
             root = fault(11, type(e).__name__ + ": " + str(e))
         status = 200 if root.tag == "response" else 401 if root.findtext("errorId") == "1" else 400
         data = ET.tostring(root, encoding="utf-8")
-        self.send_response(status)
-        self.send_header("Content-Type", "text/xml; charset=utf-8")
-        self.send_header("Content-Length", str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
-
-
-class Server(http.server.ThreadingHTTPServer):
-    daemon_threads = True
-
-    def finish_request(self, request, client_address):
-        try:
-            request = self.context.wrap_socket(request, server_side=True)
-        except (ssl.SSLError, OSError):
-            return
-        super().finish_request(request, client_address)
+        tls_server.reply(self, status, data)
 
 
 def main():
-    p = argparse.ArgumentParser()
-    p.add_argument("--port", type=int, default=0)
-    for name in ("cert", "key", "ca", "username", "password"):
-        p.add_argument("--" + name, required=True)
-    a = p.parse_args()
-    server = Server(("127.0.0.1", a.port), Handler)
-    server.username, server.password = a.username, a.password
-    server.context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-    server.context.load_cert_chain(a.cert, a.key)
-    server.context.load_verify_locations(a.ca)
-    server.context.verify_mode = ssl.CERT_REQUIRED
-    print("listening on %d" % server.server_address[1], flush=True)
-    server.serve_forever()
+    def setup(server, a):
+        server.username, server.password = a.username, a.password
+    tls_server.serve(Handler, ["username", "password"], setup)
 
 
 if __name__ == "__main__":

@@ -17,9 +17,11 @@ file holds a small sample (tax number 12345678); the tests write their own.
   python3 edavki_server.py --port 0 --cert server.pem --key server.key --ca ca.pem --data DATA
 prints "listening on PORT" once it accepts connections.
 """
-import argparse, base64, datetime, http.server, json, os, re, ssl, uuid
+import base64, datetime, http.server, json, os, re, sys, uuid
 import xml.etree.ElementTree as ET
 from xml.sax.saxutils import escape
+sys.path.insert(0, os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "FursServer"))
+import tls_server  # the client-certificate HTTPS server shared with the FURS stand-in
 
 SOAP = "http://schemas.xmlsoap.org/soap/envelope/"
 NS = "http://beta.edavki.durs.si/WebServices/SoapPortal-1"
@@ -122,40 +124,11 @@ class Handler(http.server.BaseHTTPRequestHandler):
             data = "<s:Fault><faultcode>s:%s</faultcode><faultstring>%s</faultstring></s:Fault>" % (
                 "Client" if isinstance(e, Fault) else "Server", escape(str(e) if isinstance(e, Fault) else type(e).__name__))
         data = ('<s:Envelope xmlns:s="%s"><s:Body>%s</s:Body></s:Envelope>' % (SOAP, data)).encode()
-        self.send_response(status)
-        self.send_header("Content-Type", "text/xml; charset=utf-8")
-        self.send_header("Content-Length", str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
-
-
-class Server(http.server.ThreadingHTTPServer):
-    daemon_threads = True
-
-    def finish_request(self, request, client_address):
-        try:
-            request = self.context.wrap_socket(request, server_side=True)
-        except (ssl.SSLError, OSError):
-            return
-        super().finish_request(request, client_address)
+        tls_server.reply(self, status, data)
 
 
 def main():
-    p = argparse.ArgumentParser()
-    p.add_argument("--port", type=int, default=0)
-    p.add_argument("--cert", required=True)
-    p.add_argument("--key", required=True)
-    p.add_argument("--ca", required=True)
-    p.add_argument("--data", required=True)
-    a = p.parse_args()
-    server = Server(("127.0.0.1", a.port), Handler)
-    server.portal = Portal(a.data)
-    server.context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-    server.context.load_cert_chain(a.cert, a.key)
-    server.context.load_verify_locations(a.ca)
-    server.context.verify_mode = ssl.CERT_REQUIRED
-    print("listening on %d" % server.server_address[1], flush=True)
-    server.serve_forever()
+    tls_server.serve(Handler, ["data"], lambda server, a: setattr(server, "portal", Portal(a.data)))
 
 
 if __name__ == "__main__":

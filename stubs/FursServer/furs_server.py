@@ -10,8 +10,9 @@ a few fields, then answers with a Header (MessageID, DateTime) and, for a good i
   python3 furs_server.py --port 0 --cert server.pem --key server.key --ca ca.pem
 prints "listening on PORT" once it accepts connections.
 """
-import argparse, datetime, http.server, os, re, ssl, subprocess, sys, tempfile, uuid
+import datetime, http.server, os, re, subprocess, sys, tempfile, uuid
 import xml.etree.ElementTree as ET
+import tls_server  # beside this file
 
 SOAP = "http://schemas.xmlsoap.org/soap/envelope/"
 FU = "http://www.fu.gov.si/"
@@ -84,39 +85,11 @@ class Handler(http.server.BaseHTTPRequestHandler):
         except Exception as e:
             status, data = 500, ("<soapenv:Envelope xmlns:soapenv='%s'><soapenv:Body><soapenv:Fault><faultcode>soapenv:Client</faultcode>"
                                  "<faultstring>%s</faultstring></soapenv:Fault></soapenv:Body></soapenv:Envelope>" % (SOAP, type(e).__name__)).encode()
-        self.send_response(status)
-        self.send_header("Content-Type", "text/xml; charset=utf-8")
-        self.send_header("Content-Length", str(len(data)))
-        self.end_headers()
-        self.wfile.write(data)
-
-
-class Server(http.server.ThreadingHTTPServer):
-    daemon_threads = True
-
-    def finish_request(self, request, client_address):
-        try:
-            request = self.context.wrap_socket(request, server_side=True)
-        except (ssl.SSLError, OSError):
-            return
-        super().finish_request(request, client_address)
+        tls_server.reply(self, status, data)
 
 
 def main():
-    p = argparse.ArgumentParser()
-    p.add_argument("--port", type=int, default=0)
-    p.add_argument("--cert", required=True)
-    p.add_argument("--key", required=True)
-    p.add_argument("--ca", required=True)
-    a = p.parse_args()
-    server = Server(("127.0.0.1", a.port), Handler)
-    server.ca = a.ca
-    server.context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-    server.context.load_cert_chain(a.cert, a.key)
-    server.context.load_verify_locations(a.ca)
-    server.context.verify_mode = ssl.CERT_REQUIRED
-    print("listening on %d" % server.server_address[1], flush=True)
-    server.serve_forever()
+    tls_server.serve(Handler, setup=lambda server, a: setattr(server, "ca", a.ca))
 
 
 if __name__ == "__main__":
