@@ -4,21 +4,25 @@ using System.IO;
 
 namespace si.renvilio.net.utils.Tests
 {
-    /// <summary>Starts a Python stand-in from stubs/ on a port of 127.0.0.1 and stops it when disposed.</summary>
-    sealed class StandIn : IDisposable
+    /// <summary>Starts a Python stand-in from stubs/ on 127.0.0.1 and stops it when disposed.</summary>
+    public class StandIn : IDisposable
     {
         readonly Process process;
 
-        public StandIn(string script, int port)
+        /// <summary>The line the stand-in prints once it listens.</summary>
+        protected readonly string FirstLine;
+
+        public StandIn(string script, object args)
         {
-            process = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(Root, "stubs", script)}\" {port}")
+            process = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(Root, "stubs", script)}\" {args}")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
             var firstLine = process.StandardOutput.ReadLineAsync();
-            if (!firstLine.Wait(TimeSpan.FromSeconds(20)) || firstLine.Result != "listening")
+            if (!firstLine.Wait(TimeSpan.FromSeconds(20)) || !(firstLine.Result ?? "").StartsWith("listening"))
                 throw new InvalidOperationException(script + " did not start");
+            FirstLine = firstLine.Result;
         }
 
         public static string Root
