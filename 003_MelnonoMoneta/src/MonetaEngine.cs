@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.Globalization;
@@ -26,7 +27,7 @@ namespace MelnonoMoneta
         private MonetaTransaction current;
         private String pin;
         private String mpo;
-        private CTraceListenerFile listener;
+        private static readonly Dictionary<String, CTraceListenerFile> listeners = new Dictionary<String, CTraceListenerFile>();
 
         public String Construct(String db_conn_string, String db_name, String MPO, String monetaEndpoint, String logpath = "", String pin = null) {
             return Setup(db_conn_string, db_name, MPO, monetaEndpoint, null, null, logpath, pin);
@@ -43,9 +44,11 @@ namespace MelnonoMoneta
 
         /// <summary>Returns "OK", or the error's text.</summary>
         private String Setup(String db_conn_string, String db_name, String MPO, String endpoint, String certificate_path, String certificate_password, String logpath, String pin) {
-            if (listener == null) {
-                listener = new CTraceListenerFile(logpath);
-                Trace.Listeners.Add(listener);
+            lock (listeners) {
+                if (!listeners.ContainsKey(logpath)) {
+                    listeners.Add(logpath, new CTraceListenerFile(logpath));
+                    Trace.Listeners.Add(listeners[logpath]);
+                }
             }
             try {
                 GTrace.LogI("Construct MPO=" + MPO + " endpoint=" + endpoint);
@@ -80,6 +83,10 @@ namespace MelnonoMoneta
             return Run(() => {
                 String sum = amount.ToString("0.00", CultureInfo.InvariantCulture);
                 TokenObject token = client.GetToken(pin, sum, external_ref_id, false, 0);
+                if (token.errorCode != 0) {
+                    GTrace.LogE("GetToken: " + token.errorDescription);
+                    return null;
+                }
                 current = db.InsertTransaction(new MonetaTransaction {
                     TransactionId = token.transactionId, StatusTransaction = MonetaTransaction.Status.Pending, Token = token.token,
                     TokenId = token.tokenId, Amount = sum, Ref_id = external_ref_id, Last_access = DateTime.Now, MPO = mpo,
@@ -115,17 +122,17 @@ namespace MelnonoMoneta
         }
 
         public Boolean StornoCurrentTransaction() {
-            return Run(() => Cancelled(client.CancelTransaction(pin, current.TransactionId), current), false);
+            return Run(() => Cancelled(client.CancelTransaction(pin, current.TransactionId), current.TransactionIdAsString(), current), false);
         }
 
         public Boolean StornoTransactionMPC(String transactionId) {
-            return Run(() => Cancelled(client.Reverse(pin, transactionId), db.GetTransaction(Guid.Parse(transactionId))), false);
+            return Run(() => Cancelled(client.Reverse(pin, transactionId), transactionId, db.GetTransaction(Guid.Parse(transactionId))), false);
         }
 
         /// <summary>Stores the cancelled state with the transaction, where the database has it.</summary>
-        private Boolean Cancelled(TransactionCancellationWs result, MonetaTransaction t) {
+        private Boolean Cancelled(TransactionCancellationWs result, String transactionId, MonetaTransaction t) {
             if (result.errorCode != 0) {
-                GTrace.LogE("Storno " + result.transactionId + ": " + result.errorDescription);
+                GTrace.LogE("Storno " + transactionId + ": " + result.errorDescription);
                 return false;
             }
             if (t != null) {
@@ -147,10 +154,13 @@ namespace MelnonoMoneta
             return Run(() => new MonetaTransaction(client.GetTransactionStatus(pin, Guid.Parse(transaction_id)), mpo), null);
         }
 
-        /// <summary>The service's transactions of the day of t; the service knows the point of sale by the PIN.</summary>
+        /// <summary>
+        /// The service's transactions of the day of t; the service knows the point of sale by the PIN. Each has the MPO
+        /// of its database row, or MPO where the database has none.
+        /// </summary>
         public MonetaTransaction[] GetTransactionsMPC(DateTime t, String MPO) {
             return Run(() => client.GetTransactionList(pin, t.ToString("yyyy-MM-dd")).transactions
-                .Select(d => new MonetaTransaction(d, MPO)).ToArray(), null);
+                .Select(d => new MonetaTransaction(d, db.GetTransaction(d.transactionId)?.MPO ?? MPO)).ToArray(), null);
         }
 
         public Boolean ChangePin(String new_pin) {

@@ -18,6 +18,11 @@ namespace MelnonoMonetaExample
             if (result != "OK") return 1;
 
             string token = engine.StartNormalSale(args.Length > 3 ? double.Parse(args[3]) : 12.5, "ERP-" + DateTime.Now.Ticks);
+            if (token == null)
+            {
+                Console.WriteLine("No token: see the log in " + System.IO.Path.GetTempPath());
+                return 1;
+            }
             dynamic transaction = engine.GetCurrentTransaction();
             Console.WriteLine("Token for the customer: " + token + ", transaction " + transaction.TransactionIdAsString());
             for (int i = 0; i < 120 && transaction.GetStatusInt() == 0; i++)

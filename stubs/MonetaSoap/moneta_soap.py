@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the Moneta public SOAP service (PublicSoap, SOAP 1.1 document/literal) on 127.0.0.1.
 
-It keeps transactions in memory for one merchant PIN. GetToken makes a pending transaction;
+It keeps transactions in memory for one merchant PIN. GetToken makes a pending transaction, or
+refuses an amount of 0 or below (errorCode 3);
 POST /pay?transactionId=ID[&vcn=..&mpCode=..&cardType=..&issuerName=..&acquirerName=..&taxNumber=..
 &loyaltyProgramId=..] stands for the customer paying it on the phone and marks it paid.
 GetTransactionStatus, Sale and ApproveSale report a transaction, CancelTransaction (by id) and
@@ -28,6 +29,7 @@ DETAILS = ["transactionId", "status", "token", "tokenId", "amount", "refId", "vc
            "errorCode", "errorDescription"]
 PAY_FIELDS = ["vcn", "mpCode", "cardType", "issuerName", "acquirerName", "taxNumber", "loyaltyProgramId"]
 UNKNOWN = {"errorCode": 2, "errorDescription": "Unknown transaction"}
+REFUSED = {"errorCode": 3, "errorDescription": "Invalid amount"}
 
 
 class Fault(Exception):
@@ -60,6 +62,8 @@ class Moneta:
         return {k: t[k] for k in ("transactionId", "status", "errorCode")}
 
     def GetToken(self, f):
+        if float(f.get("amount")) <= 0:
+            return REFUSED
         tid = str(uuid.uuid4())
         t = {"transactionId": tid, "status": PENDING, "token": str(100000 + len(self.transactions)),
              "tokenId": uuid.uuid4().hex, "amount": f.get("amount"), "refId": f.get("externalReferenceId"),

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 using Status = MelnonoMoneta.MonetaTransaction.Status;
 
@@ -11,7 +12,7 @@ namespace MelnonoMoneta.Tests
     {
         readonly MonetaStandIn moneta;
         readonly SqlServerStandIn sql;
-        readonly string logs = Path.Combine(Path.GetTempPath(), "moneta-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        readonly string logs = Path.Combine(Path.GetTempPath(), "moneta-" + Guid.NewGuid().ToString("N"));
 
         public EngineTests(MonetaStandIn moneta, SqlServerStandIn sql)
         {
@@ -20,12 +21,18 @@ namespace MelnonoMoneta.Tests
             Directory.CreateDirectory(logs);
         }
 
-        MonetaEngine Engine()
+        MonetaEngine Engine(string mpo = "MPO1")
         {
             var engine = new MonetaEngine();
-            Assert.Equal("OK", engine.Construct(sql.ConnectionString, sql.Database, "MPO1", moneta.Endpoint, logs, "1234"));
+            Assert.Equal("OK", engine.Construct(sql.ConnectionString, sql.Database, mpo, moneta.Endpoint, logs, "1234"));
             return engine;
         }
+
+        string Log() => string.Concat(Directory.GetFiles(logs).Select(file =>
+        {
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
+        }));
 
         MonetaTransaction PaidSale(MonetaEngine engine, double amount)
         {
@@ -37,12 +44,23 @@ namespace MelnonoMoneta.Tests
         }
 
         [Fact]
-        public void ConstructLogsEachEntryOnLinesOfItsOwn()
+        public void ConstructLogsEachEntryOnceOnLinesOfItsOwn()
         {
             Engine();
-            string file = Directory.GetFiles(logs).Single();
-            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                Assert.Contains("\tsource=MelnonoMoneta.MonetaEngine" + Environment.NewLine, reader.ReadToEnd());
+            Engine("MPO8");
+            string log = Log();
+            Assert.Contains("\tsource=MelnonoMoneta.MonetaEngine" + Environment.NewLine, log);
+            Assert.Single(Regex.Matches(log, "Construct MPO=MPO1 "));
+            Assert.Single(Regex.Matches(log, "Construct MPO=MPO8 "));
+        }
+
+        [Fact]
+        public void RefusedTokenIsNotStored()
+        {
+            var engine = Engine();
+            Assert.Null(engine.StartNormalSale(0, "ERP-0"));
+            Assert.Null(engine.GetCurrentTransaction());
+            Assert.DoesNotContain(engine.GetTransactionsDb(DateTime.Now, "MPO1"), t => t.Ref_id == "ERP-0");
         }
 
         [Fact]
@@ -82,7 +100,9 @@ namespace MelnonoMoneta.Tests
             Assert.Equal(Status.Cancelled, engine.getTransactionMPC(paid).StatusTransaction);
             Assert.Equal(Status.Cancelled, engine.GetTransactionDb(paid).StatusTransaction);
 
-            Assert.False(engine.StornoTransactionMPC(Guid.NewGuid().ToString()));
+            string unknown = Guid.NewGuid().ToString();
+            Assert.False(engine.StornoTransactionMPC(unknown));
+            Assert.Contains("Storno " + unknown + ": Unknown transaction", Log());
         }
 
         [Fact]
@@ -90,9 +110,12 @@ namespace MelnonoMoneta.Tests
         {
             var engine = Engine();
             Guid id = PaidSale(engine, 7.25).TransactionId;
+            Guid atMpo8 = PaidSale(Engine("MPO8"), 8).TransactionId;
             var db = engine.GetTransactionsDb(DateTime.Now, "MPO1").Single(t => t.TransactionId == id);
             Assert.Equal("7.25", db.Amount);
-            Assert.Equal(Status.Paid, engine.GetTransactionsMPC(DateTime.Now, "MPO1").Single(t => t.TransactionId == id).StatusTransaction);
+            var mpc = engine.GetTransactionsMPC(DateTime.Now, "MPO1");
+            Assert.Equal(Status.Paid, mpc.Single(t => t.TransactionId == id).StatusTransaction);
+            Assert.Equal("MPO8", mpc.Single(t => t.TransactionId == atMpo8).MPO);
             Assert.Empty(engine.GetTransactionsDb(DateTime.Now, "MPO2"));
             Assert.Empty(engine.GetTransactionsMPC(DateTime.Now.AddDays(-1), "MPO1"));
         }

@@ -80,7 +80,6 @@ namespace MelnonoMoneta.logging {
         }
 
         public CTraceListenerFile(string path) {
-            // The path is joined to the file name with no separator, so it must end with one.
             this.path = path;
             open();
         }
@@ -112,7 +111,7 @@ namespace MelnonoMoneta.logging {
             try {
                 // FileMode.Create truncates an existing file of the same name. FileShare.Read lets
                 // other readers open the log while it is being written.
-                objFS = File.Open(path + file, FileMode.Create, FileAccess.Write, FileShare.Read);
+                objFS = File.Open(Path.Combine(path, file), FileMode.Create, FileAccess.Write, FileShare.Read);
                 objTW = new StreamWriter(objFS);
                 // This goes through the overridden WriteLine, so the header line also gets a
                 // timestamp.
