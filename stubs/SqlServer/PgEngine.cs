@@ -45,6 +45,7 @@ namespace SqlServerStandIn
         bool fmtOnly;
         string bulkTable;
         bool bulkKeepIdentity;
+        string identityInsert;
 
         public PgEngine(string pg, string user, string password, string database)
         {
@@ -110,6 +111,7 @@ namespace SqlServerStandIn
             if (tx != null) Rollback();
             if (Database != loginDatabase) Use(loginDatabase);
             DatabaseChanged = null;
+            identityInsert = null;
         }
 
         public void Begin() { if (tx == null) tx = conn.BeginTransaction(); }
@@ -460,6 +462,17 @@ namespace SqlServerStandIn
                 if (fmtOnly) { FmtOnly(t, res); return; }
             }
             Query(Dml(t, out string limit) + (limit != null ? " limit " + limit : ""), res, ps);
+            if (identityInsert != null && t[0].Is("insert")) SyncIdentity(identityInsert);
+        }
+
+        /// <summary>After an insert under SET IDENTITY_INSERT ON: an identity value above the current one becomes the current one, as in SQL Server.</summary>
+        void SyncIdentity(string table)
+        {
+            var cols = new List<Result>();
+            Query("select attname::text from pg_attribute where attrelid = to_regclass(@p0) and attidentity <> ''", cols, Params(table));
+            foreach (var r in cols[0].Rows)
+                Query("select setval(s, greatest(m, coalesce(pg_sequence_last_value(s), 0))) from (select pg_get_serial_sequence(@p0, @p1)::regclass as s, " +
+                    "(select max(" + Q((string)r[0]) + ") from " + table + ") as m) x where m is not null", null, Params(table, r[0]));
         }
 
         /// <summary>select/insert/update/delete and plain DDL. T-SQL's update...from...join and delete without from are rewritten.</summary>
@@ -537,6 +550,7 @@ namespace SqlServerStandIn
             else if (o != "dateformat" && o != "language" && o != "deadlock_priority")
                 while (end < t.Count && !t[end].Is("on") && !t[end].Is("off") && t[end].K != K.Num) end++;
             if (o == "fmtonly") fmtOnly = t[2].Is("on");
+            if (o == "identity_insert") { int i = 2; identityInsert = t[end].Is("on") ? Name(t, ref i, t.Count) : null; }
             Exec(t.Skip(end + 1).ToList(), res, ps);
         }
 
