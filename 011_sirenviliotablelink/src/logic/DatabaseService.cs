@@ -70,6 +70,8 @@ namespace si.renvilio.tablelink.logic
                     return InternalErrorEnum.TABLE_SOURCE_DOESNT_EXIST;
                 if (structure.ViewExists(destinationDatabaseName, tableName) && !structure.ViewDelete(destinationDatabaseName, tableName))
                     return InternalErrorEnum.VIEW_DROP_FAILED;
+                if (structure.TableExists(destinationDatabaseName, tableName) && (error = checkTables(sourceDatabaseName, destinationDatabaseName, tableName)) != InternalErrorEnum.OK)
+                    return error;
                 if (!hasSyncId(sourceDatabaseName, tableName) && !structure.ColumnAdd(sourceDatabaseName, tableName, syncIdModel()))
                     return InternalErrorEnum.TABLE_SOURCE_SYNCID_FAILED;
 
@@ -81,11 +83,14 @@ namespace si.renvilio.tablelink.logic
                     foreach (SqlIndexModel index in source.indexes.Values)
                         if (!structure.IndexCreate(destinationDatabaseName, tableName, index))
                             return InternalErrorEnum.INDEX_CREATE_FAILED;
-                    string columns = columnList(source, true);
-                    if (!sqlIO.ExecNoCount("insert into " + fullName(destinationDatabaseName, tableName) + " (" + columns + ") select " + columns + " from " + fullName(sourceDatabaseName, tableName)))
+                    // The copy keeps the identity values, so keys that refer to them hold in the new year.
+                    string columns = string.Join(",", source.columns.Values.OrderBy(c => c.id).Select(c => "[" + c.name + "]"));
+                    string copy = "insert into " + fullName(destinationDatabaseName, tableName) + " (" + columns + ") select " + columns + " from " + fullName(sourceDatabaseName, tableName);
+                    string identityInsert = "set identity_insert " + fullName(destinationDatabaseName, tableName);
+                    if (!sqlIO.ExecNoCount(source.columns.Values.Any(c => c.identity) ? identityInsert + " on; " + copy + "; " + identityInsert + " off" : copy))
                         return InternalErrorEnum.TABLE_COPY_FAILED;
                 }
-                else if (!hasSyncId(destinationDatabaseName, tableName) && !structure.ColumnAdd(destinationDatabaseName, tableName, syncIdModel()))
+                else if (!hasSyncId(destinationDatabaseName, tableName) && (!structure.ColumnAdd(destinationDatabaseName, tableName, syncIdModel()) || !pairRows(sourceDatabaseName, destinationDatabaseName, source)))
                     return InternalErrorEnum.TABLE_DESTINATION_SYNCID_FAILED;
                 error = checkTables(sourceDatabaseName, destinationDatabaseName, tableName);
                 if (error != InternalErrorEnum.OK)
@@ -156,6 +161,8 @@ namespace si.renvilio.tablelink.logic
                 return InternalErrorEnum.TABLE_DESTINATION_DOESNT_EXIST;
             var sourceColumns = structure.TableInfo(sourceDatabaseName, tableName).columns;
             var destinationColumns = structure.TableInfo(destinationDatabaseName, tableName).columns;
+            sourceColumns.Remove(SyncIdColumn);
+            destinationColumns.Remove(SyncIdColumn);
             if (sourceColumns.Count != destinationColumns.Count
                 || sourceColumns.Any(c => !destinationColumns.ContainsKey(c.Key) || destinationColumns[c.Key] != c.Value))
                 return InternalErrorEnum.TABLE_SCHEMA_MISMATCH;
@@ -184,6 +191,17 @@ namespace si.renvilio.tablelink.logic
             nullable = false,
             defaultValue = "newid()",
         };
+
+        /// <summary>
+        /// Gives each existing destination row the sync id of the source row with the same key: the
+        /// first unique index, which is the primary key where that is clustered (index_id order).
+        /// </summary>
+        bool pairRows(string sourceDatabaseName, string destinationDatabaseName, SqlTableModel source)
+        {
+            SqlIndexModel key = source.indexes.Values.FirstOrDefault(i => i.isUnique);
+            return key == null || sqlIO.ExecNoCount("update d set [" + SyncIdColumn + "] = s.[" + SyncIdColumn + "] from " + fullName(destinationDatabaseName, source.name)
+                + " as d inner join " + fullName(sourceDatabaseName, source.name) + " as s on " + string.Join(" and ", key.columns.Select(c => "d.[" + c.columnName + "] = s.[" + c.columnName + "]")));
+        }
 
         static string triggerName(string tableName, string triggerEvent) => "tablelink_" + tableName + "_" + triggerEvent;
 
