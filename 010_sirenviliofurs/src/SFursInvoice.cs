@@ -215,9 +215,12 @@ namespace si.renvilio.furs
 			}
 
 			// OperatorTaxNumber
-			XmlElement xml_operator_tax_number = xml_document.CreateElement ("fu", "OperatorTaxNumber", xml_namespace.LookupNamespace("fu"));
-			xml_operator_tax_number.InnerText = operator_tax_number;
-			xml_root.AppendChild (xml_operator_tax_number);
+			if (!string.IsNullOrEmpty(operator_tax_number))
+			{
+				XmlElement xml_operator_tax_number = xml_document.CreateElement ("fu", "OperatorTaxNumber", xml_namespace.LookupNamespace("fu"));
+				xml_operator_tax_number.InnerText = operator_tax_number;
+				xml_root.AppendChild (xml_operator_tax_number);
+			}
 
 			// ForeignOperator
 			if (foreign_operator)

@@ -44,6 +44,8 @@ def field_error(request):
             return "S003", "TaxNumber must have 8 digits"
         if invoice.tag == "{%s}Invoice" % FU and not re.fullmatch(r"[0-9a-f]{32}", invoice.findtext("fu:ProtectedID", "", {"fu": FU})):
             return "S004", "ProtectedID must be 32 lower-case hex digits"
+        if invoice.find("fu:OperatorTaxNumber", {"fu": FU}) is not None and not re.fullmatch(r"\d{8}", invoice.findtext("fu:OperatorTaxNumber", "", {"fu": FU})):
+            return "S003", "OperatorTaxNumber, when given, must have 8 digits"
     else:
         if not re.fullmatch(r"\d{8}", text("fu:BusinessPremise/fu:TaxNumber")):
             return "S003", "TaxNumber must have 8 digits"

@@ -124,6 +124,10 @@ namespace si.renvilio.furs.Tests
             Assert.True(response != null, furs.LastError());
             Assert.Null(response.error);
             Assert.True(Guid.TryParse(response.unique_invoice_id, out _));
+            var foreign = Invoice("12345678");
+            foreign.invoice.operator_tax_number = "";
+            foreign.invoice.foreign_operator = true;
+            Assert.Null(furs.FursInvoice(foreign).error);
         }
 
         [Fact]
