@@ -68,6 +68,7 @@ namespace TordaRia
             string url = (ConfigurationManager.AppSettings["GoogleTranslateUrl"] ?? "https://translation.googleapis.com/language/translate/v2") + "?"
                     + "target=" + getLanguage(target) + "&"
                     + "source=" + getLanguage(origin) + "&"
+                    + "format=text&"
                     + "q=" + Uri.EscapeDataString(text ?? "") + "&"
                     + "key="+apikey;
             return url;

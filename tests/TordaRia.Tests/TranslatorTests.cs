@@ -36,7 +36,7 @@ namespace TordaRia.Tests
         [Fact]
         public void TranslatesThroughTheService()
         {
-            Assert.Equal("Dober dan", new CGoogleTranslator().Translate("Good day", CGoogleTranslator.English, CGoogleTranslator.Slovenian));
+            Assert.Equal("It's a dober dan", new CGoogleTranslator().Translate("It's a good day", CGoogleTranslator.English, CGoogleTranslator.Slovenian));
         }
 
         [Fact]
