@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using si.renvilio.net.utils.ellypos;
 using si.renvilio.net.utils.ellypos.ellymodels;
@@ -101,6 +102,20 @@ namespace si.renvilio.net.utils.Tests
             Assert.Equal(404, elly.lastError.errorCode);
             Assert.Contains("Payment not found", elly.lastError.errorHttpContent);
             Assert.NotEqual(elly.GenerateIdentifier(), elly.GenerateIdentifier());
+        }
+
+        [Fact]
+        public void ASuccessfulCallClearsTheLastError()
+        {
+            Start("clear-1");
+            Start("clear-2");
+            foreach (Func<bool> call in new Func<bool>[] { () => elly.PaymentCancel("clear-1"), () => elly.PaymentInfo("clear-2") != null, () => elly.PaymentResend("clear-2"),
+                () => elly.PaymentVoid(new EllyPaymentVoidModel { paymentIdentifier = "clear-3", paymentIdentifierOriginal = "clear-2", timeoutSeconds = 60 }) })
+            {
+                Assert.Null(elly.PaymentInfo("clear-none"));
+                Assert.True(call());
+                Assert.Null(elly.lastError);
+            }
         }
     }
 }

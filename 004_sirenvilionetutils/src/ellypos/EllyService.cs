@@ -29,8 +29,7 @@ namespace si.renvilio.net.utils.ellypos
         /// </summary>
         private _EllyConfigModel _config;
         /// <summary>
-        /// Null after a successful call that resets it. Set to a new object on every failed
-        /// request.
+        /// Null after a successful request. Set to a new object on every failed request.
         /// </summary>
         private _EllyErrorModel _lastError;
 
@@ -259,8 +258,6 @@ namespace si.renvilio.net.utils.ellypos
         /// </returns>
         public EllyPaymentStatusModel PaymentStart(EllyPaymentInfoModel info)
         {
-            // Only PaymentStart, Authenticate and TerminalList clear lastError. The other calls
-            // leave an old error in place until a new failure replaces it.
             this._lastError = null;
 
             string url = paymentStartUrl;
@@ -342,8 +339,8 @@ namespace si.renvilio.net.utils.ellypos
         /// </returns>
         public EllyPaymentStatusModel PaymentInfo(string paymentIdentifier)
         {
-            // Does not reset lastError. After success, an error from an earlier call can still be
-            // read.
+            this._lastError = null;
+
             string url = paymentInfoUrl.Replace("{ecrTransactionId}", Uri.EscapeDataString(paymentIdentifier));
 
             var request = new HttpIORequest()
@@ -396,6 +393,8 @@ namespace si.renvilio.net.utils.ellypos
         /// </returns>
         public bool PaymentResend(string paymentIdentifier)
         {
+            this._lastError = null;
+
             string url = paymentResendUrl.Replace("{ecrTransactionId}", Uri.EscapeDataString(paymentIdentifier));
 
             var request = new HttpIORequest()
@@ -448,6 +447,8 @@ namespace si.renvilio.net.utils.ellypos
         /// </returns>
         public bool PaymentCancel(string paymentIdentifier)
         {
+            this._lastError = null;
+
             string url = paymentCancelUrl.Replace("{ecrTransactionId}", Uri.EscapeDataString(paymentIdentifier));
 
             var request = new HttpIORequest()
@@ -502,6 +503,8 @@ namespace si.renvilio.net.utils.ellypos
         /// </returns>
         public bool PaymentVoid(EllyPaymentVoidModel info)
         {
+            this._lastError = null;
+
             // The path takes the new void identifier, while the body carries the original
             // payment's identifier.
             var url = paymentVoidUrl.Replace("{ecrTransactionId}", Uri.EscapeDataString(info.paymentIdentifier));
