@@ -75,11 +75,7 @@ namespace si.renvilio.net.utils.ajpes {
         [return: MarshalAs(UnmanagedType.AsAny)]
         MesecnoPorociloModel[] MesecnoPorociloOdgovor();
         
-        /// <summary>
-        /// This DispId 140 is the same as KnjigaGostovZakljuci above. Because the ids collide, a
-        /// late-bound call by id cannot tell the two apart.
-        /// </summary>
-        [DispId(140)]
+        [DispId(240)]
         bool MesecnoPorociloZakljuci();
 
         /// <summary>

@@ -221,18 +221,14 @@ namespace si.renvilio.net.utils.bentral
         BentralTimeFrame SetCheckin(BentralTimeFrame checkin);
 
 
-        /// <summary>
-        /// Checkout methods reuse DispIds 1300 to 1330 from the checkin group, so an IDispatch call
-        /// by id reaches only one of the two.
-        /// </summary>
-        [DispId(1300)]
+        [DispId(1400)]
         bool DelCheckout(BentralTimeFrame Checkout);
-        [DispId(1310)]
+        [DispId(1410)]
         [return: MarshalAs(UnmanagedType.AsAny)]
         BentralTimeFrame[] GetCheckoutList();
-        [DispId(1320)]
+        [DispId(1420)]
         int GetCheckoutCount();
-        [DispId(1330)]
+        [DispId(1430)]
         BentralTimeFrame SetCheckout(BentralTimeFrame Checkout);
 
     }

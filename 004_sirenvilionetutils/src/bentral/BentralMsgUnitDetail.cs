@@ -75,18 +75,14 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1030)]
         BentralName SetOfficialName(BentralName name);
 
-        /// <summary>
-        /// The name methods reuse DispIds 1000 to 1030 from the official name methods, so only one
-        /// group answers a call by id.
-        /// </summary>
-        [DispId(1000)]
+        [DispId(1100)]
         bool DelName(string name);
-        [DispId(1010)]
+        [DispId(1110)]
         [return: MarshalAs(UnmanagedType.AsAny)]
         string[] GetNameList();
-        [DispId(1020)]
+        [DispId(1120)]
         int GetNameCount();
-        [DispId(1030)]
+        [DispId(1130)]
         string SetName(string name);
 
 
@@ -387,18 +383,14 @@ namespace si.renvilio.net.utils.bentral
         BentralPropertyUnitDetailService SetService(BentralPropertyUnitDetailService serviceData);
 
 
-        /// <summary>
-        /// The availability methods reuse DispIds 1300 to 1330 from the service methods, so an id
-        /// resolves to only one group.
-        /// </summary>
-        [DispId(1300)]
+        [DispId(1400)]
         bool DelAvailability(BentralAvailability availabilityData);
-        [DispId(1310)]
+        [DispId(1410)]
         [return: MarshalAs(UnmanagedType.AsAny)]
         BentralAvailability[] GetAvailabilityList();
-        [DispId(1320)]
+        [DispId(1420)]
         int GetAvailabilityCount();
-        [DispId(1330)]
+        [DispId(1430)]
         BentralAvailability SetAvailability(BentralAvailability availabilityData);
 
     }

@@ -79,18 +79,14 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1030)]
         BentralReservationDetailUnit SetUnit(BentralReservationDetailUnit unitData);
 
-        /// <summary>
-        /// The service methods reuse DispIds 1000 to 1030 from the unit methods, so calls by id
-        /// resolve to only one group.
-        /// </summary>
-        [DispId(1000)]
+        [DispId(1100)]
         bool DelService(BentralReservationDetailService serviceData);
-        [DispId(1010)]
+        [DispId(1110)]
         [return: MarshalAs(UnmanagedType.AsAny)]
         BentralReservationDetailService[] GetServiceList();
-        [DispId(1020)]
+        [DispId(1120)]
         int GetServiceCount();
-        [DispId(1030)]
+        [DispId(1130)]
         BentralReservationDetailService SetService(BentralReservationDetailService serviceData);
 
     }

@@ -65,21 +65,17 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1030)]
         BentralReservationSaveUnit SetUnit(BentralReservationSaveUnit unitData);
 
-        /// <summary>
-        /// The service methods here carry the same DispId values, 1000 to 1030, as the unit methods
-        /// above.
-        /// </summary>
-        [DispId(1000)]
+        [DispId(1100)]
         bool DelService(BentralReservationSaveService serviceData);
 
-        [DispId(1010)]
+        [DispId(1110)]
         [return: MarshalAs(UnmanagedType.AsAny)]
         BentralReservationSaveService[] GetServiceList();
 
-        [DispId(1020)]
+        [DispId(1120)]
         int GetServiceCount();
 
-        [DispId(1030)]
+        [DispId(1130)]
         BentralReservationSaveService SetService(BentralReservationSaveService serviceData);
     }
 }

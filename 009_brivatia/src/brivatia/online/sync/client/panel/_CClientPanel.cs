@@ -96,7 +96,7 @@ namespace brivatia.online.sync.client.panel
         [System.Runtime.InteropServices.DispId(33)]
         void SetMelnonoNextType(int type);
 
-        [System.Runtime.InteropServices.DispId(50)]
+        [System.Runtime.InteropServices.DispId(34)]
         void Settings();
 
         // CLIENT STATUS
