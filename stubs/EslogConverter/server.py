@@ -2,8 +2,8 @@
 """Stand-in for the online e-SLOG 1.6 -> 2.0 converter service that
 004's EslogConverterService posts to (POST /api/Data/ESlogConvert, multipart).
 It checks the form fields it is sent and answers a small e-SLOG 2.0 document
-built from the uploaded 1.6 one (number, date, total); a plain stand-in, no
-full conversion. Usage: python3 server.py PORT"""
+built from the uploaded 1.6 one (number, date and its type, the amount of
+type 9, amount due); a plain stand-in, no full conversion. Usage: python3 server.py PORT"""
 import email, email.policy, sys
 import xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, HTTPServer
@@ -24,12 +24,13 @@ def convert(source):
         raise ValueError("not an e-SLOG 1.6 invoice: " + root.tag)
     text = lambda path: (root.findtext(path) or "").strip()
     number, date = text("Racun/GlavaRacuna/StevilkaRacuna"), text("Racun/DatumiRacuna/DatumRacuna")
-    total = text("Racun/PovzetekZneskovRacuna/ZneskiRacuna/ZnesekRacuna")
+    kind = text("Racun/DatumiRacuna/VrstaDatuma")
+    total = text("Racun/PovzetekZneskovRacuna/ZneskiRacuna[VrstaZneska='9']/ZnesekRacuna")
     return ('<?xml version="1.0" encoding="utf-8"?><Invoice xmlns="urn:eslog:2.00"><M_INVOIC Id="data">'
             '<S_BGM><C_C106><D_1004>%s</D_1004></C_C106></S_BGM>'
-            '<S_DTM><C_C507><D_2005>137</D_2005><D_2380>%s</D_2380></C_C507></S_DTM>'
+            '<S_DTM><C_C507><D_2005>%s</D_2005><D_2380>%s</D_2380></C_C507></S_DTM>'
             '<G_SG50><S_MOA><C_C516><D_5025>9</D_5025><D_5004>%s</D_5004></C_C516></S_MOA></G_SG50>'
-            '</M_INVOIC></Invoice>' % (number, date, total)).encode("utf-8")
+            '</M_INVOIC></Invoice>' % (number, kind, date, total)).encode("utf-8")
 
 
 class Handler(BaseHTTPRequestHandler):

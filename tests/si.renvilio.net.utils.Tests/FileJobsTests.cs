@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using Microsoft.VisualBasic;
 using si.renvilio.net.utils.compression.zip;
 using si.renvilio.net.utils.disk;
 using si.renvilio.net.utils.eslog;
@@ -19,12 +20,14 @@ namespace si.renvilio.net.utils.Tests
             "<S_BGM><C_C002><D_1001>381</D_1001></C_C002><C_C106><D_1004>2024-17</D_1004></C_C106></S_BGM>" +
             "<G_SG8><S_PAT><D_4279>1</D_4279></S_PAT></G_SG8>" +
             "<G_SG26><S_LIN><D_1082>1</D_1082></S_LIN><S_QTY><C_C186><D_6063>47</D_6063><D_6060>2</D_6060></C_C186></S_QTY></G_SG26>" +
-            "</M_INVOIC></Invoice>";
+            "{1}</M_INVOIC></Invoice>";
+        const string Vat = "<G_SG52><S_TAX><C_C241><D_5153>VAT</D_5153></C_C241><C_C243><D_5278>{0}</D_5278></C_C243></S_TAX>" +
+            "<S_MOA><C_C516><D_5025>124</D_5025><D_5004>{1}</D_5004></C_C516></S_MOA></G_SG52>";
 
-        static string Convert20To16(string ns, string dir)
+        static string Convert20To16(string ns, string dir, string groups = "")
         {
-            File.WriteAllText(Path.Combine(dir, "in.xml"), string.Format(Eslog20, ns));
-            return new EslogConverterLocalService().ESlog20ToESlog16File(Path.Combine(dir, "in.xml"), Path.Combine(dir, "out.xml"))
+            File.WriteAllText(Path.Combine(dir, "in.xml"), string.Format(Eslog20, ns, groups));
+            return ((_EslogConverterLocalService)Interaction.CreateObject("si.renvilio.net.utils.eslog.EslogConverterLocalService")).ESlog20ToESlog16File(Path.Combine(dir, "in.xml"), Path.Combine(dir, "out.xml"))
                 ? Path.Combine(dir, "out.xml") : null;
         }
 
@@ -41,6 +44,10 @@ namespace si.renvilio.net.utils.Tests
             var blocks = root["Racun"].ChildNodes.Cast<XmlNode>().Select(n => n.Name).ToList();
             Assert.True(blocks.IndexOf("PlacilniPogoji") < blocks.IndexOf("PostavkeRacuna"), string.Join(",", blocks));
             Assert.Equal("PostavkeRacuna", blocks.Last());
+
+            doc.Load(Convert20To16("urn:eslog:2.00", StandIn.TempDir(), string.Format(Vat, "22", "22.00") + string.Format(Vat, "9.5", "9.50")));
+            Assert.Equal(new[] { "VAT 22 124 22.00", "VAT 9.5 124 9.50" },
+                doc.SelectNodes("//PovzetekDavkovRacuna").Cast<XmlNode>().Select(n => string.Join(" ", n.SelectNodes(".//text()").Cast<XmlNode>().Select(t => t.Value))));
         }
 
         [Fact]
@@ -57,9 +64,16 @@ namespace si.renvilio.net.utils.Tests
             string dir = StandIn.TempDir(), src = Path.Combine(dir, "r16.xml"), dst = Path.Combine(dir, "r20.xml");
             using (new StandIn("EslogConverter/server.py", 47121))
             {
-                File.WriteAllText(src, "<IzdaniRacunEnostavni><Racun><GlavaRacuna><StevilkaRacuna>R-5</StevilkaRacuna></GlavaRacuna></Racun></IzdaniRacunEnostavni>");
-                Assert.True(new EslogConverterService().ConvertESlog16FileTo20File(src, dst));
-                Assert.Contains("<D_1004>R-5</D_1004>", File.ReadAllText(dst));
+                File.WriteAllText(src, "<IzdaniRacunEnostavni><Racun><GlavaRacuna><StevilkaRacuna>R-5</StevilkaRacuna></GlavaRacuna>" +
+                    "<DatumiRacuna><VrstaDatuma>35</VrstaDatuma><DatumRacuna>2024-03-05</DatumRacuna></DatumiRacuna>" +
+                    "<PovzetekZneskovRacuna><ZneskiRacuna><VrstaZneska>79</VrstaZneska><ZnesekRacuna>100.00</ZnesekRacuna></ZneskiRacuna></PovzetekZneskovRacuna>" +
+                    "<PovzetekZneskovRacuna><ZneskiRacuna><VrstaZneska>9</VrstaZneska><ZnesekRacuna>122.00</ZnesekRacuna></ZneskiRacuna></PovzetekZneskovRacuna>" +
+                    "</Racun></IzdaniRacunEnostavni>");
+                Assert.True(((_EslogConverterService)Interaction.CreateObject("si.renvilio.net.utils.eslog.EslogConverterService")).ConvertESlog16FileTo20File(src, dst));
+                string eslog20 = File.ReadAllText(dst);
+                Assert.Contains("<D_1004>R-5</D_1004>", eslog20);
+                Assert.Contains("<D_2005>35</D_2005><D_2380>2024-03-05</D_2380>", eslog20);
+                Assert.Contains("<D_5025>9</D_5025><D_5004>122.00</D_5004>", eslog20);
 
                 File.WriteAllText(src, "not xml");
                 var error = Assert.ThrowsAny<Exception>(() => new EslogConverterService().ConvertESlog16FileTo20File(src, dst));

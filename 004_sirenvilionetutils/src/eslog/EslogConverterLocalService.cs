@@ -260,21 +260,20 @@ namespace si.renvilio.net.utils.eslog
                 }
             }
             // -- zbiren davek
-            xnSrc = xdocSrc.SelectSingleNode("/x:Invoice/x:M_INVOIC/x:G_SG52", xns);
-            if(xnSrc != null) {
+            xnlSrc = xdocSrc.SelectNodes("/x:Invoice/x:M_INVOIC/x:G_SG52", xns);
+            foreach(XmlNode xs in xnlSrc) {
                 xelDst = xdocDst.CreateElement("PovzetekDavkovRacuna");
 
                 xelSec = xdocDst.CreateElement("DavkiRacuna");
-                str = xmlReadInnerText(xnSrc, xns, "x:S_TAX/x:C_C241/x:D_5153");
+                str = xmlReadInnerText(xs, xns, "x:S_TAX/x:C_C241/x:D_5153");
                 if(!string.IsNullOrEmpty(str)) xelSec.AppendChild(createElement(xdocDst, "VrstaDavka", str));
-                str = xmlReadInnerText(xnSrc, xns, "x:S_TAX/x:C_C243/x:D_5278");
+                str = xmlReadInnerText(xs, xns, "x:S_TAX/x:C_C243/x:D_5278");
                 if(!string.IsNullOrEmpty(str)) xelSec.AppendChild(createElement(xdocDst, "OdstotekDavka", str));
                 xelDst.AppendChild(xelSec);
 
                 // Every MOA amount under that tax group becomes its own ZneskiDavkov entry,
                 // keeping its D_5025 qualifier.
-                xnlSrc = xnSrc.SelectNodes("x:S_MOA/x:C_C516", xns);
-                foreach(XmlNode xlsx in xnlSrc) {
+                foreach(XmlNode xlsx in xs.SelectNodes("x:S_MOA/x:C_C516", xns)) {
                     xelSec = xdocDst.CreateElement("ZneskiDavkov");
                     str = xmlReadInnerText(xlsx, xns, "x:D_5025");
                     if(!string.IsNullOrEmpty(str)) xelSec.AppendChild(createElement(xdocDst, "VrstaZneskaDavka", str));
