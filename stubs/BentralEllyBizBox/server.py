@@ -4,8 +4,9 @@ the Bentral channel manager API (/v1/), the Elly POS payment gateway
 (/payment-gateway/) and the BizBox (ZZI) e-invoice service
 (/eStoritveRest/EStoritveRest/). Not the real services: one small HTTP server on
 127.0.0.1 that keeps what seed.json and the calls give it, and answers each call
-from that state. BizBox transforms only wrap the document they are sent; they do
-no real eSLOG/UBL conversion.
+from that state. BizBox transforms only wrap the document they are sent, in the
+code page its XML declaration names (UTF-8 without one); they do no real
+eSLOG/UBL conversion.
 
     python3 server.py [--port 8404] [--seed seed.json]
 
@@ -254,10 +255,11 @@ class State:
             doc = base64.b64decode(body, validate=True).decode('utf-8')
         except ValueError:
             return 400, 'The body must be base64 of a UTF-8 document'
+        code_page = re.match(r'\s*(?:<\?xml[^>]*encoding="([^"]+)")?', doc).group(1) or 'UTF-8'
         doc = re.sub(r'^\s*<\?xml[^>]*\?>\s*', '', doc)
-        out = '<?xml version="1.0" encoding="UTF-8"?>\n<Document format="%s" eAddress="%s">\n%s\n</Document>' % (
-            one('docFormatOut'), one('eAddress'), doc)
-        return 200, base64.b64encode(out.encode('utf-8')).decode('ascii')
+        out = '<?xml version="1.0" encoding="%s"?>\n<Document format="%s" eAddress="%s">\n%s\n</Document>' % (
+            code_page, one('docFormatOut'), one('eAddress'), doc)
+        return 200, base64.b64encode(out.encode(code_page)).decode('ascii')
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -284,7 +286,7 @@ class Handler(BaseHTTPRequestHandler):
                         code, out = st.bentral(self.command, url.path[4:].strip('/'), q, json.loads(raw) if raw else {})
                 else:
                     code, out = 404, {'message': 'Not found'}
-            except (ValueError, KeyError, TypeError, AttributeError) as error:
+            except (ValueError, LookupError, TypeError, AttributeError) as error:
                 code, out = 400, {'message': 'Malformed request: %s' % error}
         data = (out if isinstance(out, str) else json.dumps(out)).encode('utf-8')
         self.send_response(code)

@@ -48,8 +48,8 @@ namespace si.renvilio.net.utils.Tests
         [Fact]
         public void TransformEslogCPReadsTheAnswerInTheCodePage()
         {
-            var result = documents.TransformEslogCP(1250, "a@b", documents.DocumentTypeEslog20, Invoice);
-            Assert.Contains("<Invoice>ÄŚevlji</Invoice>", result.data);
+            var result = documents.TransformEslogCP(1250, "a@b", documents.DocumentTypeEslog20, Invoice.Replace("?>", " encoding=\"windows-1250\"?>"));
+            Assert.Contains("<Invoice>Čevlji</Invoice>", result.data);
         }
 
         [Fact]
