@@ -24,6 +24,9 @@ namespace si.renvilio.net.utils.Tests
                 Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(4 * 20 + 10, 4 * 20 + 10).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(5, 5).ToArgb());
             }
+            // 23 letters don't fit version 1 at ECC Q (11 bytes): QRCoder throws and nothing is written.
+            Assert.ThrowsAny<Exception>(() => qr.QrFile21x11(Path.Combine(dir, "long.bmp"), "abcdefghijklmnopqrstuvw"));
+            Assert.False(File.Exists(Path.Combine(dir, "long.bmp")));
 
             var zip = (_ZipService)Interaction.CreateObject("si.renvilio.net.utils.compression.zip.ZipService");
             Assert.True(zip.OutZipCreate(dir, "qr.zip", 9));
