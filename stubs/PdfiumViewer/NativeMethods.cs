@@ -1,5 +1,5 @@
 // Stand-in for the PdfiumViewer library (not served by NuGet): the native pdfium calls it needs,
-// over libpdfium.so from the served package bblanchon.PDFium.Linux.
+// over native pdfium from the served package bblanchon.PDFium.Linux (bblanchon.PDFium.Win32 on Windows).
 using System;
 using System.Runtime.InteropServices;
 
@@ -8,8 +8,8 @@ namespace PdfiumViewer
     internal static class NativeMethods
     {
         // Mono maps this name through PdfiumViewer.dll.config to the package's libpdfium.so for the
-        // running CPU; without the map it finds the pdfium.dll that si.renvilio.net.utils writes
-        // beside itself from its resources.
+        // running CPU; on Windows the package copies pdfium.dll into x86/, x64/ and arm64/ beside
+        // the output.
         private const string Lib = "pdfium.dll";
         private static readonly object initLock = new object();
         private static bool initialized;

@@ -1,6 +1,6 @@
 // Stand-in for the PdfiumViewer library (not served by NuGet): only the members PrinterService
 // calls (Load, GetInformation().Producer, Save, CreatePrintDocument), doing the work in native
-// pdfium from the served package bblanchon.PDFium.Linux.
+// pdfium from the served package bblanchon.PDFium.Linux (bblanchon.PDFium.Win32 on Windows).
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
