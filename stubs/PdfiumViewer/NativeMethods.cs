@@ -8,8 +8,8 @@ namespace PdfiumViewer
     internal static class NativeMethods
     {
         // Mono maps this name through PdfiumViewer.dll.config to the package's libpdfium.so for the
-        // running CPU; on Windows the package copies pdfium.dll into x86/, x64/ and arm64/ beside
-        // the output.
+        // running CPU; on Windows si.renvilio.net.utils writes the package's pdfium.dll for the
+        // build machine's CPU beside itself from its resources.
         private const string Lib = "pdfium.dll";
         private static readonly object initLock = new object();
         private static bool initialized;
