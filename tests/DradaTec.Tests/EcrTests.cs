@@ -16,11 +16,13 @@ namespace DradaTec.Tests
         readonly int port;
         public EcrTests(EcrTerminal terminal) { port = terminal.Port; }
 
+        static EcrPublicConfig Config(int port) => new EcrPublicConfig { networkIp = "127.0.0.1", networkPort = port };
+
         /// <summary>
         /// Starts a service with events on the port, runs the job, and collects the events up to
-        /// the first that is neither an ACK nor a hold.
+        /// the outcomes-th that is neither an ACK nor a hold. Stop must raise nothing.
         /// </summary>
-        static List<EcrEventMessage> Run(int port, Action<EcrPublicService> job)
+        static List<EcrEventMessage> Run(int port, Action<EcrPublicService> job, int outcomes = 1)
         {
             var events = new BlockingCollection<EcrEventMessage>();
             void add(string type, object data) => events.Add(new EcrEventMessage { eventType = type, data = data });
@@ -31,15 +33,16 @@ namespace DradaTec.Tests
             ecr.MessageError += (source, text) => add("Error", text);
             ecr.MessageCancelTransaction += text => add("CancelTransaction", text);
             ecr.MessageTimeout += text => add("Timeout", text);
-            ecr.Start(new EcrPublicConfig { networkIp = "127.0.0.1", networkPort = port });
+            ecr.Start(Config(port));
             job(ecr);
             var seen = new List<EcrEventMessage>();
             while (events.TryTake(out var e, 25000))
             {
                 seen.Add(e);
-                if (e.eventType != "Ack" && e.eventType != "Hold") break;
+                if (e.eventType != "Ack" && e.eventType != "Hold" && --outcomes == 0) break;
             }
             ecr.Stop();
+            Assert.False(events.TryTake(out var late, 300), "Stop raised " + late?.eventType + " " + late?.data);
             return seen;
         }
 
@@ -59,21 +62,38 @@ namespace DradaTec.Tests
             Assert.Equal("411111******1111", msg.cardNumber);
         }
 
-        [Fact]
-        public void RefundIsQueuedWithoutEvents()
+        /// <summary>The first queued event that is neither an ACK nor a hold.</summary>
+        static EcrEventMessage Outcome(EcrPublicService ecr)
         {
-            var ecr = new EcrPublicService();
-            ecr.StartNoEvents(new EcrPublicConfig { networkIp = "127.0.0.1", networkPort = port });
-            ecr.StartTransactionRefund(new EcrPublicTransactionMessage { amount = 800 });
             var clock = Stopwatch.StartNew();
             EcrEventMessage e;
-            while ((e = ecr.GetEventMessage())?.eventType != "Transaction" && clock.ElapsedMilliseconds < 10000)
+            while (((e = ecr.GetEventMessage()) == null || e.eventType == "Ack" || e.eventType == "Hold") && clock.ElapsedMilliseconds < 10000)
                 Thread.Sleep(50);
-            ecr.Stop();
-            var msg = (EcrPublicTransactionMessage)e.data;
+            return e;
+        }
+
+        [Fact]
+        public void RefundIsQueuedWithoutEventsAfterAFailedStartAndSaleAfterARestart()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            var ecr = new EcrPublicService();
+            Assert.Throws<SocketException>(() => ecr.StartNoEvents(Config(closedPort)));
+            ecr.StartNoEvents(Config(port));
+            ecr.StartTransactionRefund(new EcrPublicTransactionMessage { amount = 800 });
+            var msg = (EcrPublicTransactionMessage)Outcome(ecr).data;
             Assert.True(msg.isRefund);
             Assert.Equal(800, msg.amount);
             Assert.Equal("00", msg.status);
+            ecr.Stop();
+            ecr.StartNoEvents(Config(port));
+            ecr.StartTransactionSale(new EcrPublicTransactionMessage { amount = 900 });
+            var e = Outcome(ecr);
+            ecr.Stop();
+            Assert.Equal("Transaction", e?.eventType);
+            Assert.Equal(900, ((EcrPublicTransactionMessage)e.data).amount);
         }
 
         [Fact]
@@ -86,24 +106,42 @@ namespace DradaTec.Tests
         }
 
         [Fact]
-        public void CancelIsAnswered()
+        public void CancelEndsTheRunningSale()
         {
-            var last = Run(port, ecr => ecr.StartTransactionCancelCurrent()).Last();
-            Assert.Equal("CancelTransaction", last.eventType);
-            Assert.Equal("PREKINJENO", last.data);
+            var outcomes = Run(port, ecr =>
+            {
+                ecr.StartTransactionSale(new EcrPublicTransactionMessage { amount = 700 });
+                ecr.StartTransactionCancelCurrent();
+            }, 2).Where(e => e.eventType != "Ack" && e.eventType != "Hold").ToList();
+            Assert.Equal(new[] { "Transaction", "CancelTransaction" }, outcomes.Select(e => e.eventType));
+            Assert.NotEqual("00", ((EcrPublicTransactionMessage)outcomes[0].data).status);
+            Assert.Equal("PREKINJENO", outcomes[1].data);
         }
 
         [Fact]
-        public void SilentTerminalTimesOut()
+        public void SilentTerminalTimesOutAndTheNextRequestIsSent()
         {
             var silent = new TcpListener(IPAddress.Loopback, 0);
             silent.Start();
+            var ecr = new EcrPublicService();
+            var timeout = new ManualResetEventSlim();
+            ecr.MessageTimeout += text => timeout.Set();
             try
             {
-                var last = Run(((IPEndPoint)silent.LocalEndpoint).Port, ecr => ecr.StartTransactionSale(new EcrPublicTransactionMessage { amount = 100 })).Last();
-                Assert.Equal("Timeout", last.eventType);
+                ecr.Start(Config(((IPEndPoint)silent.LocalEndpoint).Port));
+                var terminal = silent.AcceptSocket();
+                ecr.StartTransactionSale(new EcrPublicTransactionMessage { amount = 100 });
+                Assert.True(timeout.Wait(25000));
+                var sent = new byte[4096];
+                terminal.ReceiveTimeout = 2000;
+                terminal.Receive(sent);
+                Array.Clear(sent, 0, sent.Length);
+                // A new request is sent again, not refused for the last one's retries.
+                ecr.StartTransactionSale(new EcrPublicTransactionMessage { amount = 100 });
+                terminal.Receive(sent);
+                Assert.Equal(2, sent[0]);
             }
-            finally { silent.Stop(); }
+            finally { ecr.Stop(); silent.Stop(); }
         }
     }
 }

@@ -47,17 +47,14 @@ namespace DradaTec.Ecr
 
         public bool Stop()
         {
-            try
-            {
-                // The read callback may have stopped the connection already.
-                _stream?.Close();
-                _client?.Close();
-            }
-            finally
-            {
-                _stream = null;
-                _client = null;
-            }
+            // Cleared before closing, so the pending read that the close ends raises nothing. The
+            // read callback may have stopped the connection already.
+            var stream = _stream;
+            var client = _client;
+            _stream = null;
+            _client = null;
+            stream?.Close();
+            client?.Close();
             return true;
         }
 
@@ -96,7 +93,9 @@ namespace DradaTec.Ecr
             } 
             catch (Exception ex)
             {
-                OnException?.Invoke(this, ex.Message);
+                // A read ended by Stop finds _stream cleared and is not reported.
+                if (_stream != null)
+                    OnException?.Invoke(this, ex.Message);
                 this.Stop();
 
             }

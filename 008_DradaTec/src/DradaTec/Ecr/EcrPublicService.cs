@@ -50,7 +50,8 @@ namespace DradaTec.Ecr
             _service.OnTransactionMessage += _serviceOnTransactionMessage;
             _service.OnTimeoutMaxed += _serviceOnTimeoutMaxed;
             _service.OnAckMessage += _serviceOnAckMessage;
-            _service.Start();
+            // A Start that throws keeps no service, so the next Start connects.
+            try { _service.Start(); } catch { _service = null; throw; }
 
             return true;
         }

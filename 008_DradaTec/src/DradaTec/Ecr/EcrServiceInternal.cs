@@ -95,6 +95,7 @@ namespace DradaTec.Ecr
                 msg.transactionData.transactionType = EcrEnumTransactionType.SALE;
             if (ptm.isRefund)
                 msg.transactionData.transactionType = EcrEnumTransactionType.REFUND;
+            _retryCurrent = 0;
             var result = Send(msg);
             _state = EcrEnumCommState.SENT_TRANSACTION_WAIT_FOR_HOLD;
             // Send has already started the timer with the Interval left from before; setting
@@ -112,15 +113,16 @@ namespace DradaTec.Ecr
             msg.messageType = EcrEnumSendType.CANCEL_CURRENT_TRANSACTION;
             msg.cancelCurrentTransaction = new EcrMessageSendCancelCurrentTransaction(); ;
             _timer.Interval = _shortWaitTime;
+            _retryCurrent = 0;
             var result = Send(msg);
             return result;
         }
 
         /// <summary>
-        /// The first send leaves _retryCurrent at 0; each timer elapse adds one and resends, and
-        /// when it reaches _retryCount (3) Send raises OnTimeoutMaxed with the last message and
+        /// Each new request starts with _retryCurrent at 0; each timer elapse adds one and resends,
+        /// and when it reaches _retryCount (3) Send raises OnTimeoutMaxed with the last message and
         /// returns false without sending. So one send and two resends go out before the third
-        /// elapse reports the timeout. _retryCurrent returns to 0 only in processBuffer.
+        /// elapse reports the timeout. _retryCurrent also returns to 0 in processBuffer.
         /// </summary>
         private bool Send(EcrMessageSend msg, bool startTimer = true)
         {
