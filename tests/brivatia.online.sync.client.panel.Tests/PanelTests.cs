@@ -46,6 +46,25 @@ namespace brivatia.online.sync.client.panel.Tests
             Assert.True(b.ClientStop());
             Assert.True(sw.ElapsedMilliseconds < 20000, "stop took " + sw.ElapsedMilliseconds);
             Assert.Null(pic.Image);
+            Assert.Equal((int)EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT, a.StatusConnection());
+            Assert.Equal((int)EPartnershipStatus.PARTNERSHIP_STATUS_UNKNOWN, b.StatusPartnership());
+        }
+
+        [Fact]
+        public void ServerGoesAway_NothingReady()
+        {
+            CClientPanel p = fx.Panel();
+            p.SetPort(SyncServerFixture.FreePort());
+            fx.SetTable("READY NOT_READY");
+            Process server = SyncServerFixture.Start(p.GetPort(), fx.Table);
+            Assert.True(p.ClientStart());
+            SyncServerFixture.WaitFor(() => p.IsSyncReady());
+            server.Kill();
+            server.WaitForExit();
+            SyncServerFixture.WaitFor(() => p.StatusConnection() == (int)EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT, 90000);
+            Assert.False(p.IsStatusReady() || p.IsSyncReady() || p.IsConfigured());
+            Assert.Equal((int)EPartnershipStatus.PARTNERSHIP_STATUS_UNKNOWN, p.StatusPartnership());
+            Assert.True(p.ClientStop());
         }
 
         [Fact]

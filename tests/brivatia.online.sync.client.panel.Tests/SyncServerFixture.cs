@@ -21,12 +21,18 @@ namespace brivatia.online.sync.client.panel.Tests
         {
             Port = FreePort();
             SetTable("READY NOT_READY");
+            server = Start(Port, Table);
+        }
+
+        public static Process Start(int port, string table)
+        {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BrivatiaSyncServer.exe");
-            server = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {Port} \"{Table}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            Process server = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{table}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             ManualResetEvent up = new ManualResetEvent(false);
             server.OutputDataReceived += (s, e) => { if (e.Data?.StartsWith("listening") == true) up.Set(); };
             server.BeginOutputReadLine();
             Assert.True(up.WaitOne(30000), "stand-in did not start");
+            return server;
         }
 
         /// <summary>Connection and partnership status the stand-in pushes for year 2026.</summary>

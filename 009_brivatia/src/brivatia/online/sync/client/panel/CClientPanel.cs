@@ -636,10 +636,11 @@ namespace brivatia.online.sync.client.panel
             mClientProxyPingerStop();
             defaultClientProxyStop();
             defaultClientFactoryStop();
-            mPanelDisplayMutexOff();
             if(picBoxIcon != null)
                 picBoxIcon.Image = null;
 
+            enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT;
+            enmPartnershipStatus = EPartnershipStatus.PARTNERSHIP_STATUS_UNKNOWN;
             clientPanelState.Reset();
             return true;
         }
@@ -886,8 +887,12 @@ namespace brivatia.online.sync.client.panel
             {
                 if (panelMutexDisplay == null) panelMutexDisplay = new Mutex(false, @panelMutextName, out panelMutexCreated);
 
-                // if the creator of the mutex was some other, then we dont need to proceed
-                if (panelMutexCreated == false) return;
+                // if the creator of the mutex was some other, let go of it and try again on the next ping
+                if (panelMutexCreated == false)
+                {
+                    mPanelDisplayMutexOff();
+                    return;
+                }
 
                 panelMutexLocked = panelMutexDisplay.WaitOne(250);
                 if (panelMutexLocked == true)
@@ -904,11 +909,8 @@ namespace brivatia.online.sync.client.panel
             {
                 if (panelMutexDisplay == null) return;
 
-                if (panelMutexLocked == true)
-                {
-                    panelMutexDisplay.ReleaseMutex();
-                    panelMutexDisplay.Close();
-                }
+                if (panelMutexLocked == true) panelMutexDisplay.ReleaseMutex();
+                panelMutexDisplay.Close();
 
                 panelMutexLocked = false;
                 panelMutexCreated = false;
@@ -1227,37 +1229,46 @@ namespace brivatia.online.sync.client.panel
     
         private void mClientProxyPinger()
         {
-            while (blnClientProxyPingerRunning)
+            try
             {
-                try
+                while (blnClientProxyPingerRunning)
                 {
-                    mPanelDisplayMutexOn();
-                    ClientProxy.Ping(gidTicket);
-                    blnConnected = true;
-                    if (enmConnectionStatus == EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT) 
+                    try
                     {
-                        enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_ESTABLISHED;
+                        mPanelDisplayMutexOn();
+                        ClientProxy.Ping(gidTicket);
+                        blnConnected = true;
+                        if (enmConnectionStatus == EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT) 
+                        {
+                            enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_ESTABLISHED;
+                            mNotify();
+                        }
+                    }
+                    catch(Exception ex)
+                    {
+                        Console.WriteLine(ex.ToString());
+                        enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT;
+                        enmPartnershipStatus = EPartnershipStatus.PARTNERSHIP_STATUS_UNKNOWN;
+                        clientPanelState.Reset();
                         mNotify();
                     }
-                }
-                catch(Exception ex)
-                {
-                    Console.WriteLine(ex.ToString());
-                    enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT;
-                    mNotify();
-                }
                 
-                for (int i = 0; i < intClientProxyPingerCount; i++)
-                {
-                    if (!blnClientProxyPingerRunning)
+                    for (int i = 0; i < intClientProxyPingerCount; i++)
                     {
-                        break;
+                        if (!blnClientProxyPingerRunning)
+                        {
+                            break;
+                        }
+                        Thread.Sleep(intClientProxyPingerInterval);
                     }
-                    Thread.Sleep(intClientProxyPingerInterval);
                 }
             }
-            blnClientProxyPingerRunning = false;
-            mPanelDisplayMutexOff();
+            finally
+            {
+                // also when ClientStop aborts this thread: only the thread that holds the mutex can release it
+                blnClientProxyPingerRunning = false;
+                mPanelDisplayMutexOff();
+            }
         }
 
         #endregion
@@ -1319,6 +1330,7 @@ namespace brivatia.online.sync.client.panel
                     {
                         enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT;
                         enmPartnershipStatus = EPartnershipStatus.PARTNERSHIP_STATUS_UNKNOWN;
+                        clientPanelState.Reset();
                         mNotify();
                         mLogError(@"brivatia.online.sync.client.panel.CClientPanelConnector.ClientProxy", @"property get", ex.ToString());
                         blnConnected = false;
@@ -1338,18 +1350,6 @@ namespace brivatia.online.sync.client.panel
             set
             {
                 blnConnectorEnabled = value;
-            }
-        }
-
-        public String YearCode
-        {
-            get
-            {
-                return companyYearCode;
-            }
-            set
-            {
-                companyYearCode = value;
             }
         }
 
