@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.ServiceModel;
 using brivatia.online.sync.common.enums;
 using brivatia.online.sync.common.logs;
@@ -11,6 +12,7 @@ namespace brivatia.online.sync.common
     /// and log entries back through IClientPanelConnectorCallback.
     /// </summary>
     [ServiceContract(CallbackContract = typeof(IClientPanelConnectorCallback), SessionMode = SessionMode.Required)]
+    [ComVisible(false)]
     public interface IClientPanelConnector
     {
         [OperationContract]
@@ -38,6 +40,7 @@ namespace brivatia.online.sync.common
     /// <summary>
     /// One-way, so the server can push from inside its own operations without waiting on the panel.
     /// </summary>
+    [ComVisible(false)]
     public interface IClientPanelConnectorCallback
     {
         [OperationContract(IsOneWay = true)]
