@@ -14,7 +14,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using brivatia.online.sync.common;
 using brivatia.online.sync.common.enums;
@@ -243,6 +245,12 @@ namespace BrivatiaSyncServer
         }
     }
 
+    /// <summary>A channel list that keeps nothing (see Main).</summary>
+    class NoChannels : SynchronizedCollection<IDuplexSessionChannel>
+    {
+        protected override void InsertItem(int index, IDuplexSessionChannel item) { }
+    }
+
     static class Program
     {
         static void Main(string[] args)
@@ -258,6 +266,15 @@ namespace BrivatiaSyncServer
             host.AddServiceEndpoint(typeof(ISinhroInfo), binding, baseUri + "brivatiaOnlineServerInfo");
             host.AddServiceEndpoint(typeof(IControllService), binding, baseUri + "Azure/Controll");
             host.Open();
+            // Mono's net.tcp listener checks each new connection against its list of open channels without
+            // a lock, while a closing channel takes itself off that list on another thread; when one closes
+            // just then (a client connecting right after closing its last connection), the check throws and
+            // the new connection is dropped unanswered. The list serves only that check and closing leftover
+            // channels (which the dispatcher closes anyway), so keep it empty.
+            object listener = host.ChannelDispatchers[0].Listener;
+            BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+            listener = listener.GetType().GetField("inner_listener", field)?.GetValue(listener) ?? listener;
+            listener.GetType().GetField("accepted_channels", field).SetValue(listener, new NoChannels());
             Console.WriteLine("listening on " + baseUri);
             // runs until the process is ended
             using (Timer watch = new Timer(_ => server.Watch(), null, 250, 250)) Thread.Sleep(Timeout.Infinite);
