@@ -274,7 +274,7 @@ namespace BrivatiaSyncServer
             object listener = host.ChannelDispatchers[0].Listener;
             BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
             listener = listener.GetType().GetField("inner_listener", field)?.GetValue(listener) ?? listener;
-            listener.GetType().GetField("accepted_channels", field).SetValue(listener, new NoChannels());
+            listener.GetType().GetField("accepted_channels", field)?.SetValue(listener, new NoChannels());
             Console.WriteLine("listening on " + baseUri);
             // runs until the process is ended
             using (Timer watch = new Timer(_ => server.Watch(), null, 250, 250)) Thread.Sleep(Timeout.Infinite);
