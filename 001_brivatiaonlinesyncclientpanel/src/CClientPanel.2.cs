@@ -203,8 +203,8 @@ namespace brivatia.online.sync.client.panel
                 if (blnPanelDisplay)
                 {
                     objPanelDisplayMutex.ReleaseMutex();
-                    objPanelDisplayMutex.Close();
                 }
+                objPanelDisplayMutex.Close();
                 blnPanelDisplay = false;
                 blnLocalMutex = false;
             }
@@ -278,7 +278,7 @@ namespace brivatia.online.sync.client.panel
                         iconId += 134;
                         break;
                     default:
-                        iconId = 11;
+                        iconId += 11;
                         break;
                 }
             }
@@ -349,7 +349,9 @@ namespace brivatia.online.sync.client.panel
                 if (picBoxIcon != null)
                 {
                     Bitmap bmp = Bitmap.FromHicon(slIcons["" + iconId].Handle);
+                    Image oldImage = picBoxIcon.Image;
                     picBoxIcon.Image = bmp;
+                    if (oldImage != null) oldImage.Dispose();
                 }
             }
             catch
@@ -396,6 +398,7 @@ namespace brivatia.online.sync.client.panel
             {
                 ico.Dispose();
             }
+            slIcons.Clear();
         }
         /// <summary>
         /// Load bitmaps from resources in icon objects that forms sorted list slIcons.
@@ -496,7 +499,7 @@ namespace brivatia.online.sync.client.panel
                 foreach (Process p in proc)
                 {
                     if (intParentProcessId == 0) intParentProcessId = p.Id;
-                    if (intParentProcessId != p.Id) break;
+                    if (intParentProcessId != p.Id) continue;
 
                     blnParentProcessCheckRunning = true;
                 }
@@ -605,7 +608,7 @@ namespace brivatia.online.sync.client.panel
                     try
                     {
                         ret = mClientProxyStart();
-                        if (!ret) return null;
+                        if (!ret) { mClientProxyStop(); return null; }
                         blnConnected = true;
                     }
                     catch (Exception e)
@@ -1073,6 +1076,7 @@ namespace brivatia.online.sync.client.panel
         public string MaxVersionOutOfContext(string taxNumber, string year)
         {
             string res = "0";
+            ChannelFactory<ISinhroInfo> factory = null;
 
             try
             {
@@ -1089,7 +1093,7 @@ namespace brivatia.online.sync.client.panel
                     new EndpointAddress(strEndPoint)
                     );
 
-                ChannelFactory<ISinhroInfo> factory = new ChannelFactory<ISinhroInfo>(objEndPoint);
+                factory = new ChannelFactory<ISinhroInfo>(objEndPoint);
 
                 ISinhroInfo obj = factory.CreateChannel();
                 ((ICommunicationObject)obj).Open();
@@ -1102,6 +1106,7 @@ namespace brivatia.online.sync.client.panel
             }
             catch
             {
+                if (factory != null) factory.Abort();
                 res = "-1";
             }
 
