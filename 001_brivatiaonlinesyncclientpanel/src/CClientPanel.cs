@@ -74,6 +74,7 @@ namespace brivatia.online.sync.client.panel
 		private int intMaxArrayLength = 50000000;
 		private DuplexChannelFactory<IClientPanelConnector> objClientFactory = null;
 		private IClientPanelConnector objClientProxy = null;
+		private readonly object objClientSync = new object();
 		private bool blnRalsavik = false;
     		private CEventLog objEventLog = new CEventLog();
 
@@ -143,9 +144,16 @@ namespace brivatia.online.sync.client.panel
 				}
 				if ( blnPanelDisplay )
 				{
-					objPanelDisplayMutex.ReleaseMutex();
-					objPanelDisplayMutex.Close();
+					try
+					{
+						objPanelDisplayMutex.ReleaseMutex();
+					}
+					catch ( ApplicationException )
+					{
+						// not owned by this thread; abandoned when the owner thread ended
+					}
 				}
+				objPanelDisplayMutex.Close();
 				blnPanelDisplay = false;
 				blnLocalMutex = false;
 			}
@@ -255,7 +263,10 @@ namespace brivatia.online.sync.client.panel
 				if (picBoxIcon != null)
 				{
 					Bitmap bmp = Bitmap.FromHicon(slIcons[iconId.ToString()].Handle);
+					Image imgOld = picBoxIcon.Image;
 					picBoxIcon.Image = (Image)bmp;
+					if (imgOld != null)
+						imgOld.Dispose();
 				}
 			}
 			catch
@@ -278,7 +289,7 @@ namespace brivatia.online.sync.client.panel
 				if (objNotifyIcon != null)
 				{
 					string sTxt = sb.ToString();
-					if (sTxt.Length > 64)
+					if (sTxt.Length > 63)
 						sTxt = sTxt.Substring(sTxt.Length - 63);
 					objNotifyIcon.Text = sTxt;
 				}
@@ -286,7 +297,7 @@ namespace brivatia.online.sync.client.panel
 			catch (Exception k) 
 			{
 				if (objNotifyIcon != null) 
-					objNotifyIcon.Text = k.ToString();
+					objNotifyIcon.Text = k.Message.Length > 63 ? k.Message.Substring(0, 63) : k.Message;
 			}
 		}
 		private void mNotifyText(int iconId)
@@ -355,11 +366,21 @@ namespace brivatia.online.sync.client.panel
 		private Icon mNotifyIconLoad( string name )
 		{
 			Assembly asembl = Assembly.GetExecutingAssembly();
-			Stream asemblStrm = asembl.GetManifestResourceStream( name );
-			Bitmap bmp = new Bitmap( asemblStrm );
-			Icon icon = Icon.FromHandle( bmp.GetHicon() );
-			return icon;
+			using ( Stream asemblStrm = asembl.GetManifestResourceStream( name ) )
+			using ( Bitmap bmp = new Bitmap( asemblStrm ) )
+			{
+				IntPtr hIcon = bmp.GetHicon();
+				Icon icon;
+				using ( Icon tmp = Icon.FromHandle( hIcon ) )
+				{
+					icon = (Icon)tmp.Clone();
+				}
+				DestroyIcon( hIcon );
+				return icon;
+			}
 		}
+		[DllImport( "user32.dll" )]
+		private static extern bool DestroyIcon( IntPtr hIcon );
 
 
 		// OTHER EVENTS
@@ -520,47 +541,50 @@ namespace brivatia.online.sync.client.panel
 		{
 			get
 			{
-				if ( objClientFactory == null )
+				lock ( objClientSync )
 				{
-					mClientFactoryStart();
-				}
-
-				bool blnReturn = false;
-
-				if ( objClientProxy != null )
-				{
-					if ( ((IClientChannel)objClientProxy).State != CommunicationState.Opened )
+					if ( objClientFactory == null )
 					{
-						mClientProxyStop();
-						mClientFactoryStop();
 						mClientFactoryStart();
 					}
-				}
 
-				if ( objClientProxy == null )
-				{
-					try
+					bool blnReturn = false;
+
+					if ( objClientProxy != null )
 					{
-						// start new client proxy
-						blnReturn = mClientProxyStart();
-						if ( !blnReturn )
+						if ( ((IClientChannel)objClientProxy).State != CommunicationState.Opened )
 						{
+							mClientProxyStop();
+							mClientFactoryStop();
+							mClientFactoryStart();
+						}
+					}
+
+					if ( objClientProxy == null )
+					{
+						try
+						{
+							// start new client proxy
+							blnReturn = mClientProxyStart();
+							if ( !blnReturn )
+							{
+								return null;
+							}
+							blnConnected = true;
+						}
+						catch ( Exception x )
+						{
+							enmConnectionStatus = EConnectionStatus.eNotregistered;
+							enmPartnershipStatus = EPartnershipStatus.eUndefined;
+							mNotify();
+							mLogError( "brivatia.online.sync.client.panel.CClientPanelConnector.ClientProxy",
+							                    "property get", x.ToString() );
+							blnConnected = false;
 							return null;
 						}
-						blnConnected = true;
 					}
-					catch ( Exception x )
-					{
-						enmConnectionStatus = EConnectionStatus.eNotregistered;
-						enmPartnershipStatus = EPartnershipStatus.eUndefined;
-						mNotify();
-						mLogError( "brivatia.online.sync.client.panel.CClientPanelConnector.ClientProxy",
-						                    "property get", x.ToString() );
-						blnConnected = false;
-						return null;
-					}
+					return objClientProxy;
 				}
-				return objClientProxy;
 			}
 		}
 		public bool ConnectorEnabled
@@ -702,6 +726,11 @@ namespace brivatia.online.sync.client.panel
 			{
 				Console.WriteLine( e.ToString() );
 			}
+			if ( !blnReturn )
+			{
+				((IClientChannel)objClientProxy).Abort();
+				objClientProxy = null;
+			}
 
 			return blnReturn;
 		}
@@ -729,8 +758,11 @@ namespace brivatia.online.sync.client.panel
 		private void objClientProxy_Faulted( object sender, System.EventArgs e )
 		{
 			// this is called when connection failed - host didn't respond or his exit without proper 'unregister'
-			mClientProxyStop();
-			mClientFactoryStop();
+			lock ( objClientSync )
+			{
+				mClientProxyStop();
+				mClientFactoryStop();
+			}
 		}
 		private void mLogInfo( string source, string message )
 		{
@@ -781,8 +813,11 @@ namespace brivatia.online.sync.client.panel
 		{
 			mNotifyStop();
 			mClientProxyPingerStop();
-			mClientProxyStop();
-			mClientFactoryStop();
+			lock ( objClientSync )
+			{
+				mClientProxyStop();
+				mClientFactoryStop();
+			}
 
 			mPanelDisplayMutexOff();
 
@@ -1058,6 +1093,8 @@ namespace brivatia.online.sync.client.panel
 		public string MaxVersionOutOfContext(string taxNumber, string year)
 		{
 			string version = "0";
+			ChannelFactory<ISinhroInfo> cf = null;
+			ISinhroInfo i = null;
 			try
 			{
 				string address = "net.tcp://versioninfo.example:43030/brivatiaOnlineServerInfo";
@@ -1067,8 +1104,8 @@ namespace brivatia.online.sync.client.panel
 				nb.ReaderQuotas.MaxArrayLength = intMaxArrayLength;
 				ServiceEndpoint se = new ServiceEndpoint(ContractDescription.GetContract(typeof(ISinhroInfo)), nb,
 				new EndpointAddress(address));
-				ChannelFactory<ISinhroInfo> cf = new ChannelFactory<ISinhroInfo>(se);
-				ISinhroInfo i = cf.CreateChannel();
+				cf = new ChannelFactory<ISinhroInfo>(se);
+				i = cf.CreateChannel();
 
 				((IClientChannel)i).Open();
 				version = i.VersionMax(taxNumber, year);
@@ -1078,7 +1115,13 @@ namespace brivatia.online.sync.client.panel
 				cf = null;
 			}
 			catch
-			{ version = "-1"; }
+			{
+				version = "-1";
+				if (i != null)
+					((IClientChannel)i).Abort();
+				if (cf != null)
+					cf.Abort();
+			}
 			return version;
 		}
 
