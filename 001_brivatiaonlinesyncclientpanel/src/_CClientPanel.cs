@@ -70,10 +70,10 @@ namespace brivatia.online.sync.client.panel
 		[DispId( 20 )]
 		bool TransferDestinationWaitForSource();
 
-		[DispId(21)]
+		[DispId(100)]
 		string MaxVersionOutOfContext(string taxNumber, string year);
 
-		[DispId(50)]
+		[DispId(150)]
 		int StatusConnection();
 
 		[DispId(51)]
