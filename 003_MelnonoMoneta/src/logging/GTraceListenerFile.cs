@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.CompilerServices;
 
 namespace MelnonoMoneta.logging {
     /// <summary>
@@ -8,6 +9,7 @@ namespace MelnonoMoneta.logging {
     /// CTraceListenerFile, and nothing is written when none is registered.
     /// </summary>
     internal class GTrace {
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LogE(string data) {
             LogWrite("ERROR", data);
         }
@@ -18,18 +20,22 @@ namespace MelnonoMoneta.logging {
         public static void LogD(string data) {
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LogT() {
             LogWrite("TRACE", string.Empty);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LogT(string data) {
             LogWrite("TRACE", data);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LogI(string data) {
             LogWrite("INFO", data);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void LogWrite(string log_type, string data) {
             StackTrace s = new StackTrace();
             // Frame 0 is LogWrite and frame 1 the public LogE/LogT/LogI wrapper, so frame 2 is
