@@ -51,11 +51,11 @@ namespace si.renvilio.net.utils.ajpes {
         KnjigaGostovStatusModel KnjigaGostovPoslji();
 
         /// <summary>
-        /// The AsAny return marshaling is kept on every array getter so COM clients receive the
+        /// The SafeArray return marshaling is kept on every array getter so COM clients receive the
         /// arrays the same way.
         /// </summary>
         [DispId(130)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
 
         KnjigaGostovModel[] KnjigaGostovOdgovor();
         
@@ -72,7 +72,7 @@ namespace si.renvilio.net.utils.ajpes {
         MesecnoPorociloStatusModel MesecnoPorociloPoslji();
 
         [DispId(230)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         MesecnoPorociloModel[] MesecnoPorociloOdgovor();
         
         [DispId(240)]
@@ -82,27 +82,27 @@ namespace si.renvilio.net.utils.ajpes {
         /// Lookup table getters start at DispId 500, leaving room for batch methods below them.
         /// </summary>
         [DispId(500)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         SifrantDrzavModel[] GetSifrantDrzav();
 
         [DispId(510)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         SifrantOprostitevTakseModel[] GetSifrantOprostitveTakse();
 
         [DispId(520)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         SifrantTipDokumentaModel[] GetSifrantTipDokumenta();
 
         [DispId(530)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         SifrantNapakModel[] GetSifrantNapak();
 
         [DispId(540)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         SifrantStatusPorocilModel[] GetSifrantStatusPorocil();
 
         [DispId(550)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
 
         SifrantCasovneOmejitveModel[] GetSifrantCasovnihOmejitev();
 
