@@ -89,6 +89,15 @@ namespace si.renvilio.net.utils.Tests
         }
 
         [Fact]
+        public void ReservationInsertReportsAnErrorBodyThatIsNotJson()
+        {
+            bentral.apiUrl = bentral.apiUrl.Replace("/v1/", "/eStoritveRest/EStoritveRest/");
+            var saved = (BentralReservationSaveResponse)bentral.ReservationInsert(Save("2027-11-01", "2027-11-03"));
+            Assert.Equal("NotFound", saved.errorCode);
+            Assert.Null(saved.errorContent);
+        }
+
+        [Fact]
         public void ReservationUpdateChangesTheReservation()
         {
             string id = ((BentralReservationSaveResponse)bentral.ReservationInsert(Save("2027-09-01", "2027-09-03"))).reservationId[0];

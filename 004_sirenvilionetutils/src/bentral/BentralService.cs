@@ -308,7 +308,7 @@ namespace si.renvilio.net.utils.bentral
                 {
                     BentralServerMessage msg = null;
                     msg = JsonService.DeserializeObject<BentralServerMessage>(postIO.contentString);
-                    result.errorContent = msg.message;
+                    result.errorContent = msg?.message;
                 }
             }
             return result;
@@ -388,13 +388,13 @@ namespace si.renvilio.net.utils.bentral
             {
                 BentralServerMessage msg = null;
                 // On success a JSON body with a message field is assumed. An empty body or a
-                // missing message throws here rather than returning a result.
+                // missing message leaves isDeleted false.
                 msg = JsonService.DeserializeObject<BentralServerMessage>(deleteIO.contentString);
                 // isDeleted is true only when a successful response's message contains
                 // "successfully", case-insensitive. Any other wording leaves it false even with a
                 // 2xx status.
                 result.isDeleted = false;
-                if (msg.message.ToLower().Contains("successfully"))
+                if (msg?.message != null && msg.message.ToLower().Contains("successfully"))
                     result.isDeleted = true;
             }
 
