@@ -30,7 +30,7 @@ namespace si.renvilio.net.utils.bentral {
         [DispId(1000)]
         bool DelRate(BentralRate rateData);      // Delete archive of Rates
         [DispId(1010)]
-        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.AsAny)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = System.Runtime.InteropServices.VarEnum.VT_DISPATCH)]
         BentralRate[] GetRateList();             // Get list of archived Rates
         [DispId(1020)]
         int GetRateCount();                      // Get count of archived Rates
