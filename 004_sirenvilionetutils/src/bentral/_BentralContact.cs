@@ -29,7 +29,7 @@ namespace si.renvilio.net.utils.bentral {
         [DispId(1000)]
         bool DelPhone(BentralPhone phone);      // Delete archive of Phones
         [DispId(1010)]
-        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.AsAny)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = System.Runtime.InteropServices.VarEnum.VT_DISPATCH)]
         BentralPhone[] GetPhoneList();             // Get list of archived Phones
         [DispId(1020)]
         int GetPhoneListCount();                      // Get count of archived Phones
