@@ -26,7 +26,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1000)]
         bool DelData(BentralReservationListData dataData);
         [DispId(1010)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralReservationListData[] GetDataList();
         [DispId(1020)]
         int GetDataCount();
