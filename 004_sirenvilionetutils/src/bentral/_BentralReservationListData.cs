@@ -48,7 +48,7 @@ namespace si.renvilio.net.utils.bentral
         bool DelUnit(BentralReservationListDataUnit unitData);
 
         [DispId(1110)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralReservationListDataUnit[] GetUnitList();
 
         [DispId(1120)]
