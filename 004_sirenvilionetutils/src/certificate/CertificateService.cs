@@ -187,6 +187,7 @@ namespace si.renvilio.net.utils.certificate {
             // make new model
             certificate.serial_number = foundCertificate.SerialNumber;
             certificate.thumbprint = foundCertificate.Thumbprint;
+            foundCertificate.Reset();
 
             return certificate;
 
