@@ -111,6 +111,19 @@ namespace si.renvilio.net.utils.Tests
         }
 
         [Fact]
+        public void ZipStreamsAreReadFromTheStart()
+        {
+            var zip = new ZipService();
+            Assert.True(zip.OutZipCreate(StandIn.TempDir(), "out.zip", 9));
+            Assert.NotNull(zip.OutZipAddStream("", "a.txt", new MemoryStream(Encoding.UTF8.GetBytes("alpha"))));
+            Stream saved = zip.OutZipSaveToStream();
+            Assert.Equal("PK", Encoding.ASCII.GetString(new BinaryReader(saved).ReadBytes(2)));
+            Assert.True(zip.InZipOpenFromStream(saved));
+            Assert.Equal("alpha", new StreamReader(zip.InZipExtractFileToStream("a.txt")).ReadToEnd());
+            zip.InZipClose();
+        }
+
+        [Fact]
         public void FileEncodingsConvertBetweenCodePages()
         {
             string dir = StandIn.TempDir(), f1250 = Path.Combine(dir, "1250.txt"), f8 = Path.Combine(dir, "utf8.txt");

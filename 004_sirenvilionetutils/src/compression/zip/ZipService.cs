@@ -320,16 +320,24 @@ namespace si.renvilio.net.utils.compression.zip {
         public bool OutZipSaveToFile() {
 
             // first add all buffere entries to zip, if buffered
-            if (outZipBuffered) {
-                for(int i = 0; i < outZipBufferedList.Count; i++) {
-                    OutZipFileDto entry = outZipBufferedList[i];
-                    OutZipAddFileInternal(entry.rootPath, entry.relativePath, entry.fileName);
+            try {
+                if (outZipBuffered) {
+                    for(int i = 0; i < outZipBufferedList.Count; i++) {
+                        OutZipFileDto entry = outZipBufferedList[i];
+                        OutZipAddFileInternal(entry.rootPath, entry.relativePath, entry.fileName);
+                    }
                 }
+
+                // flush outpu zip buffer stream
+                outZipOutputStream.Finish();
+            } catch {
+                // close output zip file stream, zip left unfinished: finishing it would throw again
+                outZipOutputStream = null;
+                outZipFileStream.Close();
+                outZipFileStream = null;
+                throw;
             }
 
-            // flush outpu zip buffer stream
-            outZipOutputStream.Finish();
-            
             // close output zip buffer stream
             outZipOutputStream.Close();
             outZipOutputStream = null;
@@ -352,19 +360,28 @@ namespace si.renvilio.net.utils.compression.zip {
             MemoryStream returnedStream = new MemoryStream();
 
             // first add all buffered entries to zip, if buffered
-            if (outZipBuffered) {
-                for (int i = 0; i < outZipBufferedList.Count; i++) {
-                    OutZipFileDto entry = outZipBufferedList[i];
-                    OutZipAddFileInternal(entry.rootPath, entry.relativePath, entry.fileName);
+            try {
+                if (outZipBuffered) {
+                    for (int i = 0; i < outZipBufferedList.Count; i++) {
+                        OutZipFileDto entry = outZipBufferedList[i];
+                        OutZipAddFileInternal(entry.rootPath, entry.relativePath, entry.fileName);
+                    }
                 }
-            }
 
-            // flush output zip buffer stream
-            outZipOutputStream.Finish();
+                // flush output zip buffer stream
+                outZipOutputStream.Finish();
+            } catch {
+                // close output zip file stream, zip left unfinished: finishing it would throw again
+                outZipOutputStream = null;
+                outZipFileStream.Close();
+                outZipFileStream = null;
+                throw;
+            }
 
             // rewind after write
             outZipFileStream.Position = 0;
             outZipFileStream.CopyTo(returnedStream);
+            returnedStream.Position = 0;
 
             // close output zip buffer stream
             outZipOutputStream.Close();
@@ -777,6 +794,7 @@ namespace si.renvilio.net.utils.compression.zip {
                 returnedFile = new MemoryStream();
 
                 zipStream.CopyTo(returnedFile);
+                returnedFile.Position = 0;
 
             }
 
