@@ -81,6 +81,7 @@ namespace si.renvilio.net.utils.edavki
                 binding.MaxReceivedMessageSize = 52428800; // 50MB
                 binding.MaxBufferSize = 52428800; // 50MB
                 System.ServiceModel.EndpointAddress ea = new System.ServiceModel.EndpointAddress(eDavkiUrl);
+                this.closeClient();
                 this.edpClient = new EdpSoapServiceSoapClient(binding, ea);
                 this.edpClient.ClientCredentials.ClientCertificate.Certificate = cert;
 
@@ -289,6 +290,19 @@ namespace si.renvilio.net.utils.edavki
             }
 
             return lst;
+        }
+        private void closeClient()
+        {
+            if (this.edpClient == null)
+                return;
+            try
+            {
+                this.edpClient.Close();
+            }
+            catch (Exception)
+            {
+                this.edpClient.Abort();
+            }
         }
         /// <summary>
         /// A missing element gives an empty string, so absent fields never produce null in the
