@@ -118,7 +118,7 @@ namespace si.renvilio.net.utils.ellypos
         /// </returns>
         public bool Initialize(EllyConfigModel config)
         {
-            // Re-initializing drops the previous client reference but keeps any earlier token in
+            // Re-initializing closes the previous client but keeps any earlier token in
             // _httpToken.
             _config = config;
 
@@ -127,6 +127,8 @@ namespace si.renvilio.net.utils.ellypos
                 baseUrl = _config.baseUrl,
                 timeout = TimeSpan.FromSeconds(_config.timeoutSeconds),
             };
+
+            _httpIo?.Close();
 
             _httpIo = new HttpIOClient(options);
             _httpIo.Open();
@@ -643,11 +645,13 @@ namespace si.renvilio.net.utils.ellypos
         }
 
         /// <summary>
-        /// Expects a non-null response body. Null text fields become "" so that COM callers always
+        /// Returns null for a null response body. Null text fields become "" so that COM callers always
         /// get strings.
         /// </summary>
         private EllyPaymentStatusModel setPaymentStatusFromResponse(EllyPaymentResponseModel response)
         {
+            if (response == null)
+                return null;
             var status = new EllyPaymentStatusModel()
             {
                 paymentIdentifier = response.ecrTransactionId,
