@@ -29,15 +29,16 @@ namespace si.renvilio.net.utils.email
             string tempPathEmailMessage = generatePath();
             DiskUtils.DirectoryCreate(tempPathEmailMessage);
 
-            MailMessage email = generateMailMessage(emailMessage);
-
-            SmtpClient smtp = new SmtpClient();
-            // With this delivery method, Send writes the message to PickupDirectoryLocation and
-            // never connects to a host.
-            smtp.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
-            smtp.PickupDirectoryLocation = tempPathEmailMessage;
-            smtp.EnableSsl = false;
-            smtp.Send(email);
+            using (MailMessage email = generateMailMessage(emailMessage))
+            using (SmtpClient smtp = new SmtpClient())
+            {
+                // With this delivery method, Send writes the message to PickupDirectoryLocation and
+                // never connects to a host.
+                smtp.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                smtp.PickupDirectoryLocation = tempPathEmailMessage;
+                smtp.EnableSsl = false;
+                smtp.Send(email);
+            }
 
             string filePath = pickupDirectoryFile(tempPathEmailMessage);
 
