@@ -111,8 +111,7 @@ namespace si.renvilio.net.utils.email
         /// </summary>
         public bool mailSendSmtp(_EmailSmtpModel smtp)
         {
-            MailMessage mailMessage = this.generateMailMessage();
-
+            using (MailMessage mailMessage = this.generateMailMessage())
             using (var smtpClient = new SmtpClient(smtp.server, smtp.port))
             {
                 smtpClient.EnableSsl = smtp.enableSsl;
@@ -186,16 +185,20 @@ namespace si.renvilio.net.utils.email
 
             disk.DiskUtils.DirectoryCreate(pickUpdir);
 
-            MailMessage mailMessage = this.generateMailMessage();
-            // X-Unsent: 1 tells mail clients to open the file as an editable unsent draft.
-            mailMessage.Headers.Add("X-Unsent", "1");
+            using (MailMessage mailMessage = this.generateMailMessage())
+            {
+                // X-Unsent: 1 tells mail clients to open the file as an editable unsent draft.
+                mailMessage.Headers.Add("X-Unsent", "1");
 
-            SmtpClient smtpClient = new SmtpClient();
-            smtpClient.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
-            smtpClient.PickupDirectoryLocation = pickUpdir;
-            smtpClient.EnableSsl = false;
+                using (SmtpClient smtpClient = new SmtpClient())
+                {
+                    smtpClient.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                    smtpClient.PickupDirectoryLocation = pickUpdir;
+                    smtpClient.EnableSsl = false;
 
-            smtpClient.Send(mailMessage);
+                    smtpClient.Send(mailMessage);
+                }
+            }
 
             var pickUpFile = pickupDirectoryFile(pickUpdir);
 
