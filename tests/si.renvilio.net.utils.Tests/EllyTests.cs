@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using si.renvilio.net.utils.ellypos;
 using si.renvilio.net.utils.ellypos.ellymodels;
 using Xunit;
@@ -93,6 +94,25 @@ namespace si.renvilio.net.utils.Tests
             Assert.True(elly.PaymentVoid(new EllyPaymentVoidModel { paymentIdentifier = "void-new", paymentIdentifierOriginal = "void-orig", timeoutSeconds = 60 }));
             Assert.Equal("12.50", elly.PaymentInfo("void-new").amount);
             Assert.Equal("VOIDED", elly.PaymentInfo("void-orig").status);
+        }
+
+        /// <summary>Like a busy UI thread: work posted back to it never runs.</summary>
+        class StalledContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { }
+        }
+
+        [Fact]
+        public void CallsReturnOnAThreadWithASynchronizationContext()
+        {
+            bool done = false;
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new StalledContext());
+                done = elly.Authenticate() && elly.TerminalList() != null;
+            }) { IsBackground = true };
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(30)) && done);
         }
 
         [Fact]

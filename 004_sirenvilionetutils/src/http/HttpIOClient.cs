@@ -48,7 +48,7 @@ namespace si.renvilio.net.utils.http {
 
 		//Publics - HttpGet, HttpDelete, HttpPost, HttpPut, HttpPatch
 		public HttpIOResponseEntity<TEntity> HttpDelete<TEntity>(HttpIORequest request) {
-			var result = HttpDeleteAsync<TEntity>(request).Result;
+			var result = Task.Run(() => HttpDeleteAsync<TEntity>(request)).Result;
 			return result;
 		}
 		/// <summary>
@@ -86,7 +86,7 @@ namespace si.renvilio.net.utils.http {
 			return response;
 		}
 		public HttpIOResponseEntity<TEntity> HttpGet<TEntity>(HttpIORequest request) {
-			var result = HttpGetAsync<TEntity>(request).Result;
+			var result = Task.Run(() => HttpGetAsync<TEntity>(request)).Result;
 			return result;
 		}
 		public async Task<HttpIOResponseEntity<TEntity>> HttpGetAsync<TEntity>(HttpIORequest request) {
@@ -115,7 +115,7 @@ namespace si.renvilio.net.utils.http {
 		}
 
 		public HttpIOResponseEntity<TEntity> HttpPostJson<TEntity>(HttpIORequest request) {
-			var result = HttpPostJsonAsync<TEntity>(request).Result;
+			var result = Task.Run(() => HttpPostJsonAsync<TEntity>(request)).Result;
 			return result;
 		}
 		public async Task<HttpIOResponseEntity<TEntity>> HttpPostJsonAsync<TEntity>(HttpIORequest request) {
@@ -148,7 +148,7 @@ namespace si.renvilio.net.utils.http {
 			return response;
 		}
 		public HttpIOResponseEntity<TEntity> HttpPutJson<TEntity>(HttpIORequest request) {
-			var result = HttpPutJsonAsync<TEntity>(request).Result;
+			var result = Task.Run(() => HttpPutJsonAsync<TEntity>(request)).Result;
 			return result;
 		}
 		public async Task<HttpIOResponseEntity<TEntity>> HttpPutJsonAsync<TEntity>(HttpIORequest request) {
@@ -161,7 +161,7 @@ namespace si.renvilio.net.utils.http {
 				httpSetRequestHeaders(request);
 				var url = httpUrlCombine(_options.baseUrl, request.url);
 				// Unlike POST, an empty body is still sent as an empty JSON string content.
-				var httpContent = new StringContent(request.body, Encoding.UTF8, "application/json");
+				var httpContent = new StringContent(request.body ?? string.Empty, Encoding.UTF8, "application/json");
 				var httpResponse = await _client.PutAsync(url, httpContent);
 				response = await httpBuildResponseAsync<TEntity>(request, httpResponse);
 				if (response != null && response.success == true) {
@@ -178,7 +178,7 @@ namespace si.renvilio.net.utils.http {
 			return response;
 		}
 		public HttpIOResponseEntity<TEntity> HttpPatchJson<TEntity>(HttpIORequest request) {
-			var result = HttpPatchJsonAsync<TEntity>(request).Result;
+			var result = Task.Run(() => HttpPatchJsonAsync<TEntity>(request)).Result;
 			return result;
 		}
 		public async Task<HttpIOResponseEntity<TEntity>> HttpPatchJsonAsync<TEntity>(HttpIORequest request) {
@@ -190,7 +190,7 @@ namespace si.renvilio.net.utils.http {
 				httpSetAuthorization(request);
 				httpSetRequestHeaders(request);
 				var url = httpUrlCombine(_options.baseUrl, request.url);
-				var httpContent = new StringContent(request.body, Encoding.UTF8, "application/json");
+				var httpContent = new StringContent(request.body ?? string.Empty, Encoding.UTF8, "application/json");
 				// PATCH goes through SendAsync with a hand-built message, and new Uri requires the
 				// combined url to be absolute.
 				var httpRequest = new HttpRequestMessage();
