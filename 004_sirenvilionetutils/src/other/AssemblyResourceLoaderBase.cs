@@ -9,7 +9,7 @@ namespace si.renvilio.net.utils.other
 {
     /// <summary>
     /// Base for the COM classes that need embedded DLLs. Every instance loads the embedded
-    /// resources again and adds another AssemblyResolve handler.
+    /// resources again; a single shared AssemblyResolve handler is kept per app domain.
     /// </summary>
     public abstract class AssemblyResourceLoaderBase
     {
@@ -25,6 +25,7 @@ namespace si.renvilio.net.utils.other
 
         public AssemblyResourceLoaderBase(AppDomain appDomain)
         {
+            appDomain.AssemblyResolve -= appDomainOnAssemblyResolve;
             appDomain.AssemblyResolve += appDomainOnAssemblyResolve;
             appDomainLoadResourceDlls();
         }
@@ -123,7 +124,7 @@ namespace si.renvilio.net.utils.other
         /// Matches only on the exact full display name that the runtime requests. Anything else
         /// returns null, leaving resolution to other handlers.
         /// </summary>
-        private Assembly appDomainOnAssemblyResolve(object sender, ResolveEventArgs args)
+        private static Assembly appDomainOnAssemblyResolve(object sender, ResolveEventArgs args)
         {
             if (assemblyList.ContainsKey(args.Name))
             {
