@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         readonly string query;
 
@@ -24,9 +24,17 @@ namespace System.Management
             string property = match.Groups[2].Success ? match.Groups[2].Value : null;
             return new ManagementObjectCollection(Providers.Select(match.Groups[1].Value, property, match.Groups[3].Value));
         }
+
+        /// <summary>
+        /// Holds no WMI handle here, so there is nothing to release.
+        /// </summary>
+        public void Dispose() { }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    /// <summary>
+    /// The objects it returned stay usable after Dispose, as in WMI.
+    /// </summary>
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         readonly IEnumerable items;
 
@@ -36,6 +44,8 @@ namespace System.Management
         }
 
         public IEnumerator GetEnumerator() => items.GetEnumerator();
+
+        public void Dispose() { }
     }
 
     public class ObjectQuery

@@ -120,6 +120,15 @@ namespace si.renvilio.net.utils.Tests
         }
 
         [Fact]
+        public void MissingPdfIsNotPrinted()
+        {
+            var printer = new PrinterService();
+            string missing = Path.Combine(dir, "missing.pdf");
+            Assert.False(printer.PrintPdfFromFile(Queue, missing, false));
+            Assert.False(printer.ConvertPdfWithPrint(missing, Path.Combine(dir, "printed.pdf")));
+        }
+
+        [Fact]
         public void MissingPdfGoesToThePrintLog()
         {
             var printer = new PrinterService();

@@ -37,8 +37,8 @@ namespace si.renvilio.net.utils.printer
         }
         
         /// <summary>
-        /// Returns true even when printing fails or the dialog is cancelled. An empty printerName
-        /// keeps the system default printer.
+        /// Returns false when printing fails and true when the dialog is cancelled. An empty
+        /// printerName keeps the system default printer.
         /// </summary>
         public bool PrintPdfFromFile(string printerName, string filename, bool showDialog)
         {
@@ -79,6 +79,7 @@ namespace si.renvilio.net.utils.printer
             catch (Exception ex)
             {
                 File.WriteAllText("printlog.txt", JsonService.SerializeObject(ex));
+                return false;
             }
             return true;
         }
@@ -130,8 +131,8 @@ namespace si.renvilio.net.utils.printer
         }
 
         /// <summary>
-        /// Returns false only when no matching printer is installed. Print failures are logged and
-        /// still return true.
+        /// Returns false when no matching printer is installed or printing fails. Print failures
+        /// are also logged.
         /// </summary>
         public bool ConvertPdfWithPrint(string fileSource, string fileDestination)
         {
@@ -152,21 +153,24 @@ namespace si.renvilio.net.utils.printer
 
                 using (var document = PdfiumViewer.PdfDocument.Load(fileSource))
                 {
-                    System.Drawing.Printing.PrintDocument printDocument = document.CreatePrintDocument();
-                    printDocument.DocumentName = fileDestination;
-                    printDocument.PrinterSettings.PrintFileName = fileDestination;
-                    printDocument.PrinterSettings.PrinterName = pdfPrinter;
-                    printDocument.PrinterSettings.PrintFileName = fileDestination;
-                    // PrintToFile with PrintFileName sends the printer's output to fileDestination
-                    // instead of a device.
-                    printDocument.PrinterSettings.PrintToFile = true;
-                    printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
-                    printDocument.Print();
+                    using (System.Drawing.Printing.PrintDocument printDocument = document.CreatePrintDocument())
+                    {
+                        printDocument.DocumentName = fileDestination;
+                        printDocument.PrinterSettings.PrintFileName = fileDestination;
+                        printDocument.PrinterSettings.PrinterName = pdfPrinter;
+                        printDocument.PrinterSettings.PrintFileName = fileDestination;
+                        // PrintToFile with PrintFileName sends the printer's output to fileDestination
+                        // instead of a device.
+                        printDocument.PrinterSettings.PrintToFile = true;
+                        printDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
+                        printDocument.Print();
+                    }
                 }
             }
             catch (Exception ex)
             {
                 File.WriteAllText("printlog.txt", JsonService.SerializeObject(ex));
+                return false;
             }
             return true;
         }
@@ -179,14 +183,15 @@ namespace si.renvilio.net.utils.printer
             ManagementScope scope = new ManagementScope(ManagementPath.DefaultPath);
             scope.Connect();
             SelectQuery query = new SelectQuery("select * from win32_printer");
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            ManagementObjectCollection col = searcher.Get();
-
-            foreach (ManagementObject mo in col)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            using (ManagementObjectCollection col = searcher.Get())
             {
-                if (mo["Name"].ToString() == name)
+                foreach (ManagementObject mo in col)
                 {
-                    return mo;
+                    if (mo["Name"].ToString() == name)
+                    {
+                        return mo;
+                    }
                 }
             }
             throw new Exception("Printer not found");
