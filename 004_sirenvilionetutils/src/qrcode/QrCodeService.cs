@@ -46,8 +46,8 @@ namespace si.renvilio.net.utils.qrcode
         /// </summary>
         public bool QrFileAuto(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmapAuto(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmapAuto(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -62,8 +62,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile21x11(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap21x11(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap21x11(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -78,8 +78,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile25x20(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap25x20(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap25x20(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -94,8 +94,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile29x32(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap29x32(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap29x32(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -110,8 +110,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile33x46(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap33x46(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap33x46(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -126,8 +126,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile37x60(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap37x60(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap37x60(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -142,8 +142,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile41x74(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap41x74(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap41x74(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -158,8 +158,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile45x86(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap45x86(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap45x86(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -174,8 +174,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile49x108(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap49x108(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap49x108(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -190,8 +190,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile53x130(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap53x130(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap53x130(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -206,8 +206,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFile57x151(string path, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmap57x151(data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmap57x151(data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
 
@@ -223,8 +223,8 @@ namespace si.renvilio.net.utils.qrcode
 
         public bool QrFileCustom(string path, int version, string data)
         {
-            System.Drawing.Bitmap qrCodeImage = QrBitmapCustom(version, data);
-            qrCodeImage.Save(path, ImageFormat.Bmp);
+            using (System.Drawing.Bitmap qrCodeImage = QrBitmapCustom(version, data))
+                qrCodeImage.Save(path, ImageFormat.Bmp);
             return true;
         }
     }
