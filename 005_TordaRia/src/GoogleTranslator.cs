@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Net;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 
 namespace TordaRia
 {
@@ -95,16 +96,18 @@ namespace TordaRia
         private string getContent(string html)
         {
             
-            // Takes the text between the first pair of quotes after the first "translatedText"
-            // key, so only the first translation is returned. For example, "translatedText":
+            // Takes the text between the first pair of unescaped quotes after the first "translatedText"
+            // key and decodes its escapes, so only the first translation is returned. For example, "translatedText":
             // "Mirëdita" gives Mirëdita.
             int startIndex = html.IndexOf("\"translatedText\":");
             html = html.Substring(startIndex+ "\"translatedText\":".Length);
             startIndex = html.IndexOf("\"");
             html = html.Substring(startIndex+1);
-            startIndex = html.IndexOf("\"");
-            html = html.Substring(0,startIndex );
-            return html;
+            int endIndex = 0;
+            while (endIndex < html.Length && html[endIndex] != '"')
+                endIndex += html[endIndex] == '\\' ? 2 : 1;
+            html = html.Substring(0, Math.Min(endIndex, html.Length));
+            return Regex.Unescape(html);
         }
 
         private string getLanguage(int l)

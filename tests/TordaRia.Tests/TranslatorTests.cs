@@ -40,6 +40,12 @@ namespace TordaRia.Tests
         }
 
         [Fact]
+        public void QuotesInTheTranslationAreKept()
+        {
+            Assert.Equal("A \"good\" dan", new CGoogleTranslator().Translate("A \"good\" day", CGoogleTranslator.English, CGoogleTranslator.Slovenian));
+        }
+
+        [Fact]
         public void UnknownLanguageCodeIsAnError()
         {
             var error = Assert.Throws<WebException>(() => new CGoogleTranslator().Translate("Good day", CGoogleTranslator.English, 99));
