@@ -46,13 +46,16 @@ namespace TordaRia
 
         private ManagementObject findPrinterByName(string name)
         {
-            ManagementObjectSearcher printerSet = new ManagementObjectSearcher("select * from win32_printer");
-            foreach (ManagementObject printer in printerSet.Get())
+            using (ManagementObjectSearcher printerSet = new ManagementObjectSearcher("select * from win32_printer"))
+            using (ManagementObjectCollection printers = printerSet.Get())
             {
-                // Exact, case-sensitive comparison with the WMI Name, and the first match wins.
-                if (printer["Name"].ToString() == name)
+                foreach (ManagementObject printer in printers)
                 {
-                    return printer;
+                    // Exact, case-sensitive comparison with the WMI Name, and the first match wins.
+                    if (printer["Name"].ToString() == name)
+                    {
+                        return printer;
+                    }
                 }
             }
             throw new Exception("Printer not found");
@@ -88,16 +91,19 @@ namespace TordaRia
         /// </summary>
         public void printPrinters()
         {
-            ManagementObjectSearcher printerSet = new ManagementObjectSearcher("select * from win32_printer");
-            foreach(ManagementObject printer in printerSet.Get())
+            using (ManagementObjectSearcher printerSet = new ManagementObjectSearcher("select * from win32_printer"))
+            using (ManagementObjectCollection printers = printerSet.Get())
             {
-                // The default printer's line is prefixed with the marker, with no separator before
-                // its name.
-                if ((bool)printer["Default"])
-                                Console.Write("!!!DEFAULT");
+                foreach(ManagementObject printer in printers)
+                {
+                    // The default printer's line is prefixed with the marker, with no separator before
+                    // its name.
+                    if ((bool)printer["Default"])
+                                    Console.Write("!!!DEFAULT");
 
-                Console.WriteLine(printer["Name"] + " : " + printer["Location"]);
+                    Console.WriteLine(printer["Name"] + " : " + printer["Location"]);
 
+                }
             }
         }
     }
