@@ -27,13 +27,13 @@ namespace brivatia.online.sync.common.dataaccess
             get { return currentDatabase; }
             set
             {
-                currentDatabase = value;
                 using (SqlCommand cmd = new SqlCommand())
                 {
                     cmd.CommandType = CommandType.Text;
-                    cmd.CommandText = "use " + currentDatabase;
+                    cmd.CommandText = "use [" + value.Replace("]", "]]") + "]";
                     ExecInt(cmd);
                 }
+                currentDatabase = value;
             }
         }
 
@@ -1418,6 +1418,7 @@ namespace brivatia.online.sync.common.dataaccess
 
             objSqlConnection.Close();
             objSqlConnection = null;
+            blnInTransaction = false;
 
             return true;
         }
