@@ -133,7 +133,7 @@ namespace DradaTec.Ecr
                 pMessageString.Append(((int)languageId).ToString("D2"));
             pMessageString.Append(GS);
             if (printData != null)
-                pMessageString.Append(printData + 13 + 12);
+                pMessageString.Append(printData + (char)13 + (char)12);
             pMessageString.Append(GS);
             // cashierId2, transactionAmount2 and transactionActivationCode use 0 as unset, so a
             // real value of 0 cannot be sent; set values are padded to 10, 12 and 16 digits.
