@@ -57,8 +57,8 @@ namespace DradaTec.Ecr
         }
 
         /// <summary>
-        /// Stops before a separator without consuming it and reports readBytes, so the caller steps
-        /// past the field and then the separator.
+        /// With stopAtSeparator, stops before a separator without consuming it and reports readBytes,
+        /// so the caller steps past the field and then the separator.
         /// </summary>
         public static void ParseArray(byte[] data, int offset, int length, bool stopAtSeparator, out string value, out int readBytes, out bool foundSeparator)
         {
@@ -67,7 +67,7 @@ namespace DradaTec.Ecr
             System.Text.StringBuilder output = new System.Text.StringBuilder();
             for (int i = 0; i < length && offset + i < data.Length; i++)
             {
-                if (data[offset + i] == FIELD_SEPARATOR)
+                if (stopAtSeparator && data[offset + i] == FIELD_SEPARATOR)
                 {
                     foundSeparator = true;
                     break;
