@@ -1,9 +1,9 @@
 /*
  * Loads every .dll embedded as a manifest resource into the current process and answers
  * AssemblyResolve requests from that set, so helper libraries need not sit beside the executable.
- * Each constructor subscribes its resolver to the app domain and then loads the resources. Loaded
- * assemblies go into one static dictionary, keyed by full assembly name and shared by all
- * instances.
+ * Each constructor subscribes the one static resolver to the app domain, at most once, and then
+ * loads the resources. Loaded assemblies go into one static dictionary, keyed by full assembly name
+ * and shared by all instances.
  */
 using System;
 using System.Collections.Generic;
@@ -21,6 +21,7 @@ namespace DradaTec.Other
         public AssemblyResourceLoaderBase() : this(AppDomain.CurrentDomain) { }
         public AssemblyResourceLoaderBase(AppDomain appDomain)
         {
+            appDomain.AssemblyResolve -= appDomainOnAssemblyResolve;
             appDomain.AssemblyResolve += appDomainOnAssemblyResolve;
             appDomainLoadResourceDlls();
         }
@@ -78,7 +79,7 @@ namespace DradaTec.Other
         /// Matches only on the exact full name requested; returning null lets resolution fall
         /// through to other handlers or fail.
         /// </summary>
-        private Assembly appDomainOnAssemblyResolve(object sender, ResolveEventArgs args)
+        private static Assembly appDomainOnAssemblyResolve(object sender, ResolveEventArgs args)
         {
             if (assemblyList.ContainsKey(args.Name))
             {
