@@ -54,5 +54,17 @@ namespace DradaTec.Tests
             Assert.Equal(Color.Blue.ToArgb(), signature.GetPixel(1500, 1000).ToArgb());
             Assert.Equal(Color.White.ToArgb(), signature.GetPixel(1500, 1500).ToArgb());
         }
+
+        [Fact]
+        public void PadRightEdgeOfTheStripIsOk()
+        {
+            var wacom = new WacomIo();
+            Assert.True(wacom.StartDevice(0));
+            bool ok = false;
+            wacom.eOk += (s, e) => ok = true;
+            wacom.StartCapture();
+            wgssSTU.Tablet.connected.penData(1, 9600, 5800, 500); // x at tabletMaxX
+            Assert.True(ok);
+        }
     }
 }

@@ -81,6 +81,9 @@ namespace DradaTec.Wacom
       g.DrawString( header, f, Brushes.Black, new Point( 5, (int)fontSize / 2 + 5 ), format );
       g.DrawString( footer, f, Brushes.Black, new Point( 5, screenY - buttonHeight - ( (int)fontSize / 2 + 5 ) ), format );
 
+      format.Dispose();
+      f.Dispose();
+      pen.Dispose();
       g.Dispose();
       return bitMap;
     }
@@ -96,6 +99,7 @@ namespace DradaTec.Wacom
 
       int x = (int)( (float)screenX * data.x / maxX );
       int button = (int)( ( (float)x / (float)screenX ) * 3 );
+      if ( button > 2 ) button = 2;
 
       return button + 1;
     }
