@@ -71,7 +71,7 @@ namespace DradaTec.Wacom
         public bool StartDevice(int id)
         {
             var usbDevices = new wgssSTU.UsbDevices();
-            if (id - 1 > usbDevices.Count) return false;
+            if (id >= usbDevices.Count) return false;
 
             device = usbDevices[id];
             tablet = new wgssSTU.Tablet();
@@ -139,8 +139,8 @@ namespace DradaTec.Wacom
                     // below 1 is drawn at width 2.
                     float width = penData.penData[x].pressure * 30 / digitizerMaxZ;
                     if (width < 1) width = 2;
-                    Pen pen = new Pen(Color.Blue, width);
-                    gtemp.DrawLine(pen, last, current);
+                    using (Pen pen = new Pen(Color.Blue, width))
+                        gtemp.DrawLine(pen, last, current);
                 }
             }
             // Only the Graphics is disposed; the caller owns the returned bitmap.
