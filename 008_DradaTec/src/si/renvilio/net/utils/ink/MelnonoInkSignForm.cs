@@ -250,6 +250,11 @@ namespace si.renvilio.net.utils.ink
           btnReset.Enabled = true;
         }
       }
+      else if ( _wacomIo != null )
+      {
+        _wacomIo.StopCapture();
+        _wacomIo.ResetDevice();
+      }
 
       return _wacomIsOk;
     }
@@ -276,8 +281,18 @@ namespace si.renvilio.net.utils.ink
       _wacomIsOk = true;
     }
 
+    /// <summary>
+    /// However the dialog closes, by Cancel or by the window's close box, the pad capture loop ends.
+    /// </summary>
+    protected override void OnFormClosed( FormClosedEventArgs e )
+    {
+      _wacomInOperation = false;
+      base.OnFormClosed( e );
+    }
+
     protected override void Dispose( bool disposing )
     {
+      _wacomInOperation = false;
       if ( disposing && ( components != null ) )
       {
         components.Dispose();
