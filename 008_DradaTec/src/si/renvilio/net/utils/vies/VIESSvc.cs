@@ -48,7 +48,7 @@ namespace si.renvilio.net.utils.vies
       // the host, not only this one.
       ServicePointManager.Expect100Continue = true;
       ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-      ServicePointManager.ServerCertificateValidationCallback += httpValidateServerCertificate;
+      webReq.ServerCertificateValidationCallback = httpValidateServerCertificate;
 
       string data = JsonSvc.SerializeObject( request );
 
