@@ -40,7 +40,9 @@ namespace brivatia.online.sync.client.panel {
 					new System.ServiceModel.EndpointAddress(url)
 				);
 				System.ServiceModel.ChannelFactory<si.renvilio.azure.v2.IControllService> factory = new System.ServiceModel.ChannelFactory<si.renvilio.azure.v2.IControllService>(endpoint);
-				si.renvilio.azure.v2.IControllService channel = factory.CreateChannel();
+				si.renvilio.azure.v2.IControllService channel = null;
+				try {
+				channel = factory.CreateChannel();
 
 				((System.ServiceModel.IClientChannel)channel).Open();
 				res = channel.State(taxCode, yearCode);
@@ -49,6 +51,11 @@ namespace brivatia.online.sync.client.panel {
 
 				factory.Close();
 				factory = null;
+				} catch {
+					if (channel != null) ((System.ServiceModel.IClientChannel)channel).Abort();
+					if (factory != null) factory.Abort();
+					throw;
+				}
 
 			} catch { res = 9000; }
 			// Any exception, from building the endpoint through factory.Close, makes the result
@@ -69,7 +76,9 @@ namespace brivatia.online.sync.client.panel {
 					new System.ServiceModel.EndpointAddress(url)
 				);
 				System.ServiceModel.ChannelFactory<si.renvilio.azure.v2.IControllService> factory = new System.ServiceModel.ChannelFactory<si.renvilio.azure.v2.IControllService>(endpoint);
-				si.renvilio.azure.v2.IControllService channel = factory.CreateChannel();
+				si.renvilio.azure.v2.IControllService channel = null;
+				try {
+				channel = factory.CreateChannel();
 
 				((System.ServiceModel.IClientChannel)channel).Open();
 				// RemoveEmptyEntries drops empty items, so "a,,b," sends ["a","b"]. A null table
@@ -81,6 +90,11 @@ namespace brivatia.online.sync.client.panel {
 
 				factory.Close();
 				factory = null;
+				} catch {
+					if (channel != null) ((System.ServiceModel.IClientChannel)channel).Abort();
+					if (factory != null) factory.Abort();
+					throw;
+				}
 			} catch { res = false; }
 			// A thrown exception and a refusal from the server both return false.
 			return res;
@@ -99,7 +113,9 @@ namespace brivatia.online.sync.client.panel {
 					new System.ServiceModel.EndpointAddress(url)
 				);
 				System.ServiceModel.ChannelFactory<si.renvilio.azure.v2.IControllService> factory = new System.ServiceModel.ChannelFactory<si.renvilio.azure.v2.IControllService>(endpoint);
-				si.renvilio.azure.v2.IControllService channel = factory.CreateChannel();
+				si.renvilio.azure.v2.IControllService channel = null;
+				try {
+				channel = factory.CreateChannel();
 
 				((System.ServiceModel.IClientChannel)channel).Open();
 				// Without RemoveEmptyEntries, "a,,b," sends ["a","","b",""], including the empty
@@ -111,6 +127,11 @@ namespace brivatia.online.sync.client.panel {
 
 				factory.Close();
 				factory = null;
+				} catch {
+					if (channel != null) ((System.ServiceModel.IClientChannel)channel).Abort();
+					if (factory != null) factory.Abort();
+					throw;
+				}
 			} catch { res = false; }
 			// As in BazureLock, any exception returns false.
 			return res;
