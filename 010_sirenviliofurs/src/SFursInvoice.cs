@@ -167,7 +167,7 @@ namespace si.renvilio.furs
 			XmlElement xml_issue_date = xml_document.CreateElement ("fu", "IssueDateTime", xml_namespace.LookupNamespace("fu"));
 			// Seconds precision with no offset; a DateTime.MinValue left in place is written as
 			// 0001-01-01T00:00:00.
-			xml_issue_date.InnerText = issue_date_time.ToString ("yyyy-MM-ddTHH:mm:ss");
+			xml_issue_date.InnerText = issue_date_time.ToString ("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 			xml_root.AppendChild (xml_issue_date);
 
 			// NumberingStructure
@@ -189,22 +189,22 @@ namespace si.renvilio.furs
 
 			// InvoiceAmount
 			XmlElement xml_invoice_amount = xml_document.CreateElement ("fu", "InvoiceAmount", xml_namespace.LookupNamespace("fu"));
-			// "#.00" drops the leading zero and the comma is replaced for cultures that use it as
-			// the decimal mark: 0.5 gives ".50" and 12.345 gives "12.35". Zero gives ".00".
-			xml_invoice_amount.InnerText = invoice_amount.ToString ("#.00").Replace (',', '.');
+			// "0.00" keeps the leading zero and the comma is replaced for cultures that use it as
+			// the decimal mark: 0.5 gives "0.50" and 12.345 gives "12.35". Zero gives "0.00".
+			xml_invoice_amount.InnerText = invoice_amount.ToString ("0.00").Replace (',', '.');
 			xml_root.AppendChild (xml_invoice_amount);
 
 			// ReturnsAmount
 			if (returns_amount != 0)
 			{
 				XmlElement xml_returns_amount = xml_document.CreateElement ("fu", "ReturnsAmount", xml_namespace.LookupNamespace("fu"));
-				xml_returns_amount.InnerText = returns_amount.ToString ("#.00").Replace (',', '.');
+				xml_returns_amount.InnerText = returns_amount.ToString ("0.00").Replace (',', '.');
 				xml_root.AppendChild (xml_returns_amount);
 			}
 
 			// PaymentAmount
 			XmlElement xml_payment_amount = xml_document.CreateElement ("fu", "PaymentAmount", xml_namespace.LookupNamespace("fu"));
-			xml_payment_amount.InnerText = payment_amount.ToString ("#.00").Replace (',', '.');
+			xml_payment_amount.InnerText = payment_amount.ToString ("0.00").Replace (',', '.');
 			xml_root.AppendChild (xml_payment_amount);
 
 			// TaxesPerSeller
