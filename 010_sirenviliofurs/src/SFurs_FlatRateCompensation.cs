@@ -31,18 +31,18 @@ namespace si.renvilio.furs {
         public XmlElement ToXml(XmlDocument xml_document, XmlNamespaceManager xml_namespace, string root_name) {
             XmlElement node = xml_document.CreateElement("fu", root_name, xml_namespace.LookupNamespace("fu"));
             XmlElement element2 = xml_document.CreateElement("fu", "FlatRateRate", xml_namespace.LookupNamespace("fu"));
-            // The "#" makes the integer part optional, so 0.5 becomes ".50" and 0 becomes ".00";
+            // The "0" keeps the integer digit, so 0.5 becomes "0.50" and 0 becomes "0.00";
             // the replace handles cultures that use a comma, for example 12.5 formatted as "12,50"
             // becomes "12.50".
-            element2.InnerText = this.flat_rate_rate.ToString("#.00").Replace(',', '.');
+            element2.InnerText = this.flat_rate_rate.ToString("0.00").Replace(',', '.');
             node.AppendChild(element2);
             XmlElement element3 = xml_document.CreateElement("fu", "FlatRateTaxableAmount", xml_namespace.LookupNamespace("fu"));
             // Amounts in the thousands get no group separator with this format, so the only comma
             // that can appear is the decimal one.
-            element3.InnerText = this.flat_rate_taxable_amount.ToString("#.00").Replace(',', '.');
+            element3.InnerText = this.flat_rate_taxable_amount.ToString("0.00").Replace(',', '.');
             node.AppendChild(element3);
             XmlElement element4 = xml_document.CreateElement("fu", "FlatRateAmount", xml_namespace.LookupNamespace("fu"));
-            element4.InnerText = this.flat_rate_amount.ToString("#.00").Replace(',', '.');
+            element4.InnerText = this.flat_rate_amount.ToString("0.00").Replace(',', '.');
             node.AppendChild(element4);
             return node;
         }
