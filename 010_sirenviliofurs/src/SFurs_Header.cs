@@ -41,7 +41,7 @@ namespace si.renvilio.furs {
             XmlElement element3 = xml_document.CreateElement("fu", "DateTime", xml_namespace.LookupNamespace("fu"));
             // No fractional seconds and no zone; for example 14:05:09 on 5 March 2016 becomes
             // "2016-03-05T14:05:09".
-            element3.InnerText = this.date_time.ToString("yyyy-MM-ddTHH:mm:ss");
+            element3.InnerText = this.date_time.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             node.AppendChild(element3);
             return node;
         }
@@ -51,9 +51,9 @@ namespace si.renvilio.furs {
             XmlNode node = xml_element.GetElementsByTagName("MessageID", xml_namespace.LookupNamespace("fu"))[0];
             this.message_id = node.InnerText;
             XmlNode node2 = xml_element.GetElementsByTagName("DateTime", xml_namespace.LookupNamespace("fu"))[0];
-            // The value is parsed using the current culture and converted to UTC, so after
-            // reading, date_time is in UTC even though ToXml writes it without a zone.
-            this.date_time = DateTime.Parse(node2.InnerText).ToUniversalTime();
+            // The value is parsed using the current culture and kept as local time, matching
+            // what ToXml writes without a zone.
+            this.date_time = DateTime.Parse(node2.InnerText);
             return true;
         }
 
