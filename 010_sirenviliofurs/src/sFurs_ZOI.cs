@@ -131,14 +131,14 @@ namespace si.renvilio.furs
             // the input string and must not change.
             stringBuilder.Append(tax_number);
             // The date format has fixed width, e.g. 5 March 2016 at 9:07:03 gives "05.03.2016
-            // 09:07:03", but the separators still come from the current culture.
-            stringBuilder.Append(invoice_date.ToString("dd.MM.yyyy HH:mm:ss"));
+            // 09:07:03", in the invariant culture whatever the current one.
+            stringBuilder.Append(invoice_date.ToString("dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
             stringBuilder.Append(invoice_number);
             stringBuilder.Append(business_premise_id);
             stringBuilder.Append(electronic_device_id);
-            // "#.00" prints no leading zero, so 0.5 becomes ".50" and 0 becomes ".00"; the Replace
+            // "0.00" keeps the leading zero, so 0.5 becomes "0.50" and 0 becomes "0.00"; the Replace
             // turns a decimal comma from a comma culture into a dot, e.g. "12,30" into "12.30".
-            stringBuilder.Append(invoice_amount.ToString("#.00").Replace(',', '.'));
+            stringBuilder.Append(invoice_amount.ToString("0.00").Replace(',', '.'));
 
             return stringBuilder.ToString();
         }

@@ -81,6 +81,22 @@ namespace si.renvilio.furs.Tests
         }
 
         [Fact]
+        public void ZoiInputKeepsTheLeadingZeroAndTheInvariantTime()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fi-FI"); // time separator "."
+            try
+            {
+                Assert.StartsWith("1234567815.08.2015 10:13:3211BP101B10.50" + Environment.NewLine,
+                    furs.TestZOI(new SFurs_ZOI("12345678", Issued, "11", "BP101", "B1", 0.5)));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void QrTextAndImages()
         {
             var qr = new SFurs_QRCode("a7e5f55e1dbb48b799268e1a6d8618a3", "12345678", Issued);
