@@ -80,7 +80,7 @@ namespace si.renvilio.tablelink
             Dictionary<string,string> args = new Dictionary<string,string>();
             foreach (string command in commands)
             {
-                string[] keyvalue = command.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] keyvalue = command.Split(new char[] { ':' }, 2);
                 if (keyvalue.Length != 2)
                     continue;
                 args.Add(keyvalue[0], keyvalue[1]);

@@ -86,5 +86,17 @@ namespace si.renvilio.tablelink.Tests
                 Assert.Equal("code:502", s.Code("validate", "AppPoste"));
             }
         }
+
+        [Fact]
+        public void ServerValueMayHoldAColon()
+        {
+            db.Years("AppMesta");
+            using (var s = new Session())
+            {
+                Assert.StartsWith("command:sqlconnection|success:True|result:True|code:2",
+                    s.Send("command:sqlconnection|server:tcp:127.0.0.1," + db.Port + "|username:sa|password:sa|integrated:false"));
+                Assert.Equal("code:100", s.Code("validate", "AppMesta"));
+            }
+        }
     }
 }
