@@ -66,6 +66,10 @@ namespace si.renvilio.tablelink.data
     /// </summary>
     private static bool compare(SqlColumnModel u, SqlColumnModel v)
     {
+      if (ReferenceEquals(u, v))
+        return true;
+      if (ReferenceEquals(u, null) || ReferenceEquals(v, null))
+        return false;
       return
         u.name == v.name &&
         u.userTypeId == v.userTypeId &&
