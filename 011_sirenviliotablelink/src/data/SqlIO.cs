@@ -26,7 +26,7 @@ namespace si.renvilio.tablelink.data
     public SqlIO(SqlConnectionString connectionString = null, bool autoOpenClose = true)
     {
       this.connectionString = connectionString;
-      this.autoOpenClose = true;
+      this.autoOpenClose = autoOpenClose;
       if (connectionString != null)
         this.commandTimeout = connectionString.commandTimeout;
     }
@@ -127,7 +127,14 @@ namespace si.renvilio.tablelink.data
       bulkCopy.DestinationTableName = destinationTable;
 
       DataRow[] rows = sourceData.Select();
-      bulkCopy.WriteToServer(rows);
+      try
+      {
+        bulkCopy.WriteToServer(rows);
+      }
+      finally
+      {
+        ((IDisposable)bulkCopy).Dispose();
+      }
       bulkCopy = null;
     }
 
