@@ -184,7 +184,17 @@ namespace si.renvilio.tablelink.io
                 return;
             }
 
-            tcpClientStream.BeginRead(receiveBuffer, 0, receiveBufferSize, new AsyncCallback(tcpClient_BeginReadCallback), tcpClientStream);
+            try
+            {
+                tcpClientStream.BeginRead(receiveBuffer, 0, receiveBufferSize, new AsyncCallback(tcpClient_BeginReadCallback), tcpClientStream);
+            }
+            catch
+            {
+                // A stream nulled or closed by Stop during delivery ends the loop like end of
+                // stream.
+                if (eReceived != null)
+                    eReceived("QUIT");
+            }
         }
     }
 }
