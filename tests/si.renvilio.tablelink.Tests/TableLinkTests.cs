@@ -88,6 +88,18 @@ namespace si.renvilio.tablelink.Tests
         }
 
         [Fact]
+        public void LinkCreatesAMaxColumn()
+        {
+            db.Years("AppSlike");
+            db.Sql("create table [BIROBP1G3].[dbo].[AppSlike] ([id] int not null primary key, [slika] varbinary(max) null)");
+            using (var s = new Session())
+            {
+                s.Connect(db.Port);
+                Assert.Equal("code:2", s.Code("link", "AppSlike"));
+            }
+        }
+
+        [Fact]
         public void ServerValueMayHoldAColon()
         {
             db.Years("AppMesta");

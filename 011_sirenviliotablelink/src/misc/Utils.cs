@@ -133,8 +133,8 @@ namespace si.renvilio.tablelink.misc
                 case 128: res = "hierarchyid"; break;
                 case 129: res = "geometry"; break;
                 case 130: res = "geography"; break;
-                case 165: res = "varbinary(" + length.ToString() + ")"; break;
-                case 167: res = "varchar(" + length.ToString() + ")"; break;
+                case 165: res = "varbinary(" + (length == -1 ? "MAX" : length.ToString()) + ")"; break;
+                case 167: res = "varchar(" + (length == -1 ? "MAX" : length.ToString()) + ")"; break;
                 case 173: res = "binary(" + length.ToString() + ")"; break;
                 case 175: res = "char(" + length.ToString() + ")"; break;
                 case 189: res = "timestamp"; break;
