@@ -1177,7 +1177,7 @@ namespace brivatia.online.sync.client.panel
                     if (intParentProcessId == 0) intParentProcessId = tmpProcess.Id;
                     if (intParentProcessId != tmpProcess.Id)
                     {
-                        break;
+                        continue;
                     }
                     blnParentProcessCheckRunning = true;
                 }
