@@ -1323,7 +1323,7 @@ namespace brivatia.online.sync.client.panel
                     try
                     {
                         blnRegistered = defaultClientProxyStart();
-                        if (blnRegistered == false) return null;
+                        if (blnRegistered == false) { defaultClientProxyStop(); return null; }
                         blnConnected = true;
                     }
                     catch (Exception ex)
