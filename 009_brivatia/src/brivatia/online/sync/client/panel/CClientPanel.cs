@@ -1017,7 +1017,9 @@ namespace brivatia.online.sync.client.panel
                 if (picBoxIcon != null)
                 {
                     Bitmap bmp = Bitmap.FromHicon(slIcons[intIconId.ToString()].Handle);
+                    Image oldImage = picBoxIcon.Image;
                     picBoxIcon.Image = bmp;
+                    if (oldImage != null) oldImage.Dispose();
                 }
 
             
