@@ -1053,7 +1053,7 @@ namespace brivatia.online.sync.client.panel
             }
             catch (Exception ex)
             {
-                if (objNotifyIcon != null) objNotifyIcon.Text = ex.ToString();
+                if (objNotifyIcon != null) objNotifyIcon.Text = ex.Message.Length > 63 ? ex.Message.Substring(0, 63) : ex.Message;
             }
         }
 
