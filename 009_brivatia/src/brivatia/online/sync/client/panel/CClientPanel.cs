@@ -319,6 +319,7 @@ namespace brivatia.online.sync.client.panel
             // Returns proper VersionMax by given data, if top query server is available.
 
             String versionMax = "0";
+            ChannelFactory<ISinhroInfo> topServerFactory = null;
             try
             {
                 String topServerUri = ConfigurationManager.AppSettings["brivatiaOnlineServerInfo"] ?? "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
@@ -333,7 +334,7 @@ namespace brivatia.online.sync.client.panel
                     ContractDescription.GetContract(typeof(ISinhroInfo)),
                     netTcpBinding,
                     new EndpointAddress(topServerUri));
-                ChannelFactory<ISinhroInfo> topServerFactory = new ChannelFactory<ISinhroInfo>(serviceEndpoint);
+                topServerFactory = new ChannelFactory<ISinhroInfo>(serviceEndpoint);
                 ISinhroInfo topServerProxy = topServerFactory.CreateChannel();
                 ((ICommunicationObject)topServerProxy).Open();
 
@@ -346,6 +347,7 @@ namespace brivatia.online.sync.client.panel
             }
             catch
             {
+                if (topServerFactory != null) topServerFactory.Abort();
                 versionMax = "-1";
             }
 
@@ -355,6 +357,7 @@ namespace brivatia.online.sync.client.panel
         public String PrimaryYearCodeOutOfContext(String taxNumber, String year)
         {
             String primaryYearCode;
+            ChannelFactory<ISinhroInfo> topServerFactory = null;
             try
             {
                 String topServerUri = ConfigurationManager.AppSettings["brivatiaOnlineServerInfo"] ?? "net.tcp://sync-server.example:43030/brivatiaOnlineServerInfo";
@@ -369,7 +372,7 @@ namespace brivatia.online.sync.client.panel
                     ContractDescription.GetContract(typeof(ISinhroInfo)),
                     netTcpBinding,
                     new EndpointAddress(topServerUri));
-                ChannelFactory<ISinhroInfo> topServerFactory = new ChannelFactory<ISinhroInfo>(serviceEndpoint);
+                topServerFactory = new ChannelFactory<ISinhroInfo>(serviceEndpoint);
                 ISinhroInfo topServerProxy = topServerFactory.CreateChannel();
                 ((ICommunicationObject)topServerProxy).Open();
 
@@ -383,6 +386,7 @@ namespace brivatia.online.sync.client.panel
             }
             catch (Exception ex)
             {
+                if (topServerFactory != null) topServerFactory.Abort();
                 primaryYearCode = "ERROR";
             }
 
