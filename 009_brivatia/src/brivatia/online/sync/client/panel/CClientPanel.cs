@@ -63,6 +63,7 @@ namespace brivatia.online.sync.client.panel
         private Boolean blnConnected = false;
         private DuplexChannelFactory<IClientPanelConnector> objClientFactory = null;
         private IClientPanelConnector objClientProxy = null;
+        private readonly Object objClientSync = new Object();
 
         #endregion
 
@@ -638,8 +639,11 @@ namespace brivatia.online.sync.client.panel
             mNotifyStop();
             mParentProcessCheckStop();
             mClientProxyPingerStop();
-            defaultClientProxyStop();
-            defaultClientFactoryStop();
+            lock (objClientSync)
+            {
+                defaultClientProxyStop();
+                defaultClientFactoryStop();
+            }
             if(picBoxIcon != null)
                 picBoxIcon.Image = null;
 
@@ -811,8 +815,11 @@ namespace brivatia.online.sync.client.panel
 
         private void defaultClientProxy_Faulted(Object sender, EventArgs e)
         {
-            defaultClientProxyStop();
-            defaultClientFactoryStop();
+            lock (objClientSync)
+            {
+                defaultClientProxyStop();
+                defaultClientFactoryStop();
+            }
         }
 
         private int defaultStatusConnection()
@@ -1311,39 +1318,42 @@ namespace brivatia.online.sync.client.panel
         {
             get
             {
-                if (objClientFactory == null) defaultClientFactoryStart();
-
-                Boolean blnRegistered = false;
-
-                if (objClientProxy != null)
+                lock (objClientSync)
                 {
-                    if (((IClientChannel)objClientProxy).State != CommunicationState.Opened)
+                    if (objClientFactory == null) defaultClientFactoryStart();
+
+                    Boolean blnRegistered = false;
+
+                    if (objClientProxy != null)
                     {
-                        defaultClientProxyStop();
-                        defaultClientFactoryStop();
-                        defaultClientFactoryStart();
+                        if (((IClientChannel)objClientProxy).State != CommunicationState.Opened)
+                        {
+                            defaultClientProxyStop();
+                            defaultClientFactoryStop();
+                            defaultClientFactoryStart();
+                        }
                     }
+                    if (objClientProxy == null)
+                    {
+                        try
+                        {
+                            blnRegistered = defaultClientProxyStart();
+                            if (blnRegistered == false) { defaultClientProxyStop(); return null; }
+                            blnConnected = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT;
+                            enmPartnershipStatus = EPartnershipStatus.PARTNERSHIP_STATUS_UNKNOWN;
+                            clientPanelState.Reset();
+                            mNotify();
+                            mLogError(@"brivatia.online.sync.client.panel.CClientPanelConnector.ClientProxy", @"property get", ex.ToString());
+                            blnConnected = false;
+                            return null;
+                        }
+                    }
+                    return objClientProxy;
                 }
-                if (objClientProxy == null)
-                {
-                    try
-                    {
-                        blnRegistered = defaultClientProxyStart();
-                        if (blnRegistered == false) { defaultClientProxyStop(); return null; }
-                        blnConnected = true;
-                    }
-                    catch (Exception ex)
-                    {
-                        enmConnectionStatus = EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT;
-                        enmPartnershipStatus = EPartnershipStatus.PARTNERSHIP_STATUS_UNKNOWN;
-                        clientPanelState.Reset();
-                        mNotify();
-                        mLogError(@"brivatia.online.sync.client.panel.CClientPanelConnector.ClientProxy", @"property get", ex.ToString());
-                        blnConnected = false;
-                        return null;
-                    }
-                }
-                return objClientProxy;
             }
         }
 
