@@ -68,6 +68,18 @@ namespace brivatia.online.sync.client.panel.Tests
         }
 
         [Fact]
+        public void RefusedYearCode_RegistersAgainOnTheNextPing()
+        {
+            fx.SetTable("READY NOT_READY");
+            CClientPanel p = fx.Panel();
+            p.SetYearCode("");
+            Assert.True(p.ClientStart());
+            p.SetYearCode("2026");
+            SyncServerFixture.WaitFor(() => p.IsSyncReady());
+            Assert.True(p.ClientStop());
+        }
+
+        [Fact]
         public void OutOfContextQueries_ReadTheServerInfo()
         {
             Assert.Equal(new[] { "3.6.1", "2026" }, SyncServerFixture.OutOfContext(fx.Port, "12345678", "2027"));
