@@ -71,7 +71,7 @@ namespace si.renvilio.net.utils.ajpes {
         /// Per-row errors from a submission. The array can be empty when the row succeeded.
         /// </summary>
         [DispId(600)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         KnjigaGostovRowStatusModel[] getStatus();
 
     }
