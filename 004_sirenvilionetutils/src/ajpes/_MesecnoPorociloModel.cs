@@ -44,7 +44,7 @@ namespace si.renvilio.net.utils.ajpes {
         /// Per-row errors after the report is sent.
         /// </summary>
         [DispId(600)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray)]
         MesecnoPorociloRowStatusModel[] getStatus();
 
     }
