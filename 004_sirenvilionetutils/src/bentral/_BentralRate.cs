@@ -45,7 +45,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1000)]
         bool DelPrice(BentralPriceOccupancy priceData);
         [DispId(1010)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralPriceOccupancy[] GetPriceList();
         [DispId(1020)]
         int GetPriceCount();
