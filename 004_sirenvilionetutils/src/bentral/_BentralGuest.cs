@@ -54,7 +54,7 @@ namespace si.renvilio.net.utils.bentral {
         [DispId(1000)]
         bool DelChildrenAges();      // Delete archive of ChildrenAgess
         [DispId(1010)]
-        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.AsAny)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = System.Runtime.InteropServices.VarEnum.VT_I4)]
         int[] GetChildrenAgesList();            // Get list of archived ChildrenAgess
         [DispId(1020)]
         int GetChildrenAgesListCount();         // Get count of archived ChildrenAgess
