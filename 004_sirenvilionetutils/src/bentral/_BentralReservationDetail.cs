@@ -72,7 +72,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1000)]
         bool DelUnit(BentralReservationDetailUnit unitData);
         [DispId(1010)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralReservationDetailUnit[] GetUnitList();
         [DispId(1020)]
         int GetUnitCount();
@@ -82,7 +82,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1100)]
         bool DelService(BentralReservationDetailService serviceData);
         [DispId(1110)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralReservationDetailService[] GetServiceList();
         [DispId(1120)]
         int GetServiceCount();
