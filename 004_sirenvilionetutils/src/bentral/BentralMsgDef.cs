@@ -45,10 +45,10 @@ namespace si.renvilio.net.utils.bentral
 
         /// <summary>
         /// COM-side accessor for the list property, returning the same entries as an array with
-        /// AsAny marshalling.
+        /// SafeArray marshalling.
         /// </summary>
         [System.Runtime.InteropServices.DispId(40)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralPropertyList[] GetList();
 
     }
@@ -191,7 +191,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1100)]
         bool DelImage(BentralImage image);
         [DispId(1110)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralImage[] GetImageList();
         [DispId(1120)]
         int GetImageCount();
@@ -202,7 +202,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1200)]
         bool DelContact(BentralContact contact);
         [DispId(1210)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralContact[] GetContactList();
         [DispId(1220)]
         int GetContactCount();
@@ -213,7 +213,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1300)]
         bool DelCheckin(BentralTimeFrame checkin);
         [DispId(1310)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralTimeFrame[] GetCheckinList();
         [DispId(1320)]
         int GetCheckinCount();
@@ -224,7 +224,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1400)]
         bool DelCheckout(BentralTimeFrame Checkout);
         [DispId(1410)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralTimeFrame[] GetCheckoutList();
         [DispId(1420)]
         int GetCheckoutCount();
