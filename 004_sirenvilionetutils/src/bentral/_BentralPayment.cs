@@ -30,7 +30,7 @@ namespace si.renvilio.net.utils.bentral {
         [DispId(1000)]
         bool DelDynamic(BentralDynamic dynamicData);      // Delete archive of Dynamics
         [DispId(1010)]
-        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.AsAny)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = System.Runtime.InteropServices.VarEnum.VT_DISPATCH)]
         BentralDynamic[] GetDynamicList();             // Get list of archived Dynamics
         [DispId(1020)]
         int GetDynamicCount();                      // Get count of archived Dynamics
