@@ -68,7 +68,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1000)]
         bool DelOfficialName(BentralName name);
         [DispId(1010)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralName[] GetOfficialNameList();
         [DispId(1020)]
         int GetOfficialNameCount();
@@ -78,7 +78,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1100)]
         bool DelName(string name);
         [DispId(1110)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_BSTR)]
         string[] GetNameList();
         [DispId(1120)]
         int GetNameCount();
@@ -108,7 +108,7 @@ namespace si.renvilio.net.utils.bentral
         BentralPropertyUnitList[] list { get; }
 
         [System.Runtime.InteropServices.DispId(40)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralPropertyUnitList[] GetList();
 
     }
@@ -342,7 +342,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1000)]
         bool DelOfficialName(BentralName nameData);
         [DispId(1010)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralName[] GetOfficialNameList();
         [DispId(1020)]
         int GetOfficialNameCount();
@@ -353,7 +353,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1100)]
         bool DelName(BentralName nameData);
         [DispId(1110)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralName[] GetNameList();
         [DispId(1120)]
         int GetNameCount();
@@ -364,7 +364,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1200)]
         bool DelImage(BentralImage imageData);
         [DispId(1210)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralImage[] GetImageList();
         [DispId(1220)]
         int GetImageCount();
@@ -375,7 +375,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1300)]
         bool DelService(BentralPropertyUnitDetailService serviceData);
         [DispId(1310)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralPropertyUnitDetailService[] GetServiceList();
         [DispId(1320)]
         int GetServiceCount();
@@ -386,7 +386,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1400)]
         bool DelAvailability(BentralAvailability availabilityData);
         [DispId(1410)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralAvailability[] GetAvailabilityList();
         [DispId(1420)]
         int GetAvailabilityCount();
@@ -426,7 +426,7 @@ namespace si.renvilio.net.utils.bentral
         [DispId(1000)]
         bool DelPrice(BentralPriceServiceModel price);
         [DispId(1010)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralPriceServiceModel[] GetPriceList();
         [DispId(1020)]
         int GetPriceCount();
