@@ -56,7 +56,7 @@ namespace si.renvilio.net.utils.bentral
         bool DelUnit(BentralReservationSaveUnit unitData);
 
         [DispId(1010)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralReservationSaveUnit[] GetUnitList();
 
         [DispId(1020)]
@@ -69,7 +69,7 @@ namespace si.renvilio.net.utils.bentral
         bool DelService(BentralReservationSaveService serviceData);
 
         [DispId(1110)]
-        [return: MarshalAs(UnmanagedType.AsAny)]
+        [return: MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_DISPATCH)]
         BentralReservationSaveService[] GetServiceList();
 
         [DispId(1120)]
