@@ -85,7 +85,7 @@ namespace si.renvilio.net.utils.bizbox {
         /// <param name="password">password</param>
         /// <returns>BizBoxResponseStringModel</returns>
         public BizBoxResponseStringModel Login(string userName, string password) {
-            return LoginAsync(userName, password).ConfigureAwait(false).GetAwaiter().GetResult();
+            return Task.Run(() => LoginAsync(userName, password)).GetAwaiter().GetResult();
         }
 
         /// <summary>
