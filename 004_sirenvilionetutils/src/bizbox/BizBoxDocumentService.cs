@@ -60,13 +60,13 @@ namespace si.renvilio.net.utils.bizbox
         public string DocumentTypeUbl21 { get { return DOCTYPE_UBL_2_1; } }
 
         /// <summary>
-        /// Synchronous wrapper for COM callers, which cannot await a Task; ConfigureAwait(false)
-        /// keeps the continuation off the caller's context so blocking here does not deadlock on a
+        /// Synchronous wrapper for COM callers, which cannot await a Task; Task.Run keeps the
+        /// request's continuations off the caller's context so blocking here does not deadlock on a
         /// UI thread.
         /// </summary>
         public BizBoxResponseStringModel TransformEslog(string eAddress, string documentFormat, string body)
         {
-            return TransformEslogAsync(eAddress, documentFormat, body).ConfigureAwait(false).GetAwaiter().GetResult();
+            return Task.Run(() => TransformEslogAsync(eAddress, documentFormat, body)).GetAwaiter().GetResult();
 
         }
 
@@ -142,7 +142,7 @@ namespace si.renvilio.net.utils.bizbox
         /// </summary>
         public BizBoxResponseStringModel TransformEslogCP(int codePage, string eAddress, string documentFormat, string body)
         {
-            return TransformEslogCPAsync(codePage, eAddress, documentFormat, body).ConfigureAwait(false).GetAwaiter().GetResult();
+            return Task.Run(() => TransformEslogCPAsync(codePage, eAddress, documentFormat, body)).GetAwaiter().GetResult();
         }
 
 
