@@ -672,10 +672,10 @@ namespace DradaTec.Ecr
         }
 
         /// <summary>
-        /// Copies up to length bytes from offset, stopping before the first separator or the end of
-        /// data, and reports how many it took. Example: bytes '1', '2', separator, '3' with offset
-        /// 0 and length 4 give value "12", readBytes 2 and foundSeparator true; the separator is
-        /// not counted, so the caller steps over it itself.
+        /// Copies up to length bytes from offset, stopping before the first separator (only with
+        /// stopAtSeparator) or the end of data, and reports how many it took. Example: bytes '1',
+        /// '2', separator, '3' with offset 0 and length 4 give value "12", readBytes 2 and
+        /// foundSeparator true; the separator is not counted, so the caller steps over it itself.
         /// </summary>
         private static void parseArray(byte[] data, int offset, int length, bool stopAtSeparator, out string value, out int readBytes, out bool foundSeparator)
         {
@@ -684,7 +684,7 @@ namespace DradaTec.Ecr
             StringBuilder output = new StringBuilder();
             for (int i = 0; i < length && offset + i < data.Length; i++)
             {
-                if (data[offset + i] == _fieldSeparator)
+                if (stopAtSeparator && data[offset + i] == _fieldSeparator)
                 {
                     foundSeparator = true;
                     break;
