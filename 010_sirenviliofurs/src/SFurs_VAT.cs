@@ -53,16 +53,16 @@ namespace si.renvilio.furs
             XmlElement root_node = xml_document.CreateElement("fu", root_name, xml_namespace.LookupNamespace("fu"));
             XmlElement node = xml_document.CreateElement("fu", "TaxRate", xml_namespace.LookupNamespace("fu"));
             // The rate uses the same two-decimal money format, e.g. 22 becomes "22.00" and 9.5
-            // becomes "9.50"; a zero rate becomes ".00" because "#" forces no integer digit.
-            node.InnerText = tax_rate.ToString("#.00").Replace(',', '.');
+            // becomes "9.50"; a zero rate becomes "0.00".
+            node.InnerText = tax_rate.ToString("0.00").Replace(',', '.');
             root_node.AppendChild(node);
 
             node = xml_document.CreateElement("fu", "TaxableAmount", xml_namespace.LookupNamespace("fu"));
-            node.InnerText = taxable_amount.ToString("#.00").Replace(',', '.');
+            node.InnerText = taxable_amount.ToString("0.00").Replace(',', '.');
             root_node.AppendChild(node);
 
             node = xml_document.CreateElement("fu", "TaxAmount", xml_namespace.LookupNamespace("fu"));
-            node.InnerText = tax_amount.ToString("#.00").Replace(',', '.');
+            node.InnerText = tax_amount.ToString("0.00").Replace(',', '.');
             root_node.AppendChild(node);
             
             return root_node;
