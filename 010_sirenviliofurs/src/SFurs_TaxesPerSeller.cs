@@ -164,40 +164,40 @@ namespace si.renvilio.furs
                 root_node.AppendChild(node);
             }
 
-            // Each amount below is written only when non-zero, using the same "#.00" format, e.g.
-            // 7.5 becomes "7.50" and 0.25 becomes ".25".
+            // Each amount below is written only when non-zero, using the same "0.00" format, e.g.
+            // 7.5 becomes "7.50" and 0.25 becomes "0.25".
             if (other_taxes_amount != 0)
             {
                 XmlElement node = xml_document.CreateElement("fu", "OtherTaxesAmount", xml_namespace.LookupNamespace("fu"));
-                node.InnerText = other_taxes_amount.ToString("#.00").Replace(',', '.');
+                node.InnerText = other_taxes_amount.ToString("0.00").Replace(',', '.');
                 root_node.AppendChild(node);
             }
 
             if (exempt_vat_taxable_amount != 0)
             {
                 XmlElement node = xml_document.CreateElement("fu", "ExemptVATTaxableAmount", xml_namespace.LookupNamespace("fu"));
-                node.InnerText = exempt_vat_taxable_amount.ToString("#.00").Replace(',', '.');
+                node.InnerText = exempt_vat_taxable_amount.ToString("0.00").Replace(',', '.');
                 root_node.AppendChild(node);
             }
 
             if (reverse_vat_taxable_amount != 0)
             {
                 XmlElement node = xml_document.CreateElement("fu", "ReverseVATTaxableAmount", xml_namespace.LookupNamespace("fu"));
-                node.InnerText = reverse_vat_taxable_amount.ToString("#.00").Replace(',', '.');
+                node.InnerText = reverse_vat_taxable_amount.ToString("0.00").Replace(',', '.');
                 root_node.AppendChild(node);
             }
 
             if (nontaxable_amount != 0)
             {
                 XmlElement node = xml_document.CreateElement("fu", "NontaxableAmount", xml_namespace.LookupNamespace("fu"));
-                node.InnerText = nontaxable_amount.ToString("#.00").Replace(',', '.');
+                node.InnerText = nontaxable_amount.ToString("0.00").Replace(',', '.');
                 root_node.AppendChild(node);
             }
 
             if (special_tax_rules_amount != 0)
             {
                 XmlElement node = xml_document.CreateElement("fu", "SpecialTaxRulesAmount", xml_namespace.LookupNamespace("fu"));
-                node.InnerText = special_tax_rules_amount.ToString("#.00").Replace(',', '.');
+                node.InnerText = special_tax_rules_amount.ToString("0.00").Replace(',', '.');
                 root_node.AppendChild(node);
             }
             
