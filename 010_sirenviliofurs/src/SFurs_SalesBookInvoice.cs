@@ -215,7 +215,7 @@ namespace si.renvilio.furs
 
             node = xml_document.CreateElement("fu", "IssueDate", xml_namespace.LookupNamespace("fu"));
             // Only the date is written; an unset issue date appears as 0001-01-01.
-            node.InnerText = issue_date.ToString("yyyy-MM-dd");
+            node.InnerText = issue_date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             root_node.AppendChild(node);
             
             // The identifier is optional: when null its element is left out, while
@@ -238,10 +238,10 @@ namespace si.renvilio.furs
             }
 
             node = xml_document.CreateElement("fu", "InvoiceAmount", xml_namespace.LookupNamespace("fu"));
-            // "#.00" gives two decimals with no forced integer digit, so 0.5 becomes ".50" and 0
-            // becomes ".00"; Replace turns a culture comma into a point, e.g. "12,30" becomes
+            // "0.00" gives two decimals and an integer digit, so 0.5 becomes "0.50" and 0
+            // becomes "0.00"; Replace turns a culture comma into a point, e.g. "12,30" becomes
             // "12.30".
-            node.InnerText = invoice_amount.ToString("#.00").Replace(',', '.');
+            node.InnerText = invoice_amount.ToString("0.00").Replace(',', '.');
             root_node.AppendChild(node);
 
             // Returns amount is written only when non-zero; invoice and payment amounts are always
@@ -249,12 +249,12 @@ namespace si.renvilio.furs
             if (returns_amount != 0)
             {
                 node = xml_document.CreateElement("fu", "ReturnsAmount", xml_namespace.LookupNamespace("fu"));
-                node.InnerText = returns_amount.ToString("#.00").Replace(',', '.');
+                node.InnerText = returns_amount.ToString("0.00").Replace(',', '.');
                 root_node.AppendChild(node);
             }
 
             node = xml_document.CreateElement("fu", "PaymentAmount", xml_namespace.LookupNamespace("fu"));
-            node.InnerText = payment_amount.ToString("#.00").Replace(',', '.');
+            node.InnerText = payment_amount.ToString("0.00").Replace(',', '.');
             root_node.AppendChild(node);  
             
             // Unlike the reference lists below, this loop has no null check, so a null
