@@ -84,7 +84,7 @@ namespace si.renvilio.furs {
             node.AppendChild(this.bp_identifier.ToXml(xml_document, xml_namespace));
             XmlElement element4 = xml_document.CreateElement("fu", "ValidityDate", xml_namespace.LookupNamespace("fu"));
             // Date only, with no time part; for example 5 March 2016 becomes "2016-03-05".
-            element4.InnerText = this.validity_date.ToString("yyyy-MM-dd");
+            element4.InnerText = this.validity_date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             node.AppendChild(element4);
             // The closing tag and the special notes are left out when null or empty.
             if (!string.IsNullOrEmpty(this.closing_tag)) {
