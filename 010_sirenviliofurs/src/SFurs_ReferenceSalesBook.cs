@@ -54,7 +54,7 @@ namespace si.renvilio.furs
             node = xml_document.CreateElement("fu", "ReferenceSalesBookIssueDate", xml_namespace.LookupNamespace("fu"));
             // Only the date part is written, with an invariant pattern; the unset default
             // DateTime.MinValue would come out as 0001-01-01.
-            node.InnerText = reference_sales_book_issue_date.ToString("yyyy-MM-dd");
+            node.InnerText = reference_sales_book_issue_date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             root_node.AppendChild(node);
             
             return root_node;
