@@ -44,7 +44,7 @@ namespace si.renvilio.furs
 			XmlElement xml_reference_invoice_issue_date_time = xml_document.CreateElement ("fu", "ReferenceInvoiceIssueDateTime", xml_namespace.LookupNamespace("fu"));
 			// Same format as IssueDateTime; if the issue time is never set, it is written as
 			// 0001-01-01T00:00:00.
-			xml_reference_invoice_issue_date_time.InnerText = reference_invoice_issue_date_time.ToString ("yyyy-MM-ddTHH:mm:ss");
+			xml_reference_invoice_issue_date_time.InnerText = reference_invoice_issue_date_time.ToString ("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 			xml_root.AppendChild (xml_reference_invoice_issue_date_time);
 
 			return xml_root;
