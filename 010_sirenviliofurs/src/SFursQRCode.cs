@@ -38,7 +38,7 @@ namespace si.renvilio.furs
 			// D39 left-pads with zeros; a value longer than 39 digits is kept at its full length.
 			string_builder.Append (zoi_int.ToString ("D39"));
 			string_builder.Append (tax_number);
-			string_builder.Append (invoice_date.ToString ("yyMMddHHmmss"));
+			string_builder.Append (invoice_date.ToString ("yyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture));
 			int c, cs;
 			c = 0;
 			// od i = 0 do dolžina-1
