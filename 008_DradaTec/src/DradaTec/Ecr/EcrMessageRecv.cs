@@ -37,7 +37,7 @@ namespace DradaTec.Ecr
             ret.rawData = data;
 
             // An empty array throws here, since data[0] is read before any length check.
-            if (data[0] == 6)
+            if (data[0] == AsciiControlCodes.ACK)
             {
                 ret.messageType = EcrEnumRecvType.ACK;
                 ret.ackData = EcrMessageRecvACK.Parse(data);

@@ -2,6 +2,7 @@
  * Builds the bytes sent to the terminal: single ACK or NAK control bytes, an ACK reply built by
  * ackData, or a framed message whose body comes from the object chosen by messageType.
  */
+using DradaTec.Other;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -25,7 +26,7 @@ namespace DradaTec.Ecr
 
         public byte[] GetACKBytes()
         {
-            return new byte[] { 0x06 };
+            return new byte[] { AsciiControlCodes.ACK };
         }
 
         public byte[] GetNAKBytes()
@@ -54,12 +55,12 @@ namespace DradaTec.Ecr
                     output.AddRange(cancelCurrentTransaction.GetBytes());
                     break;
             }
-            output.Add(0x03);
+            output.Add(AsciiControlCodes.ETX);
             // The LRC is the XOR of the body plus the 0x03 end byte, taken before 0x02 is
             // prepended, so the start byte is not covered; a body of 0x41 gives the frame 02 41 03
             // 42.
             output.Add(EcrUtils.CalculateLRC(output.ToArray()));
-            output = output.Prepend((byte)0x02).ToList();
+            output = output.Prepend(AsciiControlCodes.STX).ToList();
             rawData = output.ToArray();
             return rawData;
         }

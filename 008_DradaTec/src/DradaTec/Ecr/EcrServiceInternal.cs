@@ -5,6 +5,7 @@
  * the last request is waiting for, and processBuffer uses it to decide whether an ACK or hold
  * reply starts the next, longer wait. Results leave through one event per reply type.
  */
+using DradaTec.Other;
 using System;
 using System.Collections.Generic;
 using System.Timers;
@@ -176,7 +177,7 @@ namespace DradaTec.Ecr
             _receiveBuffer = combinedData;
             /* Analysis */
             // Check if received data is ACK
-            if (length >= 30 && _receiveBuffer[0] == 0x06)
+            if (length >= 30 && _receiveBuffer[0] == AsciiControlCodes.ACK)
             {
                 // When at least 30 bytes are buffered and the first is 0x06, those first 30 bytes
                 // are handed on as one ACK reply; a shorter buffer starting with 0x06 waits for
@@ -206,7 +207,7 @@ namespace DradaTec.Ecr
             // when 0x03 is past index 0 and a byte follows it. Example: buffer 02 41 03 42 gives
             // eotIndex 2, and 3 < 4, so all 4 bytes are extracted; 02 41 03 alone waits for the
             // LRC.
-            int eotIndex = System.Array.IndexOf(_receiveBuffer, (byte)0x03);
+            int eotIndex = System.Array.IndexOf(_receiveBuffer, AsciiControlCodes.ETX);
             // Check if end of transmission (EOT) is received or not
             if (eotIndex > 0 && eotIndex + 1 < buffLen) // Do not start at 0 (STX) and do not end at last possible index
             {
