@@ -80,7 +80,7 @@ namespace si.renvilio.furs
 			xml_node_list = xml_element.GetElementsByTagName ("UniqueInvoiceID", xml_namespace.LookupNamespace("fu"));
 			if (xml_node_list.Count > 0)
 			{
-				this.unique_invoice_id = ((XmlElement)xml_node_list [0]).InnerText;
+				this.unique_invoice_id = xml_node_list [0].InnerText;
 			}
 
 			// Error - optional

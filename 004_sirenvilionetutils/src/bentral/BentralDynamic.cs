@@ -31,7 +31,7 @@ namespace si.renvilio.net.utils.bentral
         /**
          * <summary>Spremlnjivka tipa number za hranjenje vrednost tega obračuna</summary>
          */
-		public double amount { get; set; } = (double)0.0;
+		public double amount { get; set; } = 0.0;
 
         /// <summary>
         /// Removes only the first equal string and returns true even if no match was found.
