@@ -67,7 +67,6 @@ namespace si.renvilio.net.utils.bentral
 
 
             string queryString = this.propertyId;
-            string queryParams = selectedParams.ToString();
             // When every include flag is false, no fields parameter is appended and only the
             // property id is returned.
             if (!string.IsNullOrEmpty(selectedParams.ToString()))

@@ -185,7 +185,6 @@ namespace si.renvilio.net.utils.bentral
             // With no fields selected the result is just "{propertyId}/units"; with an empty id it
             // starts with "/units".
             string queryString = this.propertyId + "/units";
-            string queryParams = selectedParams.ToString();
             if (!string.IsNullOrEmpty(selectedParams.ToString()))
                 queryString += "?fields=" + selectedParams.ToString().Trim(new char[] { ',' });
             return queryString;
