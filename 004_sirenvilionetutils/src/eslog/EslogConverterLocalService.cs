@@ -27,7 +27,7 @@ namespace si.renvilio.net.utils.eslog
         }
 
         private static bool xmlConvert20To16(string sourceFile, string destinationFile) {
-            XmlNode xnSrc, xnDst, vnSrc;
+            XmlNode xnSrc;
             XmlNodeList xnlSrc;
             XmlElement xelDst, xelSec;
             string str;
@@ -323,7 +323,6 @@ namespace si.renvilio.net.utils.eslog
         /// </summary>
         private static XmlElement xmlFillPodatkiPodjetja(XmlDocument xsrc, XmlNamespaceManager xns, XmlDocument xdoc, XmlNode node, string vrsta) {
             XmlElement xMain, xSec, xNaz;
-            XmlNode xs;
             string str;
             string txt1 = "", txt2 = "", txt3 = "", txt4 = "";
 
