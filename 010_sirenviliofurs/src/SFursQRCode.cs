@@ -31,7 +31,6 @@ namespace si.renvilio.furs
 		{
 			StringBuilder string_builder = new StringBuilder ();
 			BigInteger zoi_int;
-			zoi_int = new BigInteger ();
 			// The leading "0" stops a hex string whose first digit is 8 to F from parsing as a
 			// negative number; an empty zoi gives 0.
 			zoi_int = BigInteger.Parse ("0" + zoi, System.Globalization.NumberStyles.HexNumber);

@@ -39,8 +39,7 @@ namespace si.renvilio.net.utils.usb
 
         public string[] UsbDiskIdList()
         {
-            List<string> deviceIdList = new List<string>();
-            deviceIdList = deviceInfosUsbDisk.Keys.ToList();
+            List<string> deviceIdList = deviceInfosUsbDisk.Keys.ToList();
             return deviceIdList.ToArray();
         }
 
@@ -68,8 +67,7 @@ namespace si.renvilio.net.utils.usb
 
         public string[] UsbDeviceIdList()
         {
-            List<string> deviceIdList = new List<string>();
-            deviceIdList = deviceInfos.Keys.ToList();
+            List<string> deviceIdList = deviceInfos.Keys.ToList();
             return deviceIdList.ToArray();
         }
 

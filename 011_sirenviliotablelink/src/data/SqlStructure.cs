@@ -498,8 +498,7 @@ namespace si.renvilio.tablelink.data
                 return null;
             else
             {
-                SqlDatabaseModel database = null;
-                database = new SqlDatabaseModel(DataTable.Rows[0]);
+                SqlDatabaseModel database = new SqlDatabaseModel(DataTable.Rows[0]);
                 return database;
             }
         }
@@ -774,8 +773,7 @@ namespace si.renvilio.tablelink.data
                 return null;
             else
             {
-                SqlTableModel table = null;
-                table = new SqlTableModel(databaseName, DataTable.Rows[0]);
+                SqlTableModel table = new SqlTableModel(databaseName, DataTable.Rows[0]);
                 return table;
             }
         }
