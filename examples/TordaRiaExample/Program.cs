@@ -21,7 +21,7 @@ namespace TordaRiaExample
             }
 
             dynamic translator = Interaction.CreateObject("TordaRia.CGoogleTranslator");
-            Console.WriteLine(translator.Translate("Good day", 5, 2));
+            Console.WriteLine(translator.Translate("Good day", TordaRia.CGoogleTranslator.English, TordaRia.CGoogleTranslator.Slovenian));
         }
     }
 }
