@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using Microsoft.VisualBasic;
+using brivatia.online.sync.common.enums;
 
 namespace brivatia.online.sync.client.panelExample
 {
@@ -24,7 +25,7 @@ namespace brivatia.online.sync.client.panelExample
             Console.WriteLine("max version: " + panel.MaxVersionOutOfContext("12345678", year));
 
             panel.ClientStart();
-            for (int i = 0; i < 100 && panel.StatusConnection() == 0; i++) Thread.Sleep(200);
+            for (int i = 0; i < 100 && panel.StatusConnection() == (int)EConnectionStatus.CONNECTION_STATUS_UNABLE_TO_CONNECT; i++) Thread.Sleep(200);
             Thread.Sleep(500);
             Console.WriteLine($"connection {panel.StatusConnection()}, partnership {panel.StatusPartnership()}, ready {panel.IsStatusReady()}, sync ready {panel.IsSyncReady()}");
             bool locked = panel.ClientLockFast("ARTIKLI");
