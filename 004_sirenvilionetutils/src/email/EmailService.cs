@@ -243,9 +243,9 @@ namespace si.renvilio.net.utils.email
             MailMessage mailMessage = new MailMessage();
             mailMessage.From = new MailAddress(this.emailModel.emailFrom.address, this.emailModel.emailFrom.name);
 
-            foreach (var pocist in this.emailModel.emailTo)
+            foreach (var recipient in this.emailModel.emailTo)
             {
-                mailMessage.To.Add(new MailAddress(pocist.address, pocist.name));
+                mailMessage.To.Add(new MailAddress(recipient.address, recipient.name));
             }
 
             mailMessage.Subject = this.emailModel.subject;

@@ -83,8 +83,8 @@ namespace brivatia.online.sync.client.panel {
 				((System.ServiceModel.IClientChannel)channel).Open();
 				// RemoveEmptyEntries drops empty items, so "a,,b," sends ["a","b"]. A null table
 				// throws and yields false.
-				string[] tablij = table.Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
-				res = channel.Lock(taxCode, yearCode, tablij);
+				string[] tables = table.Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+				res = channel.Lock(taxCode, yearCode, tables);
 				((System.ServiceModel.IClientChannel)channel).Close();
 				channel = null;
 
@@ -120,8 +120,8 @@ namespace brivatia.online.sync.client.panel {
 				((System.ServiceModel.IClientChannel)channel).Open();
 				// Without RemoveEmptyEntries, "a,,b," sends ["a","","b",""], including the empty
 				// names.
-				string[] tablij = table.Split(new char[] { ',' });
-				res = channel.Unlock(taxCode, yearCode, tablij);
+				string[] tables = table.Split(new char[] { ',' });
+				res = channel.Unlock(taxCode, yearCode, tables);
 				((System.ServiceModel.IClientChannel)channel).Close();
 				channel = null;
 
