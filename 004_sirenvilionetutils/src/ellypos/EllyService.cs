@@ -674,7 +674,7 @@ namespace si.renvilio.net.utils.ellypos
             // mustAcceptBy is a non-nullable DateTime, so this check always passes. A missing
             // value formats as 0001-01-01 00:00:00.
             if (response.mustAcceptBy != null)
-                status.mustAcceptBy = ((DateTime)response.mustAcceptBy).ToString("yyyy-MM-dd HH:mm:ss");
+                status.mustAcceptBy = response.mustAcceptBy.ToString("yyyy-MM-dd HH:mm:ss");
 
 
             // Slip text fields stay at their defaults when the server omits the slip or one of its
