@@ -1127,12 +1127,23 @@ namespace brivatia.online.sync.client.panel
         private Icon mNotifyIconLoad(String name)
         {
             Assembly asm = Assembly.GetExecutingAssembly();
-            Stream iconStream = asm.GetManifestResourceStream(name);
-
-            Bitmap bmap = new Bitmap(iconStream);
-            Icon icon = Icon.FromHandle(bmap.GetHicon());
-            return icon;
+            using (Stream iconStream = asm.GetManifestResourceStream(name))
+            using (Bitmap bmap = new Bitmap(iconStream))
+            {
+                Icon icon = Icon.FromHandle(bmap.GetHicon());
+                // On Windows an icon made from a handle never destroys it: keep a copy that owns its own.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    Icon owned = (Icon)icon.Clone();
+                    DestroyIcon(icon.Handle);
+                    icon = owned;
+                }
+                return icon;
+            }
         }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private void objNotifyIcon_Click(Object sender, EventArgs e)
         {
