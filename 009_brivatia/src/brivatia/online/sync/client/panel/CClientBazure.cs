@@ -53,7 +53,7 @@ namespace brivatia.online.sync.client.panel {
 				factory = null;
 				} catch {
 					if (channel != null) ((System.ServiceModel.IClientChannel)channel).Abort();
-					if (factory != null) factory.Abort();
+					factory.Abort();
 					throw;
 				}
 
@@ -92,7 +92,7 @@ namespace brivatia.online.sync.client.panel {
 				factory = null;
 				} catch {
 					if (channel != null) ((System.ServiceModel.IClientChannel)channel).Abort();
-					if (factory != null) factory.Abort();
+					factory.Abort();
 					throw;
 				}
 			} catch { res = false; }
@@ -129,7 +129,7 @@ namespace brivatia.online.sync.client.panel {
 				factory = null;
 				} catch {
 					if (channel != null) ((System.ServiceModel.IClientChannel)channel).Abort();
-					if (factory != null) factory.Abort();
+					factory.Abort();
 					throw;
 				}
 			} catch { res = false; }
