@@ -135,7 +135,7 @@ namespace si.renvilio.net.utils.Tests
             string missing = Path.Combine(dir, "missing.pdf"), converted = Path.Combine(dir, "converted.pdf");
             File.Delete("printlog.txt");
             Assert.False(printer.ConvertPdfRequired(missing));
-            Assert.True(printer.ConvertPdf(missing, converted));
+            Assert.False(printer.ConvertPdf(missing, converted));
             Assert.False(File.Exists(converted));
             Assert.Contains("System.IO.FileNotFoundException", File.ReadAllText("printlog.txt"));
         }

@@ -111,8 +111,8 @@ namespace si.renvilio.net.utils.printer
         }
 
         /// <summary>
-        /// Rewrites the file through Pdfium. Always returns true, so the caller must check
-        /// fileDestination to detect a failure.
+        /// Rewrites the file through Pdfium. Returns false, and logs the error, when the source
+        /// can't be read or the destination can't be written.
         /// </summary>
         public bool ConvertPdf(string fileSource, string fileDestination)
         {
@@ -126,6 +126,7 @@ namespace si.renvilio.net.utils.printer
             catch (Exception ex)
             {
                 File.WriteAllText("printlog.txt", JsonService.SerializeObject(ex));
+                return false;
             }
             return true;
         }
