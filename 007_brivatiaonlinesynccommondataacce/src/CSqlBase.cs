@@ -455,9 +455,9 @@ namespace brivatia.online.sync.common.dataaccess
         /// <returns></returns>
         public bool DatabaseTakeOffline(string databaseName)
         {
-            // Do not take off databases whose name ends with "s"
+            // Do not take off databases whose name ends with "s"; false tells the caller it stays online
             if (databaseName.ToLower().EndsWith("s"))
-                return true;
+                return false;
 
 
             // reset connection to a default database
