@@ -143,5 +143,18 @@ namespace DradaTec.Tests
             }
             finally { ecr.Stop(); silent.Stop(); }
         }
+
+        [Fact]
+        public void BatchTotalsAboveTheIntRangeAreRead()
+        {
+            // The fields up to the signature flag as the stand-in sends them, then the acquirer
+            // group: name, debit count and total, refund count and total.
+            string reply = "100100000101000000010001261218120000\x1c" + string.Join("\x1c", "000000001250", "", "+0", "978",
+                "C", "411111******1111", "2512", "", "", "A00001", "12345678", "123456789012345", "RENVILIO TEST",
+                "", "", "", "", "", "", "ODOBRENO", "", "", "", "0", "BANKA     0012003000000000000100000000999") + "\x1c";
+            var trx = EcrMessageRecvTransaction.Parse(System.Text.Encoding.ASCII.GetBytes(reply));
+            Assert.Equal(3000000000L, trx.debitTransactionAmount);
+            Assert.Equal(999L, trx.refundTransactionAmount);
+        }
     }
 }

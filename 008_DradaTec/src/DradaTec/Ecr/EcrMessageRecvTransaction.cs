@@ -53,9 +53,9 @@ namespace DradaTec.Ecr
         public int signatureLinePrintFlag { get; set; }
         public string acquirerName { get; set; }
         public int debitTransactionCount { get; set; }
-        public int debitTransactionAmount { get; set; }
+        public long debitTransactionAmount { get; set; }
         public int refundTransactionCount { get; set; }
-        public int refundTransactionAmount { get; set; }
+        public long refundTransactionAmount { get; set; }
         public int moreMessagesFlag { get; set; }
         public int installmentsNumber { get; set; }
         public string fullResponseCode { get; set; }
@@ -333,14 +333,14 @@ namespace DradaTec.Ecr
                 /** #55 Parsing debit transaction count **/
                 parseArray(data, offset, 4, true, out temp, out readBytes, out foundSeparator);
                 // Unlike the fields outside this group, these counts and amounts have no
-                // empty-string guard, so each must be numeric or int.Parse throws; the 12-digit
-                // amounts also throw OverflowException above 2147483647.
+                // empty-string guard, so each must be numeric or the parse throws; the 12-digit
+                // amounts are read as long, which holds all twelve digits.
                 trx.debitTransactionCount = int.Parse(temp);
                 offset += readBytes;
 
                 /** #56 Parsing debit transaction amount **/
                 parseArray(data, offset, 12, true, out temp, out readBytes, out foundSeparator);
-                trx.debitTransactionAmount = int.Parse(temp);
+                trx.debitTransactionAmount = long.Parse(temp);
                 offset += readBytes;
 
                 /** #57 Parsing refund transaction count **/
@@ -350,7 +350,7 @@ namespace DradaTec.Ecr
 
                 /** #58 Parsing refund transaction amount **/
                 parseArray(data, offset, 12, true, out temp, out readBytes, out foundSeparator);
-                trx.refundTransactionAmount = int.Parse(temp);
+                trx.refundTransactionAmount = long.Parse(temp);
                 offset += readBytes;
             }
 
