@@ -6,7 +6,7 @@
  * nothing until Stop has dropped the internal service.
  */
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Runtime.InteropServices;
 
 namespace DradaTec.Ecr
@@ -27,7 +27,7 @@ namespace DradaTec.Ecr
         public event EhComEcrTimeout MessageTimeout;
 
         private EcrServiceInternal _service = null;
-        private Queue<EcrEventMessage> _eventQueue = new Queue<EcrEventMessage>();
+        private ConcurrentQueue<EcrEventMessage> _eventQueue = new ConcurrentQueue<EcrEventMessage>();
         /// <summary>
         /// Chooses between raising COM events and queuing; only StartNoEvents clears it and nothing
         /// sets it back, so an instance once switched to queuing stays that way across Stop and
@@ -83,9 +83,9 @@ namespace DradaTec.Ecr
         /// </summary>
         public EcrEventMessage GetEventMessage()
         {
-            if (_eventQueue.Count > 0)
+            if (_eventQueue.TryDequeue(out EcrEventMessage message))
             {
-                return _eventQueue.Dequeue();
+                return message;
             }
             return null;
         }
