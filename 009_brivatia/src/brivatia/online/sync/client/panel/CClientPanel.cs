@@ -440,7 +440,7 @@ namespace brivatia.online.sync.client.panel
             {
                 for (int i = 0; i < intLockRetrys; i++)
                 {
-                    result = bazureClientProxy.Lock(companyTaxNumber, companyYearCode, tables);
+                    result = BazureClientProxy.Lock(companyTaxNumber, companyYearCode, tables);
                     if (result)
                     {
                         blnIsInLock = true;
@@ -464,7 +464,7 @@ namespace brivatia.online.sync.client.panel
 
             try
             {
-                result = bazureClientProxy.Lock(companyTaxNumber, companyYearCode, tables);
+                result = BazureClientProxy.Lock(companyTaxNumber, companyYearCode, tables);
                 if (result)
                 {
                     blnIsInLock = true;
@@ -484,7 +484,7 @@ namespace brivatia.online.sync.client.panel
             String[] tables = table.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             try
             {
-                result = bazureClientProxy.Unlock(companyTaxNumber, companyYearCode, tables);
+                result = BazureClientProxy.Unlock(companyTaxNumber, companyYearCode, tables);
                 blnIsInLock = false;
             }
             catch(Exception ex)
@@ -557,6 +557,20 @@ namespace brivatia.online.sync.client.panel
             bazureClientFactoryStop();
         }
 
+        /// <summary>
+        /// The channel for the state and lock calls; after bazureClientProxy_Faulted has dropped a
+        /// faulted channel and its factory, the next call opens new ones.
+        /// </summary>
+        private IControllService BazureClientProxy
+        {
+            get
+            {
+                if (bazureClientFactory == null) bazureClientFactoryStart();
+                if (bazureClientProxy == null) bazureClientProxyStart();
+                return bazureClientProxy;
+            }
+        }
+
         private int bazureStatusConnection()
         {
             return (int)EConnectionStatus.CONNECTION_STATUS_OK;
@@ -564,51 +578,51 @@ namespace brivatia.online.sync.client.panel
 
         private int bazureStatusPartnership()
         {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return state;
         }
 
         public Boolean bazureIsStatusReady()
         {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (state == 10);
         }
 
         public Boolean bazureIsSyncReady()
         {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (state == 10);
         }
 
         public Boolean bazureIsVersionOk()
         {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (!(state == 20));
         }
 
         public Boolean bazureIsConfigured()
         {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (state > 0);
         }
 
         public Boolean bazureTransferRequired() {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (state >= 100 && !(state > 220));
         }
 
         public Boolean bazureTransferSource() {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (state >= 200 && !(state > 220));
         }
 
         public Boolean bazureTransferDestination() {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (state >= 100 && !(state > 120)); 
         }
 
         public Boolean bazureTransferDestinationWaitForSource() {
-            Int32 state = bazureClientProxy.State(companyTaxNumber, companyYearCode);
+            Int32 state = BazureClientProxy.State(companyTaxNumber, companyYearCode);
             return (state == 100);
         }
 
