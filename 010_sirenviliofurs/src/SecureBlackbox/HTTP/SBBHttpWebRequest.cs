@@ -42,8 +42,8 @@ namespace SecureBlackbox.HTTP
 		internal Uri _RealUri = null;
 		internal CookieContainer _CookieContainer = null;		
 		/// <summary>
-		/// Created only by GetRequestStream; it stays null for requests that never ask for a body
-		/// stream.
+		/// Created by GetRequestStream, or empty by TryPerformRequest for a buffered POST or PUT that
+		/// never asks for a body stream; it stays null for other such requests.
 		/// </summary>
 		internal HttpMemoryStream _RequestStrm = null;
 		/// <summary>
@@ -82,7 +82,7 @@ namespace SecureBlackbox.HTTP
         private volatile bool _Closed = false;
         /// <summary>
         /// False while the latest response status is 401, which keeps OnDocumentBegin from
-        /// releasing GetResponse on an authentication challenge body.
+        /// releasing GetResponse on an authentication challenge body, and OnData from keeping it.
         /// </summary>
         private volatile bool _Authorized = false;
         /// <summary>
@@ -116,7 +116,8 @@ namespace SecureBlackbox.HTTP
 		private int _ReadWriteTimeout = 300000;
 		/// <summary>
 		/// Released by OnDocumentBegin, by TryPerformRequest after the call when read buffering is
-		/// on, or by PerformRequest after storing an error; GetResponse waits on it.
+		/// on, or by PerformRequest after storing an error and when the request ends; GetResponse
+		/// waits on it.
 		/// </summary>
 		private ManualResetEvent _CanReturnResponseObj = new ManualResetEvent(false);
 		/// <summary>
@@ -126,8 +127,8 @@ namespace SecureBlackbox.HTTP
 		private ManualResetEvent _CanSendStream = new ManualResetEvent(false);
 		private HttpContinueDelegate _ContinueDelegate = null;
         /// <summary>
-        /// Holds the WebException from the background request when it was not retried; GetResponse
-        /// then returns null instead of a response.
+        /// Holds the WebException from the background request when it was not answered by a retry;
+        /// GetResponse then throws it instead of returning a response.
         /// </summary>
         private System.Exception BravoException = null;
         private bool BravoHadException = false;
@@ -181,11 +182,13 @@ namespace SecureBlackbox.HTTP
 
 		/// <summary>
 		/// Called by the client for each body chunk; the chunks are appended in arrival order so
-		/// readers see the body as it streams in.
+		/// readers see the body as it streams in. As in OnDocumentBegin, the body of a redirect or a
+		/// 401 challenge is left out, because it is not the final response's.
 		/// </summary>
 		private void OnData(Object Sender, byte[] Buffer)
 		{
-			_ResponseStrm.Append(Buffer);
+			if ((_Client.ServerStatusCode / 100 != 3) && _Authorized)
+				_ResponseStrm.Append(Buffer);
 		}
 
 		/// <summary>
@@ -285,11 +288,13 @@ namespace SecureBlackbox.HTTP
                     for (int i = 0; i < Certificate.Chain.Count; i++)
                         callbackChain.ChainPolicy.ExtraStore.Add(Certificate.Chain.get_Certificates(i).ToX509Certificate2(true));
                 }
-                // A failed build is reported to the callback as RemoteCertificateChainErrors;
-                // other SslPolicyErrors flags are never set here.
+                // A failed build is reported to the callback as RemoteCertificateChainErrors,
+                // and a certificate for another host as RemoteCertificateNameMismatch.
                 System.Net.Security.SslPolicyErrors policyErrors = callbackChain.Build(netCert)
                     ? System.Net.Security.SslPolicyErrors.None
                     : System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors;
+                if (!MatchesHost(netCert))
+                    policyErrors |= System.Net.Security.SslPolicyErrors.RemoteCertificateNameMismatch;
                 _ServerAuthenticated = _CertValidationCallback(this, netCert, callbackChain, policyErrors);
                 Validate = _ServerAuthenticated ? SBX509.TSBCertificateValidity.cvOk : SBX509.TSBCertificateValidity.cvInvalid;
             }
@@ -301,16 +306,40 @@ namespace SecureBlackbox.HTTP
             else
             {
                 // With no callback or handler, the certificate is accepted only if .NET can build
-                // a chain for it using the machine's trust settings plus the peer's intermediates.
+                // a chain for it using the machine's trust settings plus the peer's intermediates,
+                // and it is issued for the host.
                 System.Security.Cryptography.X509Certificates.X509Chain netChain = new System.Security.Cryptography.X509Certificates.X509Chain();
                 if (Certificate.Chain != null)
                 {
                     for (int i = 0; i < Certificate.Chain.Count; i++)
                         netChain.ChainPolicy.ExtraStore.Add(Certificate.Chain.get_Certificates(i).ToX509Certificate2(true));
                 }
-                _ServerAuthenticated = netChain.Build(Certificate.ToX509Certificate2(true));
+                System.Security.Cryptography.X509Certificates.X509Certificate2 serverCert = Certificate.ToX509Certificate2(true);
+                _ServerAuthenticated = netChain.Build(serverCert) && MatchesHost(serverCert);
                 Validate = _ServerAuthenticated ? SBX509.TSBCertificateValidity.cvOk : SBX509.TSBCertificateValidity.cvInvalid;
             }
+        }
+
+        /// <summary>
+        /// True when the certificate is issued for the host of _RealUri: one of its subject
+        /// alternative names, or its DNS name, is the host itself or a "*." wildcard for the host's
+        /// first label.
+        /// </summary>
+        private bool MatchesHost(System.Security.Cryptography.X509Certificates.X509Certificate2 cert)
+        {
+            System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+            names.Add(cert.GetNameInfo(X509NameType.DnsName, false));
+            foreach (X509Extension extension in cert.Extensions)
+                if (extension.Oid.Value == "2.5.29.17")
+                    foreach (string line in extension.Format(true).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                        names.Add(line.Substring(line.IndexOf('=') + 1).Trim());
+            string host = _RealUri.Host;
+            int dot = host.IndexOf('.');
+            foreach (string name in names)
+                if (String.Equals(name, host, StringComparison.OrdinalIgnoreCase)
+                    || (name.StartsWith("*.") && dot > 0 && String.Equals(name.Substring(1), host.Substring(dot), StringComparison.OrdinalIgnoreCase)))
+                    return true;
+            return false;
         }
 
 		/// <summary>
@@ -1111,8 +1140,8 @@ namespace SecureBlackbox.HTTP
         public void AddRange(string rangeSpecifier, int range) { AddRange(rangeSpecifier, (long)range); }
 
         /// <summary>
-        /// Adds a raw header line, e.g. range 500 gives "Range: bytes=500"; negative values are not
-        /// checked here.
+        /// Adds a raw header line: range 500 gives "Range: bytes=500-", from offset 500 to the end,
+        /// and range -500 gives "Range: bytes=-500", the last 500 bytes.
         /// </summary>
         public void AddRange(string rangeSpecifier, long range)
 		{
@@ -1123,6 +1152,8 @@ namespace SecureBlackbox.HTTP
 			builder.Append(rangeSpecifier);
 			builder.Append('=');
 			builder.Append(range);
+			if (range >= 0)
+				builder.Append('-');
 			_Client.RequestParameters.CustomHeaders.Add(builder.ToString());
 		}
 
@@ -1337,16 +1368,13 @@ namespace SecureBlackbox.HTTP
             {
                 string s = null;
                 // Otherwise the scheme comes from the last response's challenge: "Digest
-                // realm=..." gives "Digest"; a scheme with no space after it gives pos -1 and the
-                // method returns false.
+                // realm=..." gives "Digest", and a bare scheme such as "NTLM" is taken whole.
                 s = SBHTTPSCommon.TElHTTPUtils.GetHeaderByName(_Client.ResponseHeaders, "www-authenticate");
                 if (String.IsNullOrEmpty(s))
                     return false;
 
                 int pos = s.IndexOf(' ');
-                if (pos <= 0)
-                    return false;
-                Method = s.Substring(0, pos);
+                Method = pos > 0 ? s.Substring(0, pos) : s;
                 credential = Credentials.GetCredential(_RealUri, Method);
                 if (credential == null)
                     return false;
@@ -1403,9 +1431,15 @@ namespace SecureBlackbox.HTTP
 			_CanSendStream.WaitOne();
 		}
 		// A buffered POST or PUT body is switched from write to read mode so the client can read
-		// it and learn its length.
+		// it and learn its length; one whose stream was never asked for is sent empty, as if the
+		// caller had opened and closed it.
 		if (_AllowWriteStreamBuffering && (_Method == "POST" || _Method == "PUT"))
 		{
+			if (_RequestStrm == null)
+			{
+				_RequestStrm = new HttpMemoryStream(HttpStreamMode.Write, _CanSendStream, null);
+				_RequestStrm.Close();
+			}
 			_RequestStrm.Mode = HttpStreamMode.Read;
 			_RequestStrm.AllowReadLength = true;
 		}
@@ -1524,19 +1558,19 @@ namespace SecureBlackbox.HTTP
         // Set before anything else so setters called from now on throw and ExecuteResponse does
         // not start a second thread.
         _RequestPerformed = true;
-        if (MaximumResponseHeadersLength == 0)
-            throw new WebException("MaximumResponseHeadersLength is set to 0", WebExceptionStatus.MessageLengthLimitExceeded);
-
-        AdjustProxy();
-
-        WriteCookies();
-
-        // With PreAuthenticate, credentials must be found before the first send or the request
-        // fails at once.
-        if (_PreAuthenticate && !AdjustAuthentication())
-            throw new System.Net.WebException("Pre authentication failed");
         try
         {
+            if (MaximumResponseHeadersLength == 0)
+                throw new WebException("MaximumResponseHeadersLength is set to 0", WebExceptionStatus.MessageLengthLimitExceeded);
+
+            AdjustProxy();
+
+            WriteCookies();
+
+            // With PreAuthenticate, credentials must be found before the first send or the request
+            // fails at once.
+            if (_PreAuthenticate && !AdjustAuthentication())
+                throw new System.Net.WebException("Pre authentication failed");
             TryPerformRequest();
             _Authorized = true;
         }
@@ -1546,16 +1580,25 @@ namespace SecureBlackbox.HTTP
             if (e.Response != null && ((e.Response as SBBHttpWebResponse).StatusCode == HttpStatusCode.Unauthorized)
                 && !_PreAuthenticate)
             {
-                if (AdjustAuthentication())
+                try
                 {
-                    // An error from this second try is not caught here and ends the worker thread.
-                    TryPerformRequest();
+                    if (AdjustAuthentication())
+                    {
+                        TryPerformRequest();
+                    }
+                    else
+                    {
+                        // The error is stored instead of thrown, because it occurs on the worker
+                        // thread; setting the event wakes GetResponse so it can return.
+                        BravoException = e;
+                        BravoHadException = true;
+                        _CanReturnResponseObj.Set();
+                    }
                 }
-                else
+                catch (WebException retryError)
                 {
-                    // The error is stored instead of thrown, because it occurs on the worker
-                    // thread; setting the event wakes GetResponse so it can return.
-                    BravoException = e;
+                    // An error from the second try, or an unknown scheme, is stored the same way.
+                    BravoException = retryError;
                     BravoHadException = true;
                     _CanReturnResponseObj.Set();
                 }
@@ -1567,6 +1610,8 @@ namespace SecureBlackbox.HTTP
                 _CanReturnResponseObj.Set();
             }
         }
+        // A finished request also wakes GetResponse when no body started it.
+        _CanReturnResponseObj.Set();
 	}
 	
 	/// <summary>
@@ -1585,19 +1630,18 @@ namespace SecureBlackbox.HTTP
 		
 		#region Overrides
 	/// <summary>
-	/// Starts the request if needed and waits only while _RequestPerformed is still false; when a
-	/// response object exists it is returned, or null if the worker stored an error.
+	/// Starts the request if needed and waits until a body starts, the request ends or the worker
+	/// stores an error; that error is thrown, otherwise the response object is returned.
 	/// </summary>
 	public override WebResponse GetResponse()
     {
         ExecuteResponse();
-        if (!_RequestPerformed)
-            _CanReturnResponseObj.WaitOne();
+        _CanReturnResponseObj.WaitOne();
         if (_Response == null)
             _Response = new SBBHttpWebResponse(this);
         if (BravoHadException)
         {
-            return null;
+            throw BravoException;
         }
         return _Response;
 	}
@@ -1646,9 +1690,9 @@ namespace SecureBlackbox.HTTP
 		// streaming mode it is given the event a second time.
 		_RequestStrm = new HttpMemoryStream(HttpStreamMode.Write, _CanSendStream, write_mode ? _CanSendStream : null);
 		_RequestStrm.ChangeModeOnClose = write_mode;
-		// The data callback is attached only for SendChunked, since only then does the client pull
-		// the body during the send.
-		if (_SendChunked)
+		// The data callback is attached for every send that TryPerformRequest streams (SendChunked,
+		// or no write buffering), since only then does the client pull the body during the send.
+		if (_SendChunked || !AllowWriteStreamBuffering)
 			_Client.OnDynamicDataNeeded += new SBHTTPSClient.TSBHTTPDynamicDataNeededEvent(OnDynamicDataNeeded);
 		if (write_mode)
 			ExecuteResponse();
