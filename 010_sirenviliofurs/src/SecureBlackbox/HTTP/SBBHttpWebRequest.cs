@@ -1597,10 +1597,10 @@ namespace SecureBlackbox.HTTP
                 }
                 catch (WebException retryError)
                 {
-                    // An error from the second try, or an unknown scheme, is stored the same way.
+                    // An error from the second try, or an unknown scheme, is stored the same way;
+                    // the Set at the end of this method wakes GetResponse.
                     BravoException = retryError;
                     BravoHadException = true;
-                    _CanReturnResponseObj.Set();
                 }
             }
             else
